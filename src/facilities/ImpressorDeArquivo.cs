@@ -13,7 +13,7 @@ using Infra;
 using Infra.Service;
 using Infra.TypeExtension;
 
-using Facilities.Caches.Cache;
+using static Facilities.Caches.Cache;
 
 using Constants.VO;
 using DataTransfer;

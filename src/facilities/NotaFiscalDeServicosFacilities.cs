@@ -1,6 +1,6 @@
 using System;
 using Constants.VO;
-using Facilities.Caches.Cache;
+using static Facilities.Caches.Cache;
 
 namespace IxsaVan.facilities
 {

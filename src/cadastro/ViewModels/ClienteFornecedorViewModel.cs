@@ -20,7 +20,7 @@ using Domain.entity;
 using Constants.Constants;
 using Constants.VO;
 using Infra.Service;
-using Facilities.Caches.Cache;
+using static Facilities.Caches.Cache;
 
 #endregion
 

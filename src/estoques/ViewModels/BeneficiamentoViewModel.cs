@@ -7,7 +7,7 @@ using Constants;
 using Constants.VO;
 using DataTransfer.DTO;
 using Domain.selectable;
-using Facilities.Caches.Cache;
+using static Facilities.Caches.Cache;
 using IxsaVan.estoques.Interfaces;
 using IxsaVan.generico;
 using IxsaVan.viewModel;

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Text;
 using DataTransfer.DTO;
-using Facilities.Caches.Cache;
+using static Facilities.Caches.Cache;
 using IxsaVan.estoques.Interfaces;
 using IxsaVan.viewModel;
 using Infra.Type;

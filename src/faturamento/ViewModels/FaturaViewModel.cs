@@ -1,5 +1,5 @@
 using DataTransfer.DTO;
-using DataTransfer.DTO.ImoveisRuraisDTO;
+using static DataTransfer.DTO.ImoveisRuraisDTO;
 using DataTransfer.Proxy;
 using Domain.entity;
 using Domain.selectable;

@@ -1,6 +1,6 @@
 using DataTransfer.DTO;
 using Domain.normalizer;
-using Facilities.Caches.Cache;
+using static Facilities.Caches.Cache;
 using Facilities.classes;
 using IxsaVan.generico;
 using IxsaVan.viewModel;

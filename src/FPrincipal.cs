@@ -1,0 +1,34 @@
+using System.Windows.Forms;
+using Facilities.classes;
+using Presentation.Infra.Context;
+
+namespace IxsaVan
+{
+    /// <summary>
+    /// The main MDI form: one menu entry per top-level screen, each opened as an MDI child or as a
+    /// dialog, as the screen is made to be shown.
+    /// </summary>
+    public class FPrincipal : Form
+    {
+        private readonly MenuStrip menu;
+
+        public FPrincipal()
+        {
+            this.menu = new MenuStrip();
+            this.menu.Items.AddRange(new ToolStripItem[]
+            {
+                new ToolStripMenuItem("Cadastros"),
+                new ToolStripMenuItem("Contabilidade"),
+                new ToolStripMenuItem("Estoques"),
+                new ToolStripMenuItem("Faturamento"),
+                new ToolStripMenuItem("Controle agrícola")
+            });
+            this.MainMenuStrip = this.menu;
+            this.Controls.Add(this.menu);
+            this.IsMdiContainer = true;
+            this.Size = new System.Drawing.Size(1024, 700);
+            this.WindowState = FormWindowState.Maximized;
+            this.Text = Context.NomeDoAplicativo + " - " + Login.Usuario.Nome;
+        }
+    }
+}

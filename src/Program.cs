@@ -1,0 +1,45 @@
+using System;
+using System.Configuration;
+using System.Windows.Forms;
+using Facilities.classes;
+using Presentation.Infra.Context;
+using WebserviceClients.Rest;
+
+namespace IxsaVan
+{
+    public static class Program
+    {
+        /// <summary>
+        /// Reads the server address and the credentials from App.config, signs in and runs the
+        /// main form.
+        /// </summary>
+        [STAThread]
+        public static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            var configuracao = ConfigurationManager.AppSettings;
+            FPrincipal principal;
+            try
+            {
+                principal = Inicia(configuracao["EnderecoDoServidor"], configuracao["Usuario"], configuracao["Senha"]);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.GetBaseException().Message, Context.NomeDoAplicativo, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+            Application.Run(principal);
+        }
+
+        /// <summary>
+        /// Signs in on the server at the given address and builds the main form.
+        /// </summary>
+        public static FPrincipal Inicia(string enderecoDoServidor, string usuario, string senha)
+        {
+            RestClient.EnderecoDoServidor = enderecoDoServidor;
+            Login.Entra(usuario, senha);
+            return new FPrincipal();
+        }
+    }
+}
