@@ -264,7 +264,7 @@ namespace IxsaVan.facilities
             var stream = new MemoryStream(array);
             var image = System.Drawing.Image.FromStream(stream);
 
-            return Image.GetInstance(image, System.Drawing.Imaging.ImageFormat.Bmp);
+            using (var bmp = new MemoryStream()) { image.Save(bmp, System.Drawing.Imaging.ImageFormat.Bmp); return Image.GetInstance(bmp.ToArray()); }
         }
 
         PdfPTable criaTabela(int[] largurasDasColunas)

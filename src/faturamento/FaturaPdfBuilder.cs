@@ -239,7 +239,7 @@ namespace IxsaVan.faturamento
 			var imgInput = System.Drawing.Image.FromStream(new MemoryStream(byteArrayIn));
 			// The bytes are decoded with System.Drawing first, so any format it reads can be
 			// embedded.
-			return iTextSharp.text.Image.GetInstance(imgInput, ImageFormat.Bmp);
+			using (var bmp = new MemoryStream()) { imgInput.Save(bmp, ImageFormat.Bmp); return iTextSharp.text.Image.GetInstance(bmp.ToArray()); }
 		}
 	}
 }

@@ -35,6 +35,11 @@ namespace IxsaVan.generico
         private bool aai;
         public event PropertyChangedEventHandler PropertyChanged;
 
+        public GenericForm()
+        {
+            InitializeComponent();
+        }
+
         protected void NotifyPropertyChanged(String info)
         {
             if (PropertyChanged != null)
@@ -448,7 +453,7 @@ namespace IxsaVan.generico
         /// The view is disposed only after its result has been read. Returns null when the user
         /// cancels.
         /// </summary>
-        public List<int> SelecionaMultiplosItens(string titulo, ExtendedSelectableList opcoes, List<int> idsSelecionados, bool selecaoObrigatoria)
+        public List<int> SelecionaMultiplosItens(string titulo, ExtendedSelectableList opcoes, List<int> idsSelecionados = null, bool selecaoObrigatoria = false)
         {
             SelecaoDeMultiplosItensView view = new SelecaoDeMultiplosItensView(titulo, opcoes, idsSelecionados, selecaoObrigatoria);
             view.ShowDialog(this);
@@ -705,9 +710,9 @@ namespace IxsaVan.generico
 
         public DateTime? EditaMes(DateTime data)
         {
-            var view = new FEditaMes(data);
+            var view = new MesView(data);
             view.ShowDialog();
-            return view.DialogResult == DialogResult.OK ? view.Data : default(DateTime?);
+            return view.DialogResult == DialogResult.OK ? view.Mes : default(DateTime?);
         }
 
         public DateTime? EditaDataAnulavel(string titulo, DateTime? data)

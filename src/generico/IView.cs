@@ -36,7 +36,7 @@ namespace IxsaVan.generico{
         /// Returns the ids chosen; idsSelecionados preselects and selecaoObrigatoria requires at
         /// least one choice.
         /// </summary>
-        List<int> SelecionaMultiplosItens(string titulo, ExtendedSelectableList opcoes, List<int> idsSelecionados, bool selecaoObrigatoria);
+        List<int> SelecionaMultiplosItens(string titulo, ExtendedSelectableList opcoes, List<int> idsSelecionados = null, bool selecaoObrigatoria = false);
         SelectableItem SelecionaItem(string titulo, ExtendedSelectableList opcoes);
         /// <summary>
         /// idItemDefault is the id preselected when the dialog opens.

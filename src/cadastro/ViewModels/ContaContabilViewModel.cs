@@ -9,7 +9,7 @@ using WebserviceClients.Rest;
 
 namespace IxsaVan.cadastro.ViewModels {
    public class ContaContabilViewModel : viewModel.VmBase {
-      private readonly Utils.ViewServices view;
+      private readonly ViewServices view;
 
       private ContaContabilDTO conta { get; }
 
@@ -322,7 +322,7 @@ namespace IxsaVan.cadastro.ViewModels {
          get { return Facilities.Caches.CacheLocal.PlanoDeContasDaDemonstracaoDeFluxoDeCaixa.ConsultaConta(conta.IdContaDaDfc.GetValueOrDefault()); }
       }
 
-      public ContaContabilViewModel(Utils.ViewServices view, ContaContabilDTO conta) {
+      public ContaContabilViewModel(ViewServices view, ContaContabilDTO conta) {
          this.view = view;
          this.conta = conta;
       }

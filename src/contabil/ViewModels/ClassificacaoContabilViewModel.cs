@@ -336,7 +336,7 @@ namespace IxsaVan.contabil.ViewModels {
             try {
                 view.showWaitCursor();
 
-                var conta = view.SelecionaContaContabil(exibeSintetica: false);
+                var conta = view.SelecionaContaContabil(mostrarContasInativas: false);
 
                 if (conta == null)
                     return;

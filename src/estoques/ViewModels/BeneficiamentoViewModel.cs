@@ -12,6 +12,7 @@ using IxsaVan.estoques.Interfaces;
 using IxsaVan.generico;
 using IxsaVan.viewModel;
 using Infra.Type;
+using TypeExtension = Infra.TypeExtension;
 using Presentation.Infra.Lookup;
 using WebserviceClients.Rest;
 

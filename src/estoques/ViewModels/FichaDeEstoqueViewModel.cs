@@ -683,7 +683,7 @@ namespace IxsaVan.estoques.ViewModels
             var beneficiamento = RestClient.Post<BeneficiamentoDTO>("EstoquesAPI/Beneficiamentos/Consulta", idBeneficiamento);
             // Processing entries always open. Without the change permission they open read-only
             // instead of being refused, unlike adjustments and transfers.
-            if (!view.EditaBeneficiamento(beneficiamento, isReadOnly: !IsAteracaoDeBeneficiamentoPermitida)) return;
+            if (!view.EditaBeneficiamento(beneficiamento, modoConsulta: !IsAteracaoDeBeneficiamentoPermitida)) return;
 
             CarregaFicha();
         }

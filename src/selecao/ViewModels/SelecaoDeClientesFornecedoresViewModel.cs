@@ -140,7 +140,7 @@ namespace IxsaVan.selecao.ViewModels
 
                 // Closing with a true result happens only after validation passes. Any exception
                 // skips it, so the dialog stays open and the message is shown instead.
-                view.Fecha(dialogResult: true);
+                view.Fecha(sucesso: true);
             }
             catch (Exception exc)
             {

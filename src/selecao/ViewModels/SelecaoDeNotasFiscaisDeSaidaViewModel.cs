@@ -100,7 +100,7 @@ namespace IxsaVan.selecao.ViewModels
                 // The view is closed only if validation passes; a validation failure is shown to
                 // the user and the window stays open.
                 this.valida();
-                view.Fecha(isNecessarioAtualizar: true);
+                view.Fecha(sucesso: true);
             }
             catch (Exception e)
             {

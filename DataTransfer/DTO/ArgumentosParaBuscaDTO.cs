@@ -1,0 +1,9 @@
+namespace DataTransfer.DTO
+{
+    /// <summary>
+    /// Search arguments edited by IView.EditaArgumentosParaBusca.
+    /// </summary>
+    public class ArgumentosParaBuscaDTO
+    {
+    }
+}

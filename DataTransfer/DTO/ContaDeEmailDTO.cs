@@ -1,0 +1,17 @@
+namespace DataTransfer.DTO
+{
+    /// <summary>
+    /// SMTP account used to send e-mails.
+    /// </summary>
+    public class ContaDeEmailDTO
+    {
+        public int Id { get; set; }
+        public string ServidorSMTP { get; set; }
+        public int Porta { get; set; }
+        public string Usuario { get; set; }
+        public string Senha { get; set; }
+        public string Token { get; set; }
+        public bool IsSslHabilitado { get; set; }
+        public string EmailParaResposta { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace DataTransfer.Proxy
+{
+    /// <summary>
+    /// A fixed-asset item offered for multiple selection.
+    /// </summary>
+    public class ItemDeImobilizadoProxy
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace DataTransfer.Proxy
+{
+    /// <summary>
+    /// A folder offered for selection.
+    /// </summary>
+    public class PastaProxy
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace Domain.entity
+{
+    public class ContaAReceber
+    {
+        public int Id { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace IxsaVan.Infrastructure
+{
+    public static class MessagesHelper
+    {
+    }
+}
