@@ -3,9 +3,10 @@ using System.Collections.Generic;
 namespace Servidor
 {
     /// <summary>
-    /// The server's data, in memory, as loaded from dados.json.
+    /// The server's data, in memory, as loaded from dados.json; each area of the server adds its
+    /// lists in its own file.
     /// </summary>
-    public class Dados
+    public partial class Dados
     {
         public List<Usuario> Usuarios { get; set; } = new List<Usuario>();
     }

@@ -39,10 +39,22 @@ namespace Servidor
         /// Each partial file of the server registers the paths of its area here.
         /// </summary>
         partial void RegistraRotasDeAdministracao();
+        partial void RegistraRotasDeCaches();
+        partial void RegistraRotasDeCadastros();
+        partial void RegistraRotasDeContabilidade();
+        partial void RegistraRotasDeEstoques();
+        partial void RegistraRotasDeFaturamento();
+        partial void RegistraRotasDeControleAgricola();
 
         private void RegistraRotas()
         {
             RegistraRotasDeAdministracao();
+            RegistraRotasDeCaches();
+            RegistraRotasDeCadastros();
+            RegistraRotasDeContabilidade();
+            RegistraRotasDeEstoques();
+            RegistraRotasDeFaturamento();
+            RegistraRotasDeControleAgricola();
         }
 
         private void Rota(string caminho, Func<Requisicao, object> tratador)
