@@ -27,6 +27,9 @@ namespace DataTransfer.DTO
         public decimal? AliquotaCofins { get; set; }
         public decimal? AliquotaCofinsSt { get; set; }
         public decimal? AliquotaIpi { get; set; }
+        public decimal AliquotaIbsUf { get; set; }
+        public decimal AliquotaIbsMun { get; set; }
+        public decimal AliquotaCbs { get; set; }
         /// <summary>
         /// IPI legal framework code (cEnq).
         /// </summary>

@@ -107,7 +107,6 @@ namespace DataTransfer.DTO
                 ValorSeguro = ValorSeguro,
                 ValorOutrasDespesas = ValorOutrasDespesas,
                 ValorDesconto = ValorDesconto,
-                ValorIpi = ValorIpi,
                 ValorIcms = ValorIcms,
                 ValorPis = ValorPis,
                 ValorCofins = ValorCofins
@@ -147,7 +146,6 @@ namespace DataTransfer.DTO
             public decimal ValorSeguro { get; set; }
             public decimal ValorOutrasDespesas { get; set; }
             public decimal ValorDesconto { get; set; }
-            public decimal ValorIpi { get; set; }
             public decimal ValorIcms { get; set; }
             public decimal ValorPis { get; set; }
             public decimal ValorCofins { get; set; }
@@ -169,6 +167,13 @@ namespace DataTransfer.DTO
         public class IbsCbsRegimeGeralDTO
         {
             public decimal ValorBcIbsCbs { get; set; }
+            public decimal AliquotaIbsUf { get; set; }
+            public decimal AliquotaIbsMun { get; set; }
+            public decimal AliquotaCbs { get; set; }
+            public decimal ValorIbsUf { get; set; }
+            public decimal ValorIbsMun { get; set; }
+            public decimal ValorIbs { get; set; }
+            public decimal ValorCbs { get; set; }
         }
     }
 }
