@@ -612,7 +612,7 @@ namespace IxsaVan.generico
                     // false.
                     return fDatas.ShowDialog().GetValueOrDefault();
                 case "numeric":
-                    var fNumeros = new SelecaoDeIntervaloNumericoView();
+                    var fNumeros = new SelecaoDeIntervaloNumericoView(opcoes);
                     return fNumeros.ShowDialog().GetValueOrDefault();
                 case "default":
                     var f = new FSelecionaOpcoes(opcoes);
