@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Configuration;
 using System.Windows.Forms;
+using Facilities.Caches;
 using Facilities.classes;
 using Presentation.Infra.Context;
 using WebserviceClients.Rest;
@@ -33,12 +35,28 @@ namespace IxsaVan
         }
 
         /// <summary>
-        /// Signs in on the server at the given address and builds the main form.
+        /// Signs in on the server at the given address, loads the shared caches (so a server
+        /// failure shows here) and builds the main form.
         /// </summary>
         public static FPrincipal Inicia(string enderecoDoServidor, string usuario, string senha)
         {
             RestClient.EnderecoDoServidor = enderecoDoServidor;
             Login.Entra(usuario, senha);
+            Cache.Atualiza(new List<CacheBase>
+            {
+                Cache.ParametroDeSistemaCache,
+                Cache.EmpresaCache,
+                Cache.ContaContabilCache,
+                Cache.ContaIRPFCache,
+                Cache.ItemDeEstoqueCache,
+                Cache.LocalDeArmazenagemCache,
+                Cache.AnoAgricolaCache,
+                Cache.UnidadeDeNegocioCache,
+                Cache.ClienteFornecedorCache,
+                Cache.CategoriaDeClienteFornecedorCache,
+                Cache.MunicipioCache,
+                Cache.UnidadeDeMedidaCache
+            });
             return new FPrincipal();
         }
     }
