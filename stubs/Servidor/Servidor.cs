@@ -45,6 +45,9 @@ namespace Servidor
         partial void RegistraRotasDeEstoques();
         partial void RegistraRotasDeFaturamento();
         partial void RegistraRotasDeControleAgricola();
+        partial void RegistraRotasDeCadastrosBasicos();
+        partial void RegistraRotasDeRazao();
+        partial void RegistraRotasDeFinanceiro();
 
         private void RegistraRotas()
         {
@@ -55,6 +58,9 @@ namespace Servidor
             RegistraRotasDeEstoques();
             RegistraRotasDeFaturamento();
             RegistraRotasDeControleAgricola();
+            RegistraRotasDeCadastrosBasicos();
+            RegistraRotasDeRazao();
+            RegistraRotasDeFinanceiro();
         }
 
         private void Rota(string caminho, Func<Requisicao, object> tratador)
