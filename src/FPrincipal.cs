@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 using Facilities.classes;
 using Presentation.Infra.Context;
+using IxsaVan.estoques.Views;
 
 namespace IxsaVan
 {
@@ -19,7 +20,8 @@ namespace IxsaVan
             {
                 new ToolStripMenuItem("Cadastros"),
                 new ToolStripMenuItem("Contabilidade"),
-                new ToolStripMenuItem("Estoques"),
+                new ToolStripMenuItem("Estoques", null,
+                    new ToolStripMenuItem("043 - Fichas de movimentação do estoque", null, (s, e) => new FichaDeEstoqueView { MdiParent = this }.Show())),
                 new ToolStripMenuItem("Faturamento"),
                 new ToolStripMenuItem("Controle agrícola")
             });

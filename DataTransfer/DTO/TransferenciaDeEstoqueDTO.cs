@@ -8,6 +8,10 @@ namespace DataTransfer.DTO
     /// </summary>
     public class TransferenciaDeEstoqueDTO
     {
+        /// <summary>
+        /// 0 for a new transfer; the stored transfer's id when it is loaded to be altered.
+        /// </summary>
+        public int Id { get; set; }
         public DateTime DataReferencia { get; set; }
         public string NumeroDocumento { get; set; }
         public int IdItemDeEstoque { get; set; }

@@ -16,6 +16,7 @@ namespace IxsaVan.Properties
         public static Bitmap baseline_get_app_black_18dp => Imagem();
         public static Bitmap baseline_menu_black_18dp => Imagem();
         public static Bitmap baseline_refresh_black_18dp => Imagem();
+        public static Bitmap bullet_black => Imagem();
         public static Bitmap copiar => Imagem();
         public static Bitmap database_edit => Imagem();
         public static Bitmap disk => Imagem();

@@ -931,7 +931,7 @@ namespace IxsaVan.estoques.Views
             // btAlterar
             // 
             this.btAlterar.Font = new System.Drawing.Font("Segoe UI", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.btAlterar.Image = ((System.Drawing.Image)(resources.GetObject("btAlterar.Image")));
+            this.btAlterar.Image = global::IxsaVan.Properties.Resources.editar;
             this.btAlterar.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
             this.btAlterar.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.btAlterar.Margin = new System.Windows.Forms.Padding(0, 1, 4, 0);
@@ -951,7 +951,7 @@ namespace IxsaVan.estoques.Views
             // btRecalcular
             // 
             this.btRecalcular.Font = new System.Drawing.Font("Segoe UI", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.btRecalcular.Image = ((System.Drawing.Image)(resources.GetObject("btRecalcular.Image")));
+            this.btRecalcular.Image = global::IxsaVan.Properties.Resources.stock_list_enum_restart;
             this.btRecalcular.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
             this.btRecalcular.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.btRecalcular.Margin = new System.Windows.Forms.Padding(0, 1, 4, 0);
@@ -971,7 +971,7 @@ namespace IxsaVan.estoques.Views
             // btAtualizar
             // 
             this.btAtualizar.Font = new System.Drawing.Font("Segoe UI", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.btAtualizar.Image = ((System.Drawing.Image)(resources.GetObject("btAtualizar.Image")));
+            this.btAtualizar.Image = global::IxsaVan.Properties.Resources.atualizar;
             this.btAtualizar.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
             this.btAtualizar.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.btAtualizar.Margin = new System.Windows.Forms.Padding(0, 1, 4, 0);
@@ -1149,7 +1149,7 @@ namespace IxsaVan.estoques.Views
             // 
             // images
             // 
-            this.images.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("images.ImageStream")));
+            this.images.Images.AddRange(new System.Drawing.Image[] { global::IxsaVan.Properties.Resources.folder, global::IxsaVan.Properties.Resources.bullet_black });
             this.images.TransparentColor = System.Drawing.Color.Transparent;
             this.images.Images.SetKeyName(0, "outline_folder_black_18dp.png");
             this.images.Images.SetKeyName(1, "bullet_black.png");
