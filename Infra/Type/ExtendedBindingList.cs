@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Globalization;
 using System.Linq;
-using System.Text;
 
 namespace Infra.Type
 {
@@ -19,7 +18,6 @@ namespace Infra.Type
     {
         private readonly List<T> todosOsItens = new List<T>();
         private bool isReconstruindo;
-        private List<PropertyDescriptor> propriedadesPesquisaveis;
 
         public ExtendedBindingList()
         {
@@ -143,12 +141,11 @@ namespace Infra.Type
         /// </summary>
         public int Search(string texto)
         {
-            var termos = (normaliza(texto) ?? string.Empty)
-                .Split(new[] { ' ', '\t', '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
+            var termos = BuscaDeTexto<T>.Termos(texto);
 
             var itensVisiveis = termos.Length == 0
                 ? todosOsItens.ToList()
-                : todosOsItens.Where(item => atende(item, termos)).ToList();
+                : todosOsItens.Where(item => BuscaDeTexto<T>.Atende(item, termos)).ToList();
 
             reconstroi(itensVisiveis);
             return Count;
@@ -170,8 +167,8 @@ namespace Infra.Type
 
             var comparador = new ComparadorDeValores();
             var ordenados = direcao == ListSortDirection.Ascending
-                ? todosOsItens.OrderBy(i => leValor(propriedade, i), comparador).ToList()
-                : todosOsItens.OrderByDescending(i => leValor(propriedade, i), comparador).ToList();
+                ? todosOsItens.OrderBy(i => BuscaDeTexto<T>.LeValor(propriedade, i), comparador).ToList()
+                : todosOsItens.OrderByDescending(i => BuscaDeTexto<T>.LeValor(propriedade, i), comparador).ToList();
 
             var visiveis = new List<T>(this);
             todosOsItens.Clear();
@@ -261,26 +258,18 @@ namespace Infra.Type
         {
             for (var i = 0; i < todosOsItens.Count; i++)
             {
-                if (mesmoItem(todosOsItens[i], item))
+                if (BuscaDeTexto<T>.MesmoItem(todosOsItens[i], item))
                     return i;
             }
 
             return -1;
         }
 
-        private static bool mesmoItem(T a, T b)
-        {
-            if (a is ValueType || b is ValueType)
-                return EqualityComparer<T>.Default.Equals(a, b);
-
-            return ReferenceEquals(a, b);
-        }
-
         private static bool contemERetira(List<T> lista, T item)
         {
             for (var i = 0; i < lista.Count; i++)
             {
-                if (mesmoItem(lista[i], item))
+                if (BuscaDeTexto<T>.MesmoItem(lista[i], item))
                 {
                     lista.RemoveAt(i);
                     return true;
@@ -288,79 +277,6 @@ namespace Infra.Type
             }
 
             return false;
-        }
-
-        private bool atende(T item, string[] termos)
-        {
-            var textos = propriedadesDeBusca()
-                .Select(p => normaliza(textoDoValor(leValor(p, item))))
-                .Where(t => !string.IsNullOrEmpty(t))
-                .ToList();
-
-            return termos.All(termo => textos.Any(t => t.Contains(termo)));
-        }
-
-        private List<PropertyDescriptor> propriedadesDeBusca()
-        {
-            return propriedadesPesquisaveis ?? (propriedadesPesquisaveis = TypeDescriptor.GetProperties(typeof(T))
-                .Cast<PropertyDescriptor>()
-                .Where(p => p.IsBrowsable && isTipoSimples(p.PropertyType))
-                .ToList());
-        }
-
-        private static bool isTipoSimples(System.Type tipo)
-        {
-            tipo = Nullable.GetUnderlyingType(tipo) ?? tipo;
-            return tipo == typeof(string) || tipo == typeof(decimal) || tipo == typeof(DateTime) || tipo.IsEnum || (tipo.IsPrimitive && tipo != typeof(bool));
-        }
-
-        /// <summary>
-        /// A property whose getter throws (e.g. over missing data) counts as empty.
-        /// </summary>
-        private static object leValor(PropertyDescriptor propriedade, T item)
-        {
-            try
-            {
-                return item == null ? null : propriedade.GetValue(item);
-            }
-            catch
-            {
-                return null;
-            }
-        }
-
-        private static string textoDoValor(object valor)
-        {
-            switch (valor)
-            {
-                case null:
-                    return null;
-                case DateTime data:
-                    return data.TimeOfDay == TimeSpan.Zero ? data.ToString("dd/MM/yyyy") : data.ToString("dd/MM/yyyy HH:mm");
-                case IFormattable formatavel:
-                    return formatavel.ToString(null, CultureInfo.CurrentCulture);
-                default:
-                    return valor.ToString();
-            }
-        }
-
-        /// <summary>
-        /// Upper case without accents, so "acucar" finds "Açúcar".
-        /// </summary>
-        private static string normaliza(string texto)
-        {
-            if (string.IsNullOrEmpty(texto))
-                return texto;
-
-            var decomposto = texto.Normalize(NormalizationForm.FormD);
-            var sb = new StringBuilder(decomposto.Length);
-            foreach (var c in decomposto)
-            {
-                if (CharUnicodeInfo.GetUnicodeCategory(c) != UnicodeCategory.NonSpacingMark)
-                    sb.Append(c);
-            }
-
-            return sb.ToString().Normalize(NormalizationForm.FormC).ToUpperInvariant();
         }
 
         /// <summary>

@@ -3,9 +3,8 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 using System.ComponentModel;
-using System.Globalization;
 using System.Linq;
-using System.Text;
+using Infra.Type;
 
 namespace Presentation.Infra.Collections
 {
@@ -18,7 +17,6 @@ namespace Presentation.Infra.Collections
     {
         private readonly List<T> todosOsItens = new List<T>();
         private bool isReconstruindo;
-        private List<PropertyDescriptor> propriedadesPesquisaveis;
 
         /// <summary>
         /// Appends the item; it is shown even when it does not match the last search.
@@ -65,12 +63,11 @@ namespace Presentation.Infra.Collections
         /// </summary>
         public int Search(string texto)
         {
-            var termos = (normaliza(texto) ?? string.Empty)
-                .Split(new[] { ' ', '\t', '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
+            var termos = BuscaDeTexto<T>.Termos(texto);
 
             var itensVisiveis = termos.Length == 0
                 ? todosOsItens.ToList()
-                : todosOsItens.Where(item => atende(item, termos)).ToList();
+                : todosOsItens.Where(item => BuscaDeTexto<T>.Atende(item, termos)).ToList();
 
             reconstroi(itensVisiveis);
             return Count;
@@ -156,92 +153,11 @@ namespace Presentation.Infra.Collections
         {
             for (var i = 0; i < todosOsItens.Count; i++)
             {
-                if (mesmoItem(todosOsItens[i], item))
+                if (BuscaDeTexto<T>.MesmoItem(todosOsItens[i], item))
                     return i;
             }
 
             return -1;
-        }
-
-        private static bool mesmoItem(T a, T b)
-        {
-            if (a is ValueType || b is ValueType)
-                return EqualityComparer<T>.Default.Equals(a, b);
-
-            return ReferenceEquals(a, b);
-        }
-
-        private bool atende(T item, string[] termos)
-        {
-            var textos = propriedadesDeBusca()
-                .Select(p => normaliza(textoDoValor(leValor(p, item))))
-                .Where(t => !string.IsNullOrEmpty(t))
-                .ToList();
-
-            return termos.All(termo => textos.Any(t => t.Contains(termo)));
-        }
-
-        private List<PropertyDescriptor> propriedadesDeBusca()
-        {
-            return propriedadesPesquisaveis ?? (propriedadesPesquisaveis = TypeDescriptor.GetProperties(typeof(T))
-                .Cast<PropertyDescriptor>()
-                .Where(p => p.IsBrowsable && isTipoSimples(p.PropertyType))
-                .ToList());
-        }
-
-        private static bool isTipoSimples(Type tipo)
-        {
-            tipo = Nullable.GetUnderlyingType(tipo) ?? tipo;
-            return tipo == typeof(string) || tipo == typeof(decimal) || tipo == typeof(DateTime) || tipo.IsEnum || (tipo.IsPrimitive && tipo != typeof(bool));
-        }
-
-        /// <summary>
-        /// A property whose getter throws counts as empty.
-        /// </summary>
-        private static object leValor(PropertyDescriptor propriedade, T item)
-        {
-            try
-            {
-                return item == null ? null : propriedade.GetValue(item);
-            }
-            catch
-            {
-                return null;
-            }
-        }
-
-        private static string textoDoValor(object valor)
-        {
-            switch (valor)
-            {
-                case null:
-                    return null;
-                case DateTime data:
-                    return data.TimeOfDay == TimeSpan.Zero ? data.ToString("dd/MM/yyyy") : data.ToString("dd/MM/yyyy HH:mm");
-                case IFormattable formatavel:
-                    return formatavel.ToString(null, CultureInfo.CurrentCulture);
-                default:
-                    return valor.ToString();
-            }
-        }
-
-        /// <summary>
-        /// Upper case without accents, so "sao paulo" finds "São Paulo".
-        /// </summary>
-        private static string normaliza(string texto)
-        {
-            if (string.IsNullOrEmpty(texto))
-                return texto;
-
-            var decomposto = texto.Normalize(NormalizationForm.FormD);
-            var sb = new StringBuilder(decomposto.Length);
-            foreach (var c in decomposto)
-            {
-                if (CharUnicodeInfo.GetUnicodeCategory(c) != UnicodeCategory.NonSpacingMark)
-                    sb.Append(c);
-            }
-
-            return sb.ToString().Normalize(NormalizationForm.FormC).ToUpperInvariant();
         }
 
         #endregion
