@@ -19,6 +19,11 @@ namespace IxsaVan.viewModel
 
         protected readonly Dictionary<string, List<string>> errors = new Dictionary<string, List<string>>();
 
+        static VmBase()
+        {
+            ProvedorDeEventosDeAlteracao.Registra();
+        }
+
         public VmBase()
         {
         }
