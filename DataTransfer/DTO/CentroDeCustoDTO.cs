@@ -9,6 +9,9 @@ namespace DataTransfer.DTO
         public string Nome { get; set; }
         public int IdUnidade { get; set; }
         public string NomeDaUnidade { get; set; }
+        /// <summary>
+        /// "P" for a productive centre, "N" for a non-productive one.
+        /// </summary>
         public string Tipo { get; set; }
         public bool Ativo { get; set; }
 

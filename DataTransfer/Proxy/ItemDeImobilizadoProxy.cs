@@ -5,5 +5,7 @@ namespace DataTransfer.Proxy
     /// </summary>
     public class ItemDeImobilizadoProxy
     {
+        public int Id { get; set; }
+        public string Descricao { get; set; }
     }
 }
