@@ -1,0 +1,235 @@
+using Domain.selectable;
+using Facilities.classes;
+using IxsaVan.selecao.ViewModels;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace IxsaVan.generico.Views
+{
+    /// <summary>
+    /// Modal move screen: options go from the available list (left) to the chosen list (right).
+    /// IdsSelecionados holds the chosen ids after OK.
+    /// </summary>
+    public class SelecaoDeMultiplosItensView : GenericFormModal
+    {
+        private readonly SelecaoDeMultiplosItensViewModel viewModel;
+
+        public List<int> IdsSelecionados => viewModel.IdsSelecionados;
+
+        public SelecaoDeMultiplosItensView(string titulo, ExtendedSelectableList opcoes, List<int> idsSelecionados, bool selecaoObrigatoria)
+        {
+            InitializeComponent();
+            viewModel = new SelecaoDeMultiplosItensViewModel(this, titulo, opcoes, idsSelecionados, selecaoObrigatoria);
+        }
+
+        public override void AtribuiDataSources()
+        {
+            gridParaSelecao.DataSource = viewModel.ItensParaSelecao;
+            gridSelecionados.DataSource = viewModel.ItensSelecionados;
+        }
+
+        public override void AtribuiDataBindings()
+        {
+            DataBindings.Add("Text", viewModel, "Titulo");
+            tbLocalizar.DataBindings.Add("Text", viewModel, "TextoBusca", true, DataSourceUpdateMode.OnPropertyChanged);
+        }
+
+        private void view_Load(object sender, EventArgs e)
+        {
+            AtribuiDataSources();
+            AtribuiDataBindings();
+        }
+
+        private void btOk_Click(object sender, EventArgs e)
+        {
+            // The view model shows why the selection is refused, and the dialog stays open.
+            if (viewModel.AplicaSelecao()) Fecha(true);
+        }
+
+        private void btIncluir_Click(object sender, EventArgs e) => viewModel.IncluiItensNaSelecao(gridParaSelecao.SelectedIndexes());
+
+        private void btIncluirTodos_Click(object sender, EventArgs e) => viewModel.IncluiItensNaSelecao();
+
+        private void btRemover_Click(object sender, EventArgs e) => viewModel.RemoveItensDaSelecao(gridSelecionados.SelectedIndexes());
+
+        private void btRemoverTodos_Click(object sender, EventArgs e) => viewModel.RemoveItensDaSelecao();
+
+        private void gridParaSelecao_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex >= 0) viewModel.IncluiItensNaSelecao(new[] { e.RowIndex });
+        }
+
+        private void gridSelecionados_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex >= 0) viewModel.RemoveItensDaSelecao(new[] { e.RowIndex });
+        }
+
+        private void gridParaSelecao_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
+        {
+            viewModel.OrdenaItensParaSelecao(gridParaSelecao.Columns[e.ColumnIndex].DataPropertyName);
+        }
+
+        private void gridSelecionados_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
+        {
+            viewModel.OrdenaItensSelecionados(gridSelecionados.Columns[e.ColumnIndex].DataPropertyName);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+                components.Dispose();
+            base.Dispose(disposing);
+        }
+
+        private IContainer components;
+        private Label label1;
+        private TextBox tbLocalizar;
+        private DataGridView gridParaSelecao;
+        private DataGridView gridSelecionados;
+        private Button btIncluir;
+        private Button btIncluirTodos;
+        private Button btRemover;
+        private Button btRemoverTodos;
+        private Button btOk;
+        private Button btCancelar;
+
+        private void InitializeComponent()
+        {
+            this.components = new Container();
+            this.label1 = new Label();
+            this.tbLocalizar = new TextBox();
+            this.gridParaSelecao = new DataGridView();
+            this.gridSelecionados = new DataGridView();
+            this.btIncluir = new Button();
+            this.btIncluirTodos = new Button();
+            this.btRemover = new Button();
+            this.btRemoverTodos = new Button();
+            this.btOk = new Button();
+            this.btCancelar = new Button();
+            ((ISupportInitialize)this.gridParaSelecao).BeginInit();
+            ((ISupportInitialize)this.gridSelecionados).BeginInit();
+            this.SuspendLayout();
+            // 
+            // label1
+            // 
+            this.label1.AutoSize = true;
+            this.label1.Location = new Point(12, 15);
+            this.label1.Name = "label1";
+            this.label1.Text = "Localizar:";
+            // 
+            // tbLocalizar
+            // 
+            this.tbLocalizar.Location = new Point(72, 12);
+            this.tbLocalizar.Name = "tbLocalizar";
+            this.tbLocalizar.Size = new Size(280, 21);
+            this.tbLocalizar.TabIndex = 0;
+            // 
+            // gridParaSelecao, gridSelecionados
+            // 
+            foreach (var grid in new[] { this.gridParaSelecao, this.gridSelecionados })
+            {
+                grid.AllowUserToAddRows = false;
+                grid.AllowUserToDeleteRows = false;
+                grid.AllowUserToResizeRows = false;
+                grid.AutoGenerateColumns = false;
+                grid.BackgroundColor = Color.White;
+                grid.ReadOnly = true;
+                grid.RowHeadersVisible = false;
+                grid.RowTemplate.Height = 18;
+                grid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+                grid.Size = new Size(340, 380);
+                grid.Columns.AddRange(new DataGridViewColumn[]
+                {
+                    new DataGridViewTextBoxColumn { DataPropertyName = "Id", HeaderText = "Código", Width = 65, SortMode = DataGridViewColumnSortMode.Programmatic },
+                    new DataGridViewTextBoxColumn { DataPropertyName = "Descricao", HeaderText = "Descrição", AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill, SortMode = DataGridViewColumnSortMode.Programmatic }
+                });
+            }
+            this.gridParaSelecao.Location = new Point(12, 40);
+            this.gridParaSelecao.Name = "gridParaSelecao";
+            this.gridParaSelecao.TabIndex = 1;
+            this.gridParaSelecao.CellDoubleClick += new DataGridViewCellEventHandler(this.gridParaSelecao_CellDoubleClick);
+            this.gridParaSelecao.ColumnHeaderMouseClick += new DataGridViewCellMouseEventHandler(this.gridParaSelecao_ColumnHeaderMouseClick);
+            this.gridSelecionados.Location = new Point(428, 40);
+            this.gridSelecionados.Name = "gridSelecionados";
+            this.gridSelecionados.TabIndex = 6;
+            this.gridSelecionados.CellDoubleClick += new DataGridViewCellEventHandler(this.gridSelecionados_CellDoubleClick);
+            this.gridSelecionados.ColumnHeaderMouseClick += new DataGridViewCellMouseEventHandler(this.gridSelecionados_ColumnHeaderMouseClick);
+            // 
+            // btIncluir, btIncluirTodos, btRemover, btRemoverTodos
+            // 
+            this.btIncluir.Location = new Point(365, 150);
+            this.btIncluir.Name = "btIncluir";
+            this.btIncluir.Size = new Size(50, 24);
+            this.btIncluir.TabIndex = 2;
+            this.btIncluir.Text = ">";
+            this.btIncluir.Click += new EventHandler(this.btIncluir_Click);
+            this.btIncluirTodos.Location = new Point(365, 180);
+            this.btIncluirTodos.Name = "btIncluirTodos";
+            this.btIncluirTodos.Size = new Size(50, 24);
+            this.btIncluirTodos.TabIndex = 3;
+            this.btIncluirTodos.Text = ">>";
+            this.btIncluirTodos.Click += new EventHandler(this.btIncluirTodos_Click);
+            this.btRemover.Location = new Point(365, 230);
+            this.btRemover.Name = "btRemover";
+            this.btRemover.Size = new Size(50, 24);
+            this.btRemover.TabIndex = 4;
+            this.btRemover.Text = "<";
+            this.btRemover.Click += new EventHandler(this.btRemover_Click);
+            this.btRemoverTodos.Location = new Point(365, 260);
+            this.btRemoverTodos.Name = "btRemoverTodos";
+            this.btRemoverTodos.Size = new Size(50, 24);
+            this.btRemoverTodos.TabIndex = 5;
+            this.btRemoverTodos.Text = "<<";
+            this.btRemoverTodos.Click += new EventHandler(this.btRemoverTodos_Click);
+            // 
+            // btOk
+            // 
+            this.btOk.Location = new Point(614, 432);
+            this.btOk.Name = "btOk";
+            this.btOk.Size = new Size(74, 22);
+            this.btOk.TabIndex = 7;
+            this.btOk.Text = "&Ok";
+            this.btOk.Click += new EventHandler(this.btOk_Click);
+            // 
+            // btCancelar
+            // 
+            this.btCancelar.DialogResult = DialogResult.Cancel;
+            this.btCancelar.Location = new Point(694, 432);
+            this.btCancelar.Name = "btCancelar";
+            this.btCancelar.Size = new Size(74, 22);
+            this.btCancelar.TabIndex = 8;
+            this.btCancelar.Text = "&Cancelar";
+            // 
+            // SelecaoDeMultiplosItensView
+            // 
+            this.AcceptButton = this.btOk;
+            this.CancelButton = this.btCancelar;
+            this.ClientSize = new Size(780, 464);
+            this.Controls.Add(this.label1);
+            this.Controls.Add(this.tbLocalizar);
+            this.Controls.Add(this.gridParaSelecao);
+            this.Controls.Add(this.btIncluir);
+            this.Controls.Add(this.btIncluirTodos);
+            this.Controls.Add(this.btRemover);
+            this.Controls.Add(this.btRemoverTodos);
+            this.Controls.Add(this.gridSelecionados);
+            this.Controls.Add(this.btOk);
+            this.Controls.Add(this.btCancelar);
+            this.FormBorderStyle = FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "SelecaoDeMultiplosItensView";
+            this.ShowIcon = false;
+            this.ShowInTaskbar = false;
+            this.StartPosition = FormStartPosition.CenterParent;
+            this.Load += new EventHandler(this.view_Load);
+            ((ISupportInitialize)this.gridParaSelecao).EndInit();
+            ((ISupportInitialize)this.gridSelecionados).EndInit();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+    }
+}
