@@ -2,9 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using DataTransfer.DTO;
 using Domain.selectable;
 using Facilities.classes;
 using IxsaVan.generico;
+using Newtonsoft.Json;
 using Xunit;
 
 namespace IxsaVan.Tests
@@ -62,6 +64,14 @@ namespace IxsaVan.Tests
             return (T)form.Controls.Find(nome, true).Single();
         }
 
+        /// <summary>
+        /// The row of the grid that shows the text in one of its cells.
+        /// </summary>
+        private static int Linha(DataGridView grid, string texto)
+        {
+            return grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells.Cast<DataGridViewCell>().Any(c => Equals(c.Value, texto))).Index;
+        }
+
         private static ExtendedSelectableList Opcoes()
         {
             return new ExtendedSelectableList
@@ -87,6 +97,71 @@ namespace IxsaVan.Tests
                 Assert.Equal(9, item.Id);
 
                 Assert.Null(Dirige(() => form.SelecionaItem("Itens", Opcoes()), d => d.CancelButton.PerformClick()));
+            }
+        }
+
+        [Fact]
+        public void SelecionaMultiplosItensRecusaOkSemEscolhaQuandoAEscolhaEObrigatoria()
+        {
+            using (var form = new GenericFormModal())
+            {
+                var ids = Dirige(() => form.SelecionaMultiplosItens("Itens", Opcoes(), new List<int> { 9 }, true),
+                    d => Controle<Button>(d, "btRemoverTodos").PerformClick(),
+                    // The refusal is a message box, so the click runs after this step returns.
+                    d => d.BeginInvoke((Action)(() => d.AcceptButton.PerformClick())),
+                    aviso =>
+                    {
+                        Assert.Equal("Atenção", aviso.Text);
+                        aviso.Close();
+                    },
+                    d =>
+                    {
+                        var paraSelecao = Controle<DataGridView>(d, "gridParaSelecao");
+                        paraSelecao.SelectRow(Linha(paraSelecao, "Oito"));
+                        Controle<Button>(d, "btIncluir").PerformClick();
+                        d.AcceptButton.PerformClick();
+                    });
+                Assert.Equal(new List<int> { 8 }, ids);
+            }
+        }
+
+        [Fact]
+        public void SelecionaCentrosDeCustosFiltraComAPreferenciaGuardadaNoServidor()
+        {
+            const string preferencia = "FiltroSelecaoDeCentrosDeCustos";
+            try
+            {
+                using (var form = new GenericFormModal())
+                {
+                    // With no preference only the active non-productive centres are listed.
+                    var ids = Dirige(() => form.SelecionaCentrosDeCustos(new List<int> { 3 }),
+                        d =>
+                        {
+                            var paraSelecao = Controle<DataGridView>(d, "gridParaSelecao");
+                            Assert.Equal(1, Controle<DataGridView>(d, "gridSelecionados").RowCount);
+                            Assert.Throws<InvalidOperationException>(() => Linha(paraSelecao, "Lavoura de soja"));
+                            Controle<CheckBox>(d, "ckProdutivos").Checked = true;
+                            paraSelecao.SelectRow(Linha(paraSelecao, "Lavoura de soja"));
+                            Controle<Button>(d, "btIncluir").PerformClick();
+                            d.AcceptButton.PerformClick();
+                        });
+                    Assert.Equal(new List<int> { 1, 3 }, ids.OrderBy(i => i).ToList());
+                    var filtro = JsonConvert.DeserializeObject<FiltroSelecaoDeCentrosDeCustosDTO>(fixture.Servidor.Dados.Usuarios.Single().Preferencias[preferencia]);
+                    Assert.True(filtro.IsIncluirProdutivos);
+
+                    // The next selection starts from the kept filter; cancel returns null.
+                    Assert.Null(Dirige(() => form.SelecionaCentrosDeCustos(null),
+                        d =>
+                        {
+                            Assert.True(Controle<CheckBox>(d, "ckProdutivos").Checked);
+                            Linha(Controle<DataGridView>(d, "gridParaSelecao"), "Lavoura de soja");
+                            d.CancelButton.PerformClick();
+                        }));
+                }
+            }
+            finally
+            {
+                Login.SetPreferencia(preferencia, null);
             }
         }
     }
