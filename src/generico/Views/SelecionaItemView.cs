@@ -38,10 +38,13 @@ namespace IxsaVan.generico.Views
             this.opcoes = opcoes;
             Text = titulo;
             lbMensagem.Text = mensagem;
-            lbMensagem.Visible = !string.IsNullOrEmpty(mensagem);
             // Without a message the list takes its place.
-            if (!lbMensagem.Visible) grid.SetBounds(12, 12, grid.Width, grid.Height + 30);
-            Id.Visible = isIdVisivel;
+            if (string.IsNullOrEmpty(mensagem))
+            {
+                lbMensagem.Visible = false;
+                grid.SetBounds(12, 12, grid.Width, grid.Height + 30);
+            }
+            if (!isIdVisivel) grid.Columns.Remove(Id);
             grid.ColumnHeadersVisible = isCabecalhoVisivel;
         }
 
