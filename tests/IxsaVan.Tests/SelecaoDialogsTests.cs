@@ -164,5 +164,38 @@ namespace IxsaVan.Tests
                 Login.SetPreferencia(preferencia, null);
             }
         }
+
+        [Fact]
+        public void SelecionaContaDoBudgetSoAceitaContaDoGrauPermitido()
+        {
+            var hierarquia = new HierarquiaDeContasDoBudgetDTO();
+            hierarquia.Contas.Add(new HierarquiaDeContasDoBudgetDTO.Conta
+            {
+                Id = 1, Codigo = "1", Nome = "Receitas", Grau = 1,
+                Contas = { new HierarquiaDeContasDoBudgetDTO.Conta { Id = 2, Codigo = "1.1", Nome = "Venda de grãos", Grau = 2 } }
+            });
+            using (var form = new GenericFormModal())
+            {
+                var conta = Dirige(() => form.SelecionaContaDoBudget(hierarquia, 2),
+                    d =>
+                    {
+                        var contas = Controle<TreeView>(d, "tvContas");
+                        contas.SelectedNode = contas.Nodes[0];
+                        d.BeginInvoke((Action)(() => d.AcceptButton.PerformClick()));
+                    },
+                    aviso =>
+                    {
+                        Assert.Equal("Atenção", aviso.Text);
+                        aviso.Close();
+                    },
+                    d =>
+                    {
+                        var contas = Controle<TreeView>(d, "tvContas");
+                        contas.SelectedNode = contas.Nodes[0].Nodes[0];
+                        d.AcceptButton.PerformClick();
+                    });
+                Assert.Equal(2, conta.Id);
+            }
+        }
     }
 }
