@@ -1,0 +1,132 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using Infra.TypeExtension;
+using IxsaVan.components;
+
+namespace IxsaVan.generico.Views
+{
+    /// <summary>
+    /// Asks for one date between optional limits; a date outside them is refused on OK. Data holds
+    /// the date typed once the dialog closes with OK.
+    /// </summary>
+    public class FEditaData : GenericFormModal
+    {
+        private readonly DateTime? menorData;
+        private readonly DateTime? maiorData;
+
+        public DateTime? Data { get; private set; }
+
+        public FEditaData(DateTime data, DateTime? menorData, DateTime? maiorData)
+        {
+            InitializeComponent();
+            this.menorData = menorData;
+            this.maiorData = maiorData;
+            tbData.TextBox.Text = data.ToString("dd/MM/yyyy");
+        }
+
+        private void btOk_Click(object sender, EventArgs e)
+        {
+            var data = tbData.TextBox.Text.FormatAndParseNull();
+            if (data == null)
+            {
+                showMessage("Data inválida!");
+                return;
+            }
+            if (menorData.HasValue && data.Value.Date < menorData.Value.Date)
+            {
+                showMessage(String.Format("A data não pode ser anterior a {0:dd/MM/yyyy}!", menorData.Value));
+                return;
+            }
+            if (maiorData.HasValue && data.Value.Date > maiorData.Value.Date)
+            {
+                showMessage(String.Format("A data não pode ser posterior a {0:dd/MM/yyyy}!", maiorData.Value));
+                return;
+            }
+            Data = data;
+            Fecha(true);
+        }
+
+        private Panel panel1;
+        private Label lbData;
+        private DateTextBox tbData;
+        private Button btOk;
+        private Button btCancelar;
+
+        private void InitializeComponent()
+        {
+            panel1 = new Panel();
+            lbData = new Label();
+            tbData = new DateTextBox();
+            btOk = new Button();
+            btCancelar = new Button();
+            panel1.SuspendLayout();
+            SuspendLayout();
+            // 
+            // lbData
+            // 
+            lbData.AutoSize = true;
+            lbData.Location = new Point(60, 33);
+            lbData.Name = "lbData";
+            lbData.Text = "Data:";
+            // 
+            // tbData
+            // 
+            tbData.Location = new Point(100, 30);
+            tbData.Name = "tbData";
+            tbData.Size = new Size(90, 21);
+            tbData.TabIndex = 0;
+            // 
+            // panel1
+            // 
+            panel1.BackColor = SystemColors.Window;
+            panel1.BorderStyle = BorderStyle.FixedSingle;
+            panel1.Controls.Add(lbData);
+            panel1.Controls.Add(tbData);
+            panel1.Location = new Point(12, 12);
+            panel1.Name = "panel1";
+            panel1.Size = new Size(275, 85);
+            panel1.TabIndex = 0;
+            // 
+            // btOk
+            // 
+            btOk.Location = new Point(131, 109);
+            btOk.Name = "btOk";
+            btOk.Size = new Size(75, 23);
+            btOk.TabIndex = 1;
+            btOk.Text = "&Ok";
+            btOk.UseVisualStyleBackColor = true;
+            btOk.Click += btOk_Click;
+            // 
+            // btCancelar
+            // 
+            btCancelar.DialogResult = DialogResult.Cancel;
+            btCancelar.Location = new Point(212, 109);
+            btCancelar.Name = "btCancelar";
+            btCancelar.Size = new Size(75, 23);
+            btCancelar.TabIndex = 2;
+            btCancelar.Text = "Cancelar";
+            btCancelar.UseVisualStyleBackColor = true;
+            // 
+            // FEditaData
+            // 
+            AcceptButton = btOk;
+            CancelButton = btCancelar;
+            ClientSize = new Size(299, 144);
+            Controls.Add(panel1);
+            Controls.Add(btOk);
+            Controls.Add(btCancelar);
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            MaximizeBox = false;
+            MinimizeBox = false;
+            Name = "FEditaData";
+            ShowIcon = false;
+            ShowInTaskbar = false;
+            StartPosition = FormStartPosition.CenterParent;
+            Text = "Informe a data";
+            panel1.ResumeLayout(false);
+            panel1.PerformLayout();
+            ResumeLayout(false);
+        }
+    }
+}
