@@ -72,7 +72,7 @@ namespace IxsaVan.Tests
             var numero = dialogo.Executa(tela => tela.EditaNumeroDecimal("Percentual", 10m, 0m, 100m));
 
             Assert.Equal(12.5m, numero);
-            Assert.Single(dialogo.Mensagens);
+            Assert.Equal(new[] { "O número não pode ser maior que 100!" }, dialogo.Mensagens);
         }
 
         [Fact]

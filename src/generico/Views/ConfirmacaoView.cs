@@ -106,6 +106,7 @@ namespace IxsaVan.generico.Views
             // ConfirmacaoView
             // 
             AcceptButton = btSim;
+            CancelButton = btNao;
             ClientSize = new Size(400, 179);
             Controls.Add(panel1);
             Controls.Add(btSim);
