@@ -406,7 +406,7 @@ namespace IxsaVan.estoques.ViewModels
 
             // Also rejects dates before the SQL Server datetime minimum, which includes the unset
             // DateTime.MinValue.
-            if (beneficiamento.Data <= SqlDateTime.MinValue)
+            if (beneficiamento.Data <= SqlDateTime.MinValue.Value)
                 builder.AppendLine("Data inválida!");
 
             if (beneficiamento.MateriaPrima.ItemDeEstoque.Id == 0)

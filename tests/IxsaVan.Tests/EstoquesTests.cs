@@ -1,0 +1,503 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DataTransfer.DTO;
+using Domain.dto;
+using Facilities.classes;
+using IxsaVan.components;
+using IxsaVan.estoques.ViewModels;
+using IxsaVan.estoques.Views;
+using Newtonsoft.Json;
+using WebserviceClients.Rest;
+using WebserviceClients.Services;
+using Xunit;
+
+namespace IxsaVan.Tests
+{
+    /// <summary>
+    /// The stock jobs from the stock card screen, driven as a user would, and the stock card's
+    /// computation on the server stand-in. Each test starts from the seed's stock data.
+    /// </summary>
+    [Collection("Servidor")]
+    public class EstoquesTests : IDisposable
+    {
+        private const int Deposito = 1, Armazem = 2;
+        private const int Semente = 1, Fertilizante = 2, Herbicida = 3, Soja = 4;
+
+        private readonly ServidorFixture fixture;
+        private readonly string estoqueDaSemente;
+
+        private Servidor.Dados Dados => fixture.Servidor.Dados;
+
+        public EstoquesTests(ServidorFixture fixture)
+        {
+            this.fixture = fixture;
+            estoqueDaSemente = JsonConvert.SerializeObject(Dados);
+        }
+
+        public void Dispose()
+        {
+            var semente = JsonConvert.DeserializeObject<Servidor.Dados>(estoqueDaSemente);
+            Dados.MovimentosDeEstoque = semente.MovimentosDeEstoque;
+            Dados.AjustesDeEstoque = semente.AjustesDeEstoque;
+            Dados.TransferenciasDeEstoque = semente.TransferenciasDeEstoque;
+            Dados.Beneficiamentos = semente.Beneficiamentos;
+            Dados.EnderecosDeEstoque = semente.EnderecosDeEstoque;
+            Dados.LotesDeEstoque = semente.LotesDeEstoque;
+            Dados.LancamentosContabeis = semente.LancamentosContabeis;
+        }
+
+        [Fact]
+        public void MenuAbreAFichaQueMostraSaldosProcuraFichaERecalcula()
+        {
+            using (var principal = Program.Inicia(fixture.Servidor.Endereco, "admin", "admin"))
+            {
+                principal.Show();
+                var estoques = (ToolStripMenuItem)principal.MainMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "Estoques");
+                Assert.Equal(new[] { "043 - Fichas de movimentação do estoque" }, estoques.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text));
+                estoques.DropDownItems[0].PerformClick();
+                var tela = (FichaDeEstoqueView)principal.MdiChildren.Single();
+                Application.DoEvents();
+
+                var tree = Controle<TreeView>(tela, "treeView");
+                var armazem = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "Armazém de grãos");
+                tree.SelectedNode = armazem.Nodes.Cast<TreeNode>().Single(n => n.Text == "Soja em grão");
+                Assert.Equal("Armazém de grãos", Controle<Label>(tela, "lbNomeDoLocalDeArmazenagem").Text);
+                Assert.Equal(new[] { "0 0 0", "200 24000 120", "100 12000 120" }, Saldos(tela));
+                Assert.Equal(new[] { null, "ImplantacaoDeSaldo", "Beneficiamento" }, Linhas(tela).Select(l => l.Origem));
+
+                // A stored exit value gone stale is valued again at the average cost.
+                Dados.MovimentosDeEstoque.Single(m => m.Id == 2).Valor = 1;
+                Clica(tela, "btRecalcular");
+                Assert.Equal(new[] { "0 0 0", "200 24000 120", "100 12000 120" }, Saldos(tela));
+                Assert.Equal(12000, Dados.MovimentosDeEstoque.Single(m => m.Id == 3).Valor);
+
+                new Usuario(d =>
+                {
+                    var grid = Controle<DataGridView>(d, "grid");
+                    grid.SelectRow(grid.Rows.Cast<DataGridViewRow>().Single(r => (int)r.Cells["IdItem"].Value == Semente).Index);
+                    Clica(d, "btOk");
+                }).Faz(() => Controle<Button>(tela, "btProcurar").PerformClick());
+                Assert.Equal("1 - Semente de soja - LOTE SS-2026-01", Controle<Label>(tela, "lbNomeDoItemDeEstoque").Text);
+                Assert.Equal(new[] { "0 0 0", "5400 12000 2.2222" }, Saldos(tela));
+            }
+        }
+
+        [Fact]
+        public void ImplantacaoDeSaldoRecusaQuantidadeZeroEntraNaFichaESaiComAExclusao()
+        {
+            using (var tela = AbreFicha(Armazem, Herbicida))
+            {
+                var usuario = new Usuario(
+                    d => Clica(d, "btSalvar"),
+                    d =>
+                    {
+                        Digita(d, "tbQuantidade", "10");
+                        Digita(d, "tbValorUnitario", "5.00");
+                        Digita(d, "tbValorTotal", "50.00");
+                        Clica(d, "btSalvar");
+                    });
+                usuario.Faz(() => Clica(tela, "mnImplantarEstoque"));
+                Assert.Equal(new[] { "Quantidade não informada!\nValor total não informado!" }, usuario.Mensagens.Select(m => m.Trim().Replace("\r", "")));
+                Assert.Equal(new[] { "0 0 0", "10 50 5" }, Saldos(tela));
+                Assert.Equal("Implantação de saldo", Linhas(tela)[1].Historico);
+
+                SelecionaLinha(tela, 1);
+                new Usuario().Faz(() => Clica(tela, "mnExcluir"));
+                Assert.Equal(new[] { "0 0 0" }, Saldos(tela));
+                Assert.DoesNotContain(Dados.MovimentosDeEstoque, m => m.IdItem == Herbicida);
+            }
+        }
+
+        [Fact]
+        public void AjusteComLancamentoContabilEIncluidoAlteradoEExcluido()
+        {
+            using (var tela = AbreFicha(Deposito, Herbicida))
+            {
+                var usuario = new Usuario(
+                    d =>
+                    {
+                        Controle<ComboBox>(d, "cbNatureza").SelectedItem = "ENTRADA";
+                        Digita(d, "tbQuantidade", "10");
+                        d.ValidateChildren();
+                        Digita(d, "tbValorUnitario", "5.00");
+                        d.ValidateChildren();
+                        Controle<PartidasContabeisControl>(d, "partidas").Partidas.Single(p => p.Partida.IdContaContabil == 0).NomeDaContaContabil = "201";
+                        Clica(d, "btSalvar");
+                    },
+                    d =>
+                    {
+                        Digita(d, "tbHistorico", "Compra sem nota");
+                        Clica(d, "btSalvar");
+                    });
+                usuario.Faz(() => Clica(tela, "btAjustar"));
+                Assert.Equal(new[] { "Histórico não informado!" }, usuario.Mensagens.Select(m => m.Trim()));
+                Assert.Equal(new[] { "0 0 0", "10 50 5" }, Saldos(tela));
+                var movimento = Dados.MovimentosDeEstoque.Single(m => m.IdItem == Herbicida);
+                var lancamento = Dados.LancamentosContabeis.Single(l => l.IdOrigem == movimento.Id);
+                Assert.Equal("MovimentoDeEstoque", lancamento.Origem);
+                Assert.Equal(new[] { "14 C 50", "6 D 50" }, lancamento.Partidas.Select(p => p.IdContaContabil + (p.ValorDebito != null ? " D " + Texto(p.ValorDebito.Value) : " C " + Texto(p.ValorCredito.Value))).OrderBy(p => p, StringComparer.Ordinal));
+
+                SelecionaLinha(tela, 1);
+                new Usuario(d =>
+                {
+                    Assert.Equal("Compra sem nota", Controle<TextBox>(d, "tbHistorico").Text);
+                    Digita(d, "tbQuantidade", "8");
+                    d.ValidateChildren();
+                    Clica(d, "btSalvar");
+                }).Faz(() => Clica(tela, "btAlterar"));
+                Assert.Equal(new[] { "0 0 0", "8 40 5" }, Saldos(tela));
+                Assert.Equal(40, Dados.LancamentosContabeis.Single(l => l.IdOrigem == movimento.Id).TotalDebitos);
+
+                SelecionaLinha(tela, 1);
+                new Usuario().Faz(() => Clica(tela, "mnExcluir"));
+                Assert.Equal(new[] { "0 0 0" }, Saldos(tela));
+                Assert.Empty(Dados.LancamentosContabeis);
+            }
+        }
+
+        [Fact]
+        public void TransferenciaSaiPeloCustoMedioEntraNoOutroLocalEEAlteradaEExcluida()
+        {
+            Implanta(Armazem, Fertilizante, 10, 50);
+            Implanta(Armazem, Fertilizante, 3, 21);
+            using (var tela = AbreFicha(Armazem, Fertilizante))
+            {
+                var usuario = new Usuario(
+                    d =>
+                    {
+                        Digita(d, "tbQuantidade", "4");
+                        d.ValidateChildren();
+                        Clica(d, "btSalvar");
+                    },
+                    d =>
+                    {
+                        Controle<LookupTextBox>(d, "lookupLocalDeDestino").SelectedId = Deposito;
+                        Clica(d, "btSalvar");
+                    });
+                usuario.Faz(() => Clica(tela, "btTransferir"));
+                Assert.Equal(new[] { "Local de destino não informado!" }, usuario.Mensagens.Select(m => m.Trim()));
+                // 4 of 13 units worth 71.00: 4 × 71 / 13 = 21.846 leaves at 21.85.
+                Assert.Equal(new[] { "0 0 0", "10 50 5", "13 71 5.4615", "9 49.15 5.4611" }, Saldos(tela));
+                Assert.Equal(new[] { "0 0 0", "4 21.85 5.4625" }, Saldos(Estoques.ConsultaFichaDeEstoque(Login.SessionId, null, null, Deposito, Fertilizante, null)));
+
+                SelecionaLinha(tela, 3);
+                new Usuario(d =>
+                {
+                    Digita(d, "tbQuantidade", "2");
+                    d.ValidateChildren();
+                    Clica(d, "btSalvar");
+                }).Faz(() => Clica(tela, "btAlterar"));
+                Assert.Equal(new[] { "0 0 0", "10 50 5", "13 71 5.4615", "11 60.08 5.4618" }, Saldos(tela));
+                Assert.Equal(new[] { "0 0 0", "2 10.92 5.46" }, Saldos(Estoques.ConsultaFichaDeEstoque(Login.SessionId, null, null, Deposito, Fertilizante, null)));
+
+                SelecionaLinha(tela, 3);
+                new Usuario().Faz(() => Clica(tela, "mnExcluir"));
+                Assert.Equal(new[] { "0 0 0", "10 50 5", "13 71 5.4615" }, Saldos(tela));
+                Assert.Equal(new[] { "0 0 0" }, Saldos(Estoques.ConsultaFichaDeEstoque(Login.SessionId, null, null, Deposito, Fertilizante, null)));
+            }
+        }
+
+        [Fact]
+        public void BeneficiamentoAbertoDaFichaRecusaDataVaziaESalvaAsNovasQuantidades()
+        {
+            using (var tela = AbreFicha(Armazem, Soja))
+            {
+                SelecionaLinha(tela, 2);
+                var usuario = new Usuario(
+                    d =>
+                    {
+                        Assert.Equal(5400m, ((BeneficiamentoViewModel.ProdutoVM)Controle<DataGridView>(d, "gridProdutos").Rows[0].DataBoundItem).Quantidade);
+                        Digita(d, "tbDataReferencia", "");
+                        Clica(d, "btSalvar");
+                    },
+                    d =>
+                    {
+                        Digita(d, "tbDataReferencia", "12/03/2026");
+                        Digita(d, "tbQuantidadeDeMateriaPrima", "50");
+                        d.ValidateChildren();
+                        Clica(d, "btSalvar");
+                    });
+                usuario.Faz(() => Clica(tela, "btAlterar"));
+                Assert.Equal("Data inválida!", usuario.Mensagens.Single().Trim());
+                Assert.Equal(new[] { "0 0 0", "200 24000 120", "150 18000 120" }, Saldos(tela));
+                Assert.Equal(new DateTime(2026, 3, 12), Linhas(tela)[2].DataReferencia);
+                // The product's quantity follows its yield (90 %) over the new raw quantity.
+                Assert.Equal(new[] { "0 0 0", "45 6000 133.3333" }, Saldos(Estoques.ConsultaFichaDeEstoque(Login.SessionId, null, null, Deposito, Semente, 1)));
+            }
+        }
+
+        [Fact]
+        public void EnderecoRecusaSecaoVaziaESalvaERemove()
+        {
+            using (var tela = AbreFicha(Armazem, Soja))
+            {
+                var usuario = new Usuario(
+                    d => Clica(d, "btSalvar"),
+                    d =>
+                    {
+                        Controle<ComboBox>(d, "cbSecoes").Text = "Silo 2";
+                        Controle<ComboBox>(d, "cbPrateleiras").Text = "P-07";
+                        Clica(d, "btSalvar");
+                    });
+                usuario.Faz(() => Clica(tela, "mnAlterarEndereco"));
+                Assert.Equal("É necessário informar a seção!\nÉ necessário informar a prateleira!", usuario.Mensagens.Single());
+                var endereco = Estoques2.ConsultaEnderecoDeEstoque(Login.SessionId, Soja, Armazem);
+                Assert.Equal("Silo 2 P-07", endereco.Secao + " " + endereco.Prateleira);
+                Assert.Equal(new[] { "Silo 2" }, Estoques2.ListaSecoesPorLocalDeArmazenagem(Login.SessionId, Armazem));
+
+                usuario = new Usuario();
+                usuario.Faz(() => Clica(tela, "mnRemoverEndereco"));
+                usuario.Faz(() => Clica(tela, "mnRemoverEndereco"));
+                Assert.Equal(new[] { "Confirma exclusão?", "Item de estoque não endereçado!" }, usuario.Mensagens);
+                Assert.Null(Estoques2.ConsultaEnderecoDeEstoque(Login.SessionId, Soja, Armazem));
+            }
+        }
+
+        [Fact]
+        public void LoteTemNumeroUnicoPorItemENaoSaiComMovimentos()
+        {
+            var lote = new LoteDeEstoqueDTO { IdItemDeEstoque = Semente, Numero = "SS-2026-01" };
+            Assert.Equal("Número já utilizado", Assert.Throws<Exception>(() => RestClient.Post<IdentificadorDTO>("EstoquesAPI/Lotes/SalvaLote", lote)).Message);
+            lote.Numero = "SS-2026-02";
+            lote.Id = RestClient.Post<IdentificadorDTO>("EstoquesAPI/Lotes/SalvaLote", lote).Id;
+            Assert.Equal(new[] { "SS-2026-01", "SS-2026-02" }, RestClient.Get<List<LoteDeEstoqueDTO>>("EstoquesAPI/Lotes/LotesDoItem", Semente).Select(l => l.Numero).OrderBy(n => n));
+            Assert.Empty(RestClient.Get<List<LoteDeEstoqueDTO>>("EstoquesAPI/Lotes/LotesDoItem", Soja));
+
+            Assert.StartsWith("O lote SS-2026-01 tem movimentações", Assert.Throws<Exception>(() => RestClient.Post("EstoquesAPI/Lotes/ExcluiLote", 1)).Message);
+            RestClient.Post("EstoquesAPI/Lotes/ExcluiLote", lote.Id);
+            Assert.Null(RestClient.Post<LoteDeEstoqueDTO>("EstoquesAPI/Lotes/ConsultaLotePorNumero", new FiltroDeConsultaDeLoteDeEstoqueDTO { IdItemDeEstoque = Semente, NumeroDoLote = "SS-2026-02" }));
+        }
+
+        [Fact]
+        public void FichaComecaPeloSaldoAnteriorAoPeriodo()
+        {
+            Implanta(Deposito, Fertilizante, 10, 50, new DateTime(2026, 1, 5));
+            Implanta(Deposito, Fertilizante, 5, 40, new DateTime(2026, 2, 5));
+            Implanta(Deposito, Fertilizante, 1, 9, new DateTime(2026, 3, 5));
+
+            var ficha = Estoques.ConsultaFichaDeEstoque(Login.SessionId, new DateTime(2026, 2, 1), new DateTime(2026, 2, 28), Deposito, Fertilizante, null);
+
+            Assert.Equal(new[] { "10 50 5", "15 90 6" }, Saldos(ficha));
+            Assert.Equal(new[] { "Saldo anterior", "Implantação de saldo" }, ficha.Detalhes.Select(d => d.Historico));
+            Assert.Equal(new DateTime(2026, 2, 1), ficha.Detalhes[0].DataReferencia);
+        }
+
+        [Fact]
+        public void FichaDeUmLoteMostraSoOsMovimentosDele()
+        {
+            var lote = new LoteDeEstoqueDTO { IdItemDeEstoque = Semente, Numero = "SS-2026-02" };
+            lote.Id = RestClient.Post<IdentificadorDTO>("EstoquesAPI/Lotes/SalvaLote", lote).Id;
+            RestClient.Post("EstoquesAPI/AjustesDeEstoque/SalvaAjuste", new AjusteDeEstoqueDTO
+            {
+                DataReferencia = DateTime.Today,
+                Natureza = "ENTRADA",
+                Local = new AjusteDeEstoqueDTO.LocalDeArmazenagemDTO { Id = Deposito },
+                Item = new AjusteDeEstoqueDTO.ItemDeEstoqueDTO { Id = Semente },
+                Lote = new AjusteDeEstoqueDTO.LoteDTO { Id = lote.Id },
+                Historico = "Lote novo",
+                Quantidade = 100,
+                Valor = 300,
+                LancamentoContabil = new LancamentoContabilDTO()
+            });
+
+            var doLote = Estoques.ConsultaFichaDeEstoque(Login.SessionId, null, null, Deposito, Semente, 1);
+            var todos = Estoques.ConsultaFichaDeEstoque(Login.SessionId, null, null, Deposito, Semente, null);
+
+            Assert.Equal("SS-2026-01", doLote.Lote.Numero);
+            Assert.Equal(new[] { "0 0 0", "5400 12000 2.2222" }, Saldos(doLote));
+            Assert.Null(todos.Lote);
+            Assert.Equal(new[] { "0 0 0", "5400 12000 2.2222", "5500 12300 2.2364" }, Saldos(todos));
+            var arvore = Estoques.ConsultaArvoreDeEstoque(Login.SessionId);
+            Assert.Equal(new[] { "SS-2026-01", "SS-2026-02" }, arvore.Locais.Single(l => l.Id == Deposito).Itens.Single(i => i.Id == Semente).Lotes.Select(l => l.Numero).OrderBy(n => n));
+            Assert.Null(arvore.Locais.Single(l => l.Id == Armazem).Itens.Single(i => i.Id == Soja).Lotes);
+        }
+
+        [Fact]
+        public void SaidaSemValorProprioSaiPeloCustoMedioEAUltimaLevaOValorQueResta()
+        {
+            Implanta(Deposito, Fertilizante, 3, 10);
+            Transfere(Deposito, Armazem, Fertilizante, 1);
+            Transfere(Deposito, Armazem, Fertilizante, 2);
+
+            var ficha = Estoques.ConsultaFichaDeEstoque(Login.SessionId, null, null, Deposito, Fertilizante, null);
+
+            // 1 of 3 units worth 10.00 leaves at 3.33; the last 2 take the remaining 6.67.
+            Assert.Equal(new[] { "0 0 0", "3 10 3.3333", "2 6.67 3.335", "0 0 0" }, Saldos(ficha));
+            Assert.Equal(new[] { 3.33m, 6.67m }, ficha.Detalhes.Skip(2).Select(d => d.ValorSaida.Value));
+        }
+
+        #region Ajudantes
+
+        private static FichaDeEstoqueView AbreFicha(int idLocal, int idItem)
+        {
+            var tela = new FichaDeEstoqueView(idLocal, idItem, null, null);
+            tela.Show();
+            Application.DoEvents();
+            Controle<Button>(tela, "btAtualizarFicha").PerformClick();
+            return tela;
+        }
+
+        private static void Implanta(int idLocal, int idItem, decimal quantidade, decimal valor, DateTime? data = null)
+        {
+            Estoques.SalvaImplantacaoDeEstoque(Login.SessionId, new ImplantacaoDeEstoqueDTO
+            {
+                IdLocal = idLocal,
+                IdItem = idItem,
+                Natureza = "ENTRADA",
+                DataReferencia = data ?? DateTime.Today.AddDays(-1),
+                Quantidade = quantidade,
+                Valor = valor,
+                Historico = "Implantação de saldo"
+            });
+        }
+
+        private static void Transfere(int idOrigem, int idDestino, int idItem, decimal quantidade)
+        {
+            RestClient.Post("EstoquesAPI/SalvaTransferenciaDeEstoque", new TransferenciaDeEstoqueDTO
+            {
+                DataReferencia = DateTime.Today,
+                IdLocalDeOrigem = idOrigem,
+                IdLocalDeDestino = idDestino,
+                IdItemDeEstoque = idItem,
+                Quantidade = quantidade
+            });
+        }
+
+        private static List<FichaDeEstoqueDTO.DetalheDTO> Linhas(Form tela)
+        {
+            return ((IEnumerable<FichaDeEstoqueDTO.DetalheDTO>)Controle<DataGridView>(tela, "grid").DataSource).ToList();
+        }
+
+        /// <summary>
+        /// Each row's running quantity, value and average cost (4 places), e.g. "13 71 5.4615".
+        /// </summary>
+        private static IEnumerable<string> Saldos(IEnumerable<FichaDeEstoqueDTO.DetalheDTO> linhas)
+        {
+            return linhas.Select(l => string.Join(" ", new[] { l.QuantidadeSaldo, l.ValorSaldo, Math.Round(l.CustoMedio, 4) }.Select(Texto))).ToList();
+        }
+
+        private static string Texto(decimal numero)
+        {
+            return numero.ToString("0.####", CultureInfo.InvariantCulture);
+        }
+
+        private static IEnumerable<string> Saldos(Form tela)
+        {
+            return Saldos(Linhas(tela));
+        }
+
+        private static IEnumerable<string> Saldos(FichaDeEstoqueDTO ficha)
+        {
+            return Saldos(ficha.Detalhes);
+        }
+
+        private static void SelecionaLinha(Form tela, int indice)
+        {
+            Controle<DataGridView>(tela, "grid").SelectRow(indice);
+        }
+
+        private static T Controle<T>(Control raiz, string nome) where T : Control
+        {
+            return (T)raiz.Controls.Find(nome, true).Single();
+        }
+
+        /// <summary>
+        /// Clicks a button of the form, or an item of its tool bar or of the bar's drop-downs.
+        /// </summary>
+        private static void Clica(Form form, string nome)
+        {
+            if (form.Controls.Find(nome, true).SingleOrDefault() is Button botao)
+            {
+                botao.PerformClick();
+                return;
+            }
+            Itens(Controle<ToolStrip>(form, "toolBar").Items).Single(i => i.Name == nome).PerformClick();
+        }
+
+        private static IEnumerable<ToolStripItem> Itens(ToolStripItemCollection itens)
+        {
+            return itens.Cast<ToolStripItem>().SelectMany(i => new[] { i }.Concat(i is ToolStripDropDownItem menu ? Itens(menu.DropDownItems) : Enumerable.Empty<ToolStripItem>()));
+        }
+
+        private static void Digita(Form dialogo, string nome, string texto)
+        {
+            var controle = dialogo.Controls.Find(nome, true).Single();
+            texto = texto.Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
+            (controle is DateTextBox data ? data.TextBox : controle).Text = texto;
+        }
+
+        /// <summary>
+        /// Plays the user while an action shows dialogs: one timer gives the dialog on top the next
+        /// step; another answers each message box with its first button (OK, or Yes to a
+        /// confirmation) and keeps its text. A step can show a message box: a timer does not tick
+        /// again while its own tick runs.
+        /// </summary>
+        private class Usuario
+        {
+            private readonly Queue<Action<Form>> passos;
+            private Exception falha;
+
+            public List<string> Mensagens { get; } = new List<string>();
+
+            public Usuario(params Action<Form>[] passos)
+            {
+                this.passos = new Queue<Action<Form>>(passos);
+            }
+
+            public void Faz(Action acao)
+            {
+                using (var passo = new Timer { Interval = 100 })
+                using (var mensagens = new Timer { Interval = 50 })
+                {
+                    passo.Tick += (s, e) => DaOPasso();
+                    mensagens.Tick += (s, e) => RespondeAMensagem();
+                    passo.Start();
+                    mensagens.Start();
+                    acao();
+                }
+                if (falha != null) throw falha;
+                Assert.Empty(passos);
+            }
+
+            private static Form DialogoDeCima()
+            {
+                return Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+            }
+
+            private static bool IsMensagem(Form form)
+            {
+                return form.GetType().Name == "MessageBoxForm";
+            }
+
+            private void DaOPasso()
+            {
+                var dialogo = DialogoDeCima();
+                if (dialogo == null || IsMensagem(dialogo)) return;
+                try
+                {
+                    if (passos.Count == 0) throw new Exception("O diálogo " + dialogo.Text + " não fechou após o último passo.");
+                    passos.Dequeue()(dialogo);
+                }
+                catch (Exception ex)
+                {
+                    falha = falha ?? ex;
+                    dialogo.Close();
+                }
+            }
+
+            private void RespondeAMensagem()
+            {
+                var dialogo = DialogoDeCima();
+                if (dialogo == null || !IsMensagem(dialogo)) return;
+                Mensagens.Add((string)dialogo.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialogo));
+                dialogo.Controls.OfType<Button>().First().PerformClick();
+            }
+        }
+
+        #endregion
+    }
+}
