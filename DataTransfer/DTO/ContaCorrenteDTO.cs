@@ -24,6 +24,16 @@ namespace DataTransfer.DTO
         /// </summary>
         public int SequenciaArquivoCobranca { get; set; }
 
+        public bool Ativa { get; set; }
+
+        /// <summary>
+        /// "DINHEIRO" (cash), "BANCO" (checking account), "APLICACAO" (investment), "PASSIVO"
+        /// (liability, e.g. an overdraft line) or "COMPENSACAO" (clearing).
+        /// </summary>
+        public string Tipo { get; set; }
+
+        public string NomeDaUnidadeDeNegocio { get; set; }
+
         public byte[] TimeStamp { get; set; }
 
         /// <summary>

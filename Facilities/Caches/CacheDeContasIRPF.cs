@@ -11,7 +11,7 @@ namespace Facilities.Caches
     {
         private List<ContaIRPFDTO> contas;
 
-        private List<ContaIRPFDTO> Contas => contas ?? (contas = CarregaLista<ContaIRPFDTO>("ContasIRPF"));
+        public List<ContaIRPFDTO> Contas => contas ?? (contas = CarregaLista<ContaIRPFDTO>("ContasIRPF"));
 
         /// <summary>
         /// The account with the id; null for a null or unknown id.

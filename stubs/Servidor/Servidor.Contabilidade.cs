@@ -1,0 +1,106 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using DataTransfer.DTO;
+
+namespace Servidor
+{
+    /// <summary>
+    /// Journal entries (save, look up, delete) and the saving of accounts of the chart.
+    /// </summary>
+    public partial class Servidor
+    {
+        private long versaoDeContabilidade;
+
+        partial void RegistraRotasDeContabilidade()
+        {
+            Rota("ContabilidadeGerencial/SalvaLancamentoContabil", SalvaLancamentoContabil);
+            Rota("ContabilidadeGerencial/ConsultaLancamentoContabil", ConsultaLancamentoContabil);
+            Rota("ContabilidadeGerencial/ExcluiLancamentoContabil", ExcluiLancamentoContabil);
+            Rota("ContabilidadeGerencialAPI/ContasContabeis/Salva", SalvaContaContabil);
+        }
+
+        /// <summary>
+        /// A new timestamp for every save, as the database's rowversion.
+        /// </summary>
+        private byte[] novoTimeStamp()
+        {
+            return BitConverter.GetBytes(++versaoDeContabilidade);
+        }
+
+        /// <summary>
+        /// Id 0 inserts the entry, any other id replaces the stored one; lines without an id get
+        /// one.
+        /// </summary>
+        private object SalvaLancamentoContabil(Requisicao requisicao)
+        {
+            var lancamento = requisicao.Corpo<LancamentoContabilDTO>();
+            if (lancamento.Id == 0)
+            {
+                lancamento.Id = Dados.LancamentosContabeis.Select(l => l.Id).DefaultIfEmpty().Max() + 1;
+            }
+            else
+            {
+                Dados.LancamentosContabeis.Remove(lancamentoContabil(lancamento.Id));
+            }
+            var idPartida = Dados.LancamentosContabeis.SelectMany(l => l.Partidas).Concat(lancamento.Partidas).Select(p => p.Id).DefaultIfEmpty().Max();
+            foreach (var partida in lancamento.Partidas)
+            {
+                if (partida.Id == 0)
+                    partida.Id = ++idPartida;
+                partida.IdLancamento = lancamento.Id;
+            }
+            lancamento.TimeStamp = novoTimeStamp();
+            Dados.LancamentosContabeis.Add(lancamento);
+            return new IdentificadorDTO { Id = lancamento.Id, TimeStamp = lancamento.TimeStamp };
+        }
+
+        private object ConsultaLancamentoContabil(Requisicao requisicao)
+        {
+            return lancamentoContabil(requisicao.Corpo<int>());
+        }
+
+        private object ExcluiLancamentoContabil(Requisicao requisicao)
+        {
+            Dados.LancamentosContabeis.Remove(lancamentoContabil(requisicao.Corpo<int>()));
+            return null;
+        }
+
+        private LancamentoContabilDTO lancamentoContabil(int id)
+        {
+            return Dados.LancamentosContabeis.FirstOrDefault(l => l.Id == id) ?? throw new Exception("Lançamento contábil não encontrado!");
+        }
+
+        /// <summary>
+        /// Id 0 inserts the account, any other id replaces the stored one. With the parameter
+        /// CONTA_CONTABIL_ID_PADRAO_CODIGO_REDUZIDO at 1 an account of the deepest grade without a
+        /// short code gets the next one.
+        /// </summary>
+        private object SalvaContaContabil(Requisicao requisicao)
+        {
+            var conta = requisicao.Corpo<ContaContabilDTO>();
+            var automatico = Dados.ParametrosDeSistema.FirstOrDefault(p => p.Nome == "CONTA_CONTABIL_ID_PADRAO_CODIGO_REDUZIDO")?.ValorAsInt == 1;
+            var maiorGrau = Dados.ContasContabeis.Select(c => c.Grau).DefaultIfEmpty(conta.Grau).Max();
+            if (automatico && conta.CodigoReduzido == 0 && conta.Grau >= maiorGrau)
+            {
+                conta.CodigoReduzido = Dados.ContasContabeis.Select(c => c.CodigoReduzido).DefaultIfEmpty().Max() + 1;
+            }
+            if (conta.Id == 0)
+            {
+                conta.Id = Dados.ContasContabeis.Select(c => c.Id).DefaultIfEmpty().Max() + 1;
+            }
+            else
+            {
+                Dados.ContasContabeis.RemoveAll(c => c.Id == conta.Id);
+            }
+            conta.TimeStamp = novoTimeStamp();
+            Dados.ContasContabeis.Add(conta);
+            return conta;
+        }
+    }
+
+    public partial class Dados
+    {
+        public List<LancamentoContabilDTO> LancamentosContabeis { get; set; } = new List<LancamentoContabilDTO>();
+    }
+}
