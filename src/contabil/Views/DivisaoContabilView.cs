@@ -41,6 +41,14 @@ namespace IxsaVan.contabil.Views
         {
             lbValorTotal.DataBindings.Add("Text", viewModel, "ValorTotal", true, DataSourceUpdateMode.Never, null, "#,##0.00");
             DescricaoDoImovelRural.Visible = viewModel.IsImovelRuralVisivel;
+            // Mono's bindings do not listen to INotifyPropertyChanged, so the bindings of the
+            // property the view model reports changed are read again here.
+            viewModel.PropertyChanged += (s, e) =>
+            {
+                foreach (Binding binding in BindingContext[viewModel].Bindings)
+                    if (string.IsNullOrEmpty(e.PropertyName) || binding.BindingMemberInfo.BindingField == e.PropertyName)
+                        binding.ReadValue();
+            };
         }
 
         /// <summary>
@@ -186,12 +194,12 @@ namespace IxsaVan.contabil.Views
             // lbRotuloValorDeReferencia
             // 
             lbRotuloValorDeReferencia.AutoSize = true;
-            lbRotuloValorDeReferencia.Location = new Point(440, 320);
+            lbRotuloValorDeReferencia.Location = new Point(552, 320);
             lbRotuloValorDeReferencia.Text = "Valor da operação:";
             // 
             // lbValorDeReferencia
             // 
-            lbValorDeReferencia.Location = new Point(560, 318);
+            lbValorDeReferencia.Location = new Point(672, 318);
             lbValorDeReferencia.Name = "lbValorDeReferencia";
             lbValorDeReferencia.Size = new Size(100, 18);
             lbValorDeReferencia.BorderStyle = BorderStyle.FixedSingle;
@@ -200,12 +208,12 @@ namespace IxsaVan.contabil.Views
             // lbRotuloValorTotal
             // 
             lbRotuloValorTotal.AutoSize = true;
-            lbRotuloValorTotal.Location = new Point(440, 344);
+            lbRotuloValorTotal.Location = new Point(552, 344);
             lbRotuloValorTotal.Text = "Total informado:";
             // 
             // lbValorTotal
             // 
-            lbValorTotal.Location = new Point(560, 342);
+            lbValorTotal.Location = new Point(672, 342);
             lbValorTotal.Name = "lbValorTotal";
             lbValorTotal.Size = new Size(100, 18);
             lbValorTotal.BorderStyle = BorderStyle.FixedSingle;

@@ -66,6 +66,14 @@ namespace IxsaVan.contabil.Views
             lbTotalCreditos.DataBindings.Add("Text", viewModel, "TotalCreditos", true, DataSourceUpdateMode.Never, null, "#,##0.00");
             lbTeclas.DataBindings.Add("Text", viewModel, "DescricaoTeclasDeAtalho");
             IdImovelRural.Visible = viewModel.IsImoveisVisiveis;
+            // Mono's bindings do not listen to INotifyPropertyChanged, so the bindings of the
+            // property the view model reports changed are read again here.
+            viewModel.PropertyChanged += (s, e) =>
+            {
+                foreach (Binding binding in BindingContext[viewModel].Bindings)
+                    if (string.IsNullOrEmpty(e.PropertyName) || binding.BindingMemberInfo.BindingField == e.PropertyName)
+                        binding.ReadValue();
+            };
             NumeroDoContratoDeServicos.Visible = viewModel.IsContratoDeServicosVisivel;
         }
 
@@ -309,18 +317,18 @@ namespace IxsaVan.contabil.Views
             grid.Columns.AddRange(new DataGridViewColumn[] { NomeDaContaContabil, NomeDaUnidadeOuCentro, IdImovelRural, NumeroDoContratoDeServicos, NomeDoClienteFornecedor, ValorDebito, ValorCredito });
             grid.CellDoubleClick += grid_CellDoubleClick;
             grid.DataError += grid_DataError;
-            lbTeclas = new Label { AutoSize = true, Location = new Point(12, 380), ForeColor = Color.Gray, Font = new Font("Tahoma", 6.75F) };
+            lbTeclas = new Label { AutoSize = true, Location = new Point(12, 402), ForeColor = Color.Gray, Font = new Font("Tahoma", 6.75F) };
             lbTotalDebitos = total(new Point(598, 378));
             lbTotalCreditos = total(new Point(690, 378));
-            btOk = new Button { Text = "&Ok", Location = new Point(626, 410), Size = new Size(74, 22), Name = "btOk" };
+            btOk = new Button { Text = "&Ok", Location = new Point(626, 420), Size = new Size(74, 22), Name = "btOk" };
             btOk.Click += btOk_Click;
-            btCancelar = new Button { Text = "&Cancelar", Location = new Point(706, 410), Size = new Size(74, 22), Name = "btCancelar", DialogResult = DialogResult.Cancel };
+            btCancelar = new Button { Text = "&Cancelar", Location = new Point(706, 420), Size = new Size(74, 22), Name = "btCancelar", DialogResult = DialogResult.Cancel };
             ((ISupportInitialize)grid).BeginInit();
             SuspendLayout();
             AutoScaleDimensions = new SizeF(6F, 13F);
             AutoScaleMode = AutoScaleMode.Font;
             CancelButton = btCancelar;
-            ClientSize = new Size(792, 444);
+            ClientSize = new Size(792, 454);
             Controls.AddRange(new Control[] { lbData, tbData, lbEmpresa, cbEmpresa, lbAnoAgricola, cbAnoAgricola, lbNumeroDocumento, tbNumeroDocumento, ckTransferenciaDeSaldo, lbOrigem, lbEtapaDeProducao, lbHistorico, tbHistorico, grid, lbTeclas, lbTotalDebitos, lbTotalCreditos, btOk, btCancelar });
             Font = new Font("Tahoma", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 0);
             FormBorderStyle = FormBorderStyle.FixedDialog;

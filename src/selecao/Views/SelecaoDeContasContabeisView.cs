@@ -137,9 +137,9 @@ namespace IxsaVan.selecao.Views
             return grid;
         }
 
-        private static Button botao(string texto, Point posicao, EventHandler clique)
+        private static Button botao(string nome, string texto, Point posicao, EventHandler clique)
         {
-            var botao = new Button { Text = texto, Location = posicao, Size = new Size(74, 22) };
+            var botao = new Button { Name = nome, Text = texto, Location = posicao, Size = new Size(74, 22) };
             botao.Click += clique;
             return botao;
         }
@@ -156,13 +156,13 @@ namespace IxsaVan.selecao.Views
             lbSelecionadas = new Label { AutoSize = true, Location = new Point(502, 42), Text = "Contas selecionadas" };
             gridParaSelecao = gridDeContas("gridParaSelecao", new Point(12, 60), (s, e) => { if (e.RowIndex >= 0) btIncluir_Click(s, e); });
             gridSelecionadas = gridDeContas("gridSelecionadas", new Point(502, 60), (s, e) => { if (e.RowIndex >= 0) btExcluir_Click(s, e); });
-            btIncluir = botao(">", new Point(420, 180), btIncluir_Click);
-            btIncluirTodas = botao(">>", new Point(420, 208), btIncluirTodas_Click);
-            btExcluir = botao("<", new Point(420, 250), btExcluir_Click);
-            btExcluirTodas = botao("<<", new Point(420, 278), btExcluirTodas_Click);
-            btAtualizar = botao("A&tualizar", new Point(12, 490), btAtualizar_Click);
-            btOk = botao("&Ok", new Point(748, 490), btOk_Click);
-            btCancelar = new Button { Text = "&Cancelar", Location = new Point(828, 490), Size = new Size(74, 22), DialogResult = DialogResult.Cancel };
+            btIncluir = botao("btIncluir", ">", new Point(420, 180), btIncluir_Click);
+            btIncluirTodas = botao("btIncluirTodas", ">>", new Point(420, 208), btIncluirTodas_Click);
+            btExcluir = botao("btExcluir", "<", new Point(420, 250), btExcluir_Click);
+            btExcluirTodas = botao("btExcluirTodas", "<<", new Point(420, 278), btExcluirTodas_Click);
+            btAtualizar = botao("btAtualizar", "A&tualizar", new Point(12, 490), btAtualizar_Click);
+            btOk = botao("btOk", "&Ok", new Point(748, 490), btOk_Click);
+            btCancelar = new Button { Name = "btCancelar", Text = "&Cancelar", Location = new Point(828, 490), Size = new Size(74, 22), DialogResult = DialogResult.Cancel };
             ((ISupportInitialize)gridParaSelecao).BeginInit();
             ((ISupportInitialize)gridSelecionadas).BeginInit();
             SuspendLayout();
