@@ -1,5 +1,7 @@
 using System.Windows.Forms;
+using DataTransfer.DTO;
 using Facilities.classes;
+using IxsaVan.cadastro.Views;
 using Presentation.Infra.Context;
 
 namespace IxsaVan
@@ -15,9 +17,12 @@ namespace IxsaVan
         public FPrincipal()
         {
             this.menu = new MenuStrip();
+            var cadastros = new ToolStripMenuItem("Cadastros");
+            cadastros.DropDownItems.Add("010 - Clientes, fornecedores e funcionários", null, (s, e) => EditaClienteFornecedor());
+            cadastros.DropDownItems.Add("040 - Unidade de medida", null, (s, e) => EditaUnidadeDeMedida());
             this.menu.Items.AddRange(new ToolStripItem[]
             {
-                new ToolStripMenuItem("Cadastros"),
+                cadastros,
                 new ToolStripMenuItem("Contabilidade"),
                 new ToolStripMenuItem("Estoques"),
                 new ToolStripMenuItem("Faturamento"),
@@ -29,6 +34,22 @@ namespace IxsaVan
             this.Size = new System.Drawing.Size(1024, 700);
             this.WindowState = FormWindowState.Maximized;
             this.Text = Context.NomeDoAplicativo + " - " + Login.Usuario.Nome;
+        }
+
+        private void EditaClienteFornecedor()
+        {
+            using (var view = new ClienteFornecedorView(new ClienteFornecedorDTO(), false))
+            {
+                view.ShowDialog(this);
+            }
+        }
+
+        private void EditaUnidadeDeMedida()
+        {
+            using (var view = new UnidadeDeMedidaView(new UnidadeDeMedidaDTO()))
+            {
+                view.ShowDialog(this);
+            }
         }
     }
 }

@@ -40,6 +40,33 @@ namespace IxsaVan.generico
             InitializeComponent();
         }
 
+        /// <summary>
+        /// Mono's bindings follow only XChanged events, not INotifyPropertyChanged. Once the
+        /// screen has bound its controls (on Load), each notification of a bound source re-reads
+        /// the bindings of that property (all of them for an empty name), except on the focused
+        /// control, which is the one writing, as the bindings of .NET do.
+        /// </summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            var bindings = controles(this).SelectMany(c => c.DataBindings.Cast<Binding>()).Where(b => b.DataSource is INotifyPropertyChanged).ToList();
+            foreach (var fonte in bindings.Select(b => (INotifyPropertyChanged)b.DataSource).Distinct())
+            {
+                PropertyChangedEventHandler releitura = (s, a) =>
+                {
+                    foreach (var b in bindings.Where(b => b.DataSource == fonte && !b.Control.Focused && (string.IsNullOrEmpty(a.PropertyName) || b.BindingMemberInfo.BindingField == a.PropertyName)))
+                        b.ReadValue();
+                };
+                fonte.PropertyChanged += releitura;
+                FormClosed += (s, a) => fonte.PropertyChanged -= releitura;
+            }
+        }
+
+        private static IEnumerable<Control> controles(Control pai)
+        {
+            return pai.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(controles(c)));
+        }
+
         protected void NotifyPropertyChanged(String info)
         {
             if (PropertyChanged != null)

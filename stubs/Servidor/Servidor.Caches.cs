@@ -229,7 +229,7 @@ namespace Servidor
         public List<Banco> Bancos { get; set; } = new List<Banco>();
         public List<ContaCorrenteDTO> ContasCorrentes { get; set; } = new List<ContaCorrenteDTO>();
         public List<ContaDeEmailDTO> ContasDeEmail { get; set; } = new List<ContaDeEmailDTO>();
-        public List<ModeloDeEmail> ModelosDeEmails { get; set; } = new List<ModeloDeEmail>();
+        public List<ModeloDeEmailDTO> ModelosDeEmails { get; set; } = new List<ModeloDeEmailDTO>();
         public List<ContratoDeServicos> ContratosDeServicos { get; set; } = new List<ContratoDeServicos>();
         public List<FaturaPadraoDTO> FaturasPadrao { get; set; } = new List<FaturaPadraoDTO>();
         public List<NaturezaDeOperacaoDTO> NaturezasDeOperacoes { get; set; } = new List<NaturezaDeOperacaoDTO>();
@@ -282,14 +282,5 @@ namespace Servidor
     public class InscricaoEstadual : InscricaoEstadualDTO
     {
         public int IdMunicipio { get; set; }
-    }
-
-    /// <summary>
-    /// An e-mail template, known by its name within a company (e.g. "Fatura de serviços").
-    /// </summary>
-    public class ModeloDeEmail : ModeloDeEmailDTO
-    {
-        public string Nome { get; set; }
-        public int IdEmpresa { get; set; }
     }
 }
