@@ -1,0 +1,291 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using DataTransfer.DTO;
+using Facilities.Caches;
+using Facilities.classes;
+using IxsaVan.cadastro.ViewModels;
+using IxsaVan.cadastro.Views;
+using IxsaVan.generico;
+using WebserviceClients.Rest;
+using Xunit;
+using Timer = System.Windows.Forms.Timer;
+
+namespace IxsaVan.Tests
+{
+    /// <summary>
+    /// The basic registers (jobs C1, C2, C4 and C5) saved to the server stand-in and read back as
+    /// the program reads them. The screens are driven as a user would: text typed into the boxes
+    /// and the buttons pressed; the messages they show are kept.
+    /// </summary>
+    [Collection("Servidor")]
+    public class CadastrosTests
+    {
+        private readonly ServidorFixture fixture;
+
+        public CadastrosTests(ServidorFixture fixture)
+        {
+            this.fixture = fixture;
+        }
+
+        [Fact]
+        public void ClienteNovoSalvoPelaTelaVoltaPeloCacheComAsContasPadrao()
+        {
+            var clifor = new ClienteFornecedorDTO();
+            var tela = new Condutor(
+                d =>
+                {
+                    Marca(d, "ckCliente");
+                    Marca(d, "ckFuncionario");
+                    Assert.Equal("2.01.002 - Salários a pagar", d.Controls.Find("tbContaFuncionario", true)[0].Text);
+                    Digita(d, "tbCnpjCpf", "52998224725");
+                    Digita(d, "tbEmail", "maria@example.com");
+                    Digita(d, "tbCep", "87000000");
+                    // The country picker is a WPF window: its choice is put in the box.
+                    Digita(d, "tbCodigoPais", "BR");
+                    Salva(d);
+                },
+                d => { Digita(d, "tbNome", "Maria Souza"); Salva(d); });
+
+            var ok = tela.Executa(t => t.EditaClienteFornecedor(clifor, false));
+
+            Assert.True(ok);
+            Assert.Equal(new[] { "Razão social não informada!", "Nome fantasia não informado!" }, tela.Linhas);
+            Cache.Atualiza(new List<CacheBase> { Cache.ClienteFornecedorCache });
+            var salvo = Cache.ClienteFornecedorCache.Consulta(clifor.Id);
+            Assert.Equal(clifor.TimeStamp, salvo.TimeStamp);
+            Assert.Equal("Maria Souza", salvo.NomeFantasia);
+            Assert.Equal("52998224725", salvo.Cpf);
+            Assert.Equal("1.01.003", Cache.ContaContabilCache.ConsultaContaPorId(salvo.IdContaCliente).Classificacao);
+            Assert.Equal("2.01.002", Cache.ContaContabilCache.ConsultaContaPorId(salvo.IdContaFuncionario).Classificacao);
+        }
+
+        [Fact]
+        public void ClienteRecusadoPorCnpjCpfEmailCepOuCpfJaCadastrado()
+        {
+            var tela = new Condutor(
+                d =>
+                {
+                    Marca(d, "ckCliente");
+                    Digita(d, "tbNome", "Cooperativa Teste");
+                    Marca(d, "rbJuridica");
+                    Digita(d, "tbCnpjCpf", "11222333000100");
+                    Digita(d, "tbEmail", "financeiro@cooperativa");
+                    Digita(d, "tbCep", "8700");
+                    Digita(d, "tbCodigoPais", "BR");
+                    Salva(d);
+                },
+                d =>
+                {
+                    Marca(d, "rbFisica");
+                    Digita(d, "tbCnpjCpf", "12345678900");
+                    Digita(d, "tbEmail", "joao@example.com");
+                    Digita(d, "tbCep", "87000000");
+                    Salva(d);
+                },
+                // The seed client João has this CPF and state registration.
+                d => { Digita(d, "tbCnpjCpf", "12345678909"); Digita(d, "tbInscricaoEstadual", "9012345678"); Salva(d); },
+                d => Clica(d, "btCancelar"));
+
+            var ok = tela.Executa(t => t.EditaClienteFornecedor(new ClienteFornecedorDTO(), false));
+
+            Assert.False(ok);
+            Assert.Equal(new[]
+            {
+                "CNPJ incorreto!", "E-mail inválido!", "CEP precisa ter 8 dígitos!",
+                "CPF incorreto!",
+                "Cpf e inscrição estadual já cadastrados. Continuar assim mesmo?", "Cpf e inscrição estadual já cadastrados!"
+            }, tela.Linhas);
+        }
+
+        [Fact]
+        public void UnidadeSalvaComSeuMultiploDeKgEOFatorDeConversao()
+        {
+            var unidade = new UnidadeDeMedidaDTO();
+            var viewModel = new UnidadeDeMedidaViewModel(new TelaDeTeste(), unidade)
+            {
+                IsAtiva = true,
+                Abreviatura = "SC50",
+                UnidadeBasica = Cache.UnidadeDeMedidaCache.UnidadesBasicas.Single(u => u.Abreviatura == "KG"),
+                Multiplo = 50
+            };
+
+            viewModel.Salva();
+
+            var salva = RestClient.Get<List<UnidadeDeMedidaDTO>>("CachesAPI/UnidadesDeMedida").Single(u => u.Id == unidade.Id);
+            Assert.Equal(new object[] { "SC50", "KG", 50m, 0.02m }, new object[] { salva.AbreviaturaNF, salva.UnidadeBasica.Abreviatura, salva.Multiplo, salva.FatorDeConversaoParaKg });
+        }
+
+        [Fact]
+        public void ContaIRPFSalvaComCodigoReduzidoDoServidorDepoisDeRecusadaSemNome()
+        {
+            var conta = new ContaIRPFDTO();
+            var tela = new TelaDeTeste();
+            var viewModel = new ContaIRPFViewModel(tela, conta) { IdContaMae = 2 };
+
+            viewModel.Salva();
+            viewModel.Nome = "Milho";
+            viewModel.Salva();
+
+            Assert.Equal(new[] { "Nome da conta não informado!" }, tela.Mensagens);
+            Cache.Atualiza(new List<CacheBase> { Cache.ContaIRPFCache });
+            var salva = Cache.ContaIRPFCache.ConsultaContaPorId(conta.Id);
+            Assert.Equal(new object[] { "Milho", "1.01.002", conta.CodigoReduzido }, new object[] { salva.Nome, salva.Classificacao, salva.CodigoReduzido });
+            Assert.Equal(fixture.Servidor.Dados.ContasIRPF.Where(c => c.Id != conta.Id).Max(c => c.CodigoReduzido) + 1, conta.CodigoReduzido);
+        }
+
+        [Fact]
+        public void ModeloDeEmailSalvoPelaTelaVoltaDoServidor()
+        {
+            var modelo = CacheLocal.ModelosDeEmails.Single(m => m.Nome == "Fatura de serviços" && m.IdEmpresa == 2);
+            var original = new ModeloDeEmailDTO { Nome = modelo.Nome, IdEmpresa = modelo.IdEmpresa, IdConta = modelo.IdConta, Assunto = modelo.Assunto, Texto = modelo.Texto };
+            var tela = new Condutor(
+                d => { Digita(d, "tbAssunto", ""); Clica(d, "btSalvar"); },
+                d =>
+                {
+                    Digita(d, "tbAssunto", "Sua fatura");
+                    Digita(d, "tbTexto", " segue a fatura.");
+                    ((ListBox)d.Controls.Find("lbVariaveis", true)[0]).SelectedIndex = 2;
+                    Clica(d, "btInserirVariavel");
+                    Clica(d, "btSalvar");
+                });
+            try
+            {
+                var resultado = tela.Executa(t => new ModeloDeEmailView(CacheLocal.ContasDeEmail, modelo, Constants.Constants.VariaveisDeFaturaDeServicos.Variaveis).ShowDialog());
+
+                Assert.Equal(DialogResult.OK, resultado);
+                Assert.Equal(new[] { "Assunto não informado!" }, tela.Mensagens);
+                var salvo = CacheLocal.ModelosDeEmails.Single(m => m.Nome == "Fatura de serviços" && m.IdEmpresa == 2);
+                Assert.Equal(new[] { "Sua fatura", "[NomeDoCliente] segue a fatura." }, new[] { salvo.Assunto, salvo.Texto });
+            }
+            finally
+            {
+                WebserviceClients.Services.Ferramentas.SalvaModeloDeEmail(Login.SessionId, original);
+                CacheLocal.ModelosDeEmails = null;
+            }
+        }
+
+        private static void Digita(Form tela, string nome, string texto)
+        {
+            tela.Controls.Find(nome, true)[0].Text = texto;
+        }
+
+        private static void Marca(Form tela, string nome)
+        {
+            var controle = tela.Controls.Find(nome, true)[0];
+            if (controle is RadioButton radio)
+            {
+                radio.Checked = true;
+            }
+            else
+            {
+                ((CheckBox)controle).Checked = true;
+            }
+        }
+
+        private static void Clica(Form tela, string nome)
+        {
+            ((Button)tela.Controls.Find(nome, true)[0]).PerformClick();
+        }
+
+        /// <summary>
+        /// Leaving the boxes validates them, which is when the name and address boxes hand their
+        /// text to the view model; then Save is pressed.
+        /// </summary>
+        private static void Salva(Form tela)
+        {
+            tela.ValidateChildren();
+            Clica(tela, "btSalvar");
+        }
+
+        /// <summary>
+        /// A screen that keeps the messages the view model shows instead of showing them.
+        /// </summary>
+        private class TelaDeTeste : GenericFormModal, IView
+        {
+            public List<string> Mensagens { get; } = new List<string>();
+
+            public new void showMessage(Exception exception)
+            {
+                Mensagens.Add(exception.GetBaseException().Message);
+            }
+        }
+
+        /// <summary>
+        /// Runs one step per timer tick on the screen on top, while a second timer closes each
+        /// message box shown meanwhile (a question so closed is answered no) and keeps its text.
+        /// The screens read numbers, dates and masks in Brazilian Portuguese.
+        /// </summary>
+        private class Condutor
+        {
+            private readonly Queue<Action<Form>> passos;
+            private Exception falha;
+            public List<string> Mensagens { get; } = new List<string>();
+
+            /// <summary>
+            /// The lines of all the messages shown, in order.
+            /// </summary>
+            public List<string> Linhas => Mensagens.SelectMany(m => m.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries)).ToList();
+
+            public Condutor(params Action<Form>[] passos)
+            {
+                this.passos = new Queue<Action<Form>>(passos);
+            }
+
+            public T Executa<T>(Func<GenericForm, T> abreTela)
+            {
+                var culturaAnterior = Thread.CurrentThread.CurrentCulture;
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-BR");
+                using (var principal = new GenericFormModal())
+                using (var passo = new Timer { Interval = 150 })
+                using (var mensagens = new Timer { Interval = 50 })
+                {
+                    passo.Tick += (s, e) =>
+                    {
+                        var tela = Application.OpenForms.Cast<Form>().LastOrDefault();
+                        if (tela == null || tela == principal || IsMensagem(tela)) return;
+                        try
+                        {
+                            if (passos.Count == 0) throw new Exception("A tela não fechou após o último passo.");
+                            passos.Dequeue()(tela);
+                        }
+                        catch (Exception ex)
+                        {
+                            falha = ex;
+                            tela.Close();
+                        }
+                    };
+                    mensagens.Tick += (s, e) =>
+                    {
+                        var tela = Application.OpenForms.Cast<Form>().LastOrDefault();
+                        if (tela == null || !IsMensagem(tela)) return;
+                        Mensagens.Add((string)tela.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tela));
+                        tela.Close();
+                    };
+                    passo.Start();
+                    mensagens.Start();
+                    try
+                    {
+                        var resultado = abreTela(principal);
+                        if (falha != null) throw falha;
+                        Assert.Empty(passos);
+                        return resultado;
+                    }
+                    finally
+                    {
+                        Thread.CurrentThread.CurrentCulture = culturaAnterior;
+                    }
+                }
+            }
+
+            private static bool IsMensagem(Form form)
+            {
+                return form.GetType().Name == "MessageBoxForm";
+            }
+        }
+    }
+}
