@@ -18,6 +18,7 @@ namespace DataTransfer.DTO
             public string NumeroDoDocumento { get; set; }
             public DateTime DataDaOperacao { get; set; }
             public int? IdContrato { get; set; }
+            public string NomeDoCliente { get; set; }
             public string NomeDoItemDeEstoque { get; set; }
             public decimal Quantidade { get; set; }
             public string UnidadeDeMedida { get; set; }

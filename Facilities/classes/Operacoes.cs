@@ -14,5 +14,12 @@ namespace Facilities.classes
         public const int AlteraEnderecamentoDeEstoque = 1407;
         public const int ExcluiEnderecamentoDeEstoque = 1408;
         public const int RecalculaFichaDeEstoque = 1409;
+        public const int IncluiFatura = 1451;
+        public const int AlteraFatura = 1452;
+        public const int ExcluiFatura = 1453;
+        public const int ConsultaLancamentoContabilDeFatura = 1454;
+        public const int AlteraModeloDeEmailDeFatura = 1455;
+        public const int EnviaFaturasPorEmail = 1456;
+        public const int GeraArquivoDeRemessa = 1457;
     }
 }

@@ -20,5 +20,13 @@ namespace WebserviceClients.Services
         {
             return RestClient.Post<List<ReciboDeServicosDTO>>("Servicos2/ListaRecibosDeServicosVinculadosAFaturas", idsFaturas);
         }
+
+        /// <summary>
+        /// Debit notes and service receipts not yet invoiced; a null client lists all.
+        /// </summary>
+        public static List<ServicoAFaturarDTO> ListaServicosAFaturar(string sessionId, int? idCliente)
+        {
+            return RestClient.Post<List<ServicoAFaturarDTO>>("Servicos2/ListaServicosAFaturar", idCliente);
+        }
     }
 }

@@ -431,7 +431,7 @@ namespace IxsaVan.faturamento
                     solicitacao.NomeDoArquivoDeBoleto = nomeCompletoArquivo;
                     solicitacao.boleto = boleto;
 
-                    new GRBoletoConector.BoletoConector()
+                    new BrinoVel.BoletoConector()
                         .GeraBoletoEmPdf(empresa, conta, boleto, percJurosMoratorio, percMulta, emiteBoletoPeloBanco, nomePasta, nomeArquivo);
                 }
             }
