@@ -20,7 +20,7 @@ namespace IxsaVan
                 new ToolStripMenuItem("Cadastros"),
                 new ToolStripMenuItem("Contabilidade"),
                 new ToolStripMenuItem("Estoques"),
-                new ToolStripMenuItem("Faturamento"),
+                new ToolStripMenuItem("Faturamento", null, new ToolStripMenuItem("086 - Faturamento", null, (s, e) => new faturamento.Views.FaturasView { MdiParent = this }.Show())),
                 new ToolStripMenuItem("Controle agrícola")
             });
             this.MainMenuStrip = this.menu;
