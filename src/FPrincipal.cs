@@ -25,7 +25,7 @@ namespace IxsaVan
                 cadastros,
                 new ToolStripMenuItem("Contabilidade"),
                 new ToolStripMenuItem("Estoques"),
-                new ToolStripMenuItem("Faturamento"),
+                new ToolStripMenuItem("Faturamento", null, new ToolStripMenuItem("086 - Faturamento", null, (s, e) => new faturamento.Views.FaturasView { MdiParent = this }.Show())),
                 new ToolStripMenuItem("Controle agrícola")
             });
             this.MainMenuStrip = this.menu;
