@@ -1,5 +1,10 @@
+using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
+using DataTransfer.DTO;
 using Facilities.classes;
+using IxsaVan.contabil.Views;
+using Newtonsoft.Json;
 using Presentation.Infra.Context;
 
 namespace IxsaVan
@@ -18,7 +23,8 @@ namespace IxsaVan
             this.menu.Items.AddRange(new ToolStripItem[]
             {
                 new ToolStripMenuItem("Cadastros"),
-                new ToolStripMenuItem("Contabilidade"),
+                new ToolStripMenuItem("Contabilidade", null,
+                    new ToolStripMenuItem("032 - Razão contábil", null, razaoContabil_Click)),
                 new ToolStripMenuItem("Estoques"),
                 new ToolStripMenuItem("Faturamento"),
                 new ToolStripMenuItem("Controle agrícola")
@@ -29,6 +35,20 @@ namespace IxsaVan
             this.Size = new System.Drawing.Size(1024, 700);
             this.WindowState = FormWindowState.Maximized;
             this.Text = Context.NomeDoAplicativo + " - " + Login.Usuario.Nome;
+        }
+
+        /// <summary>
+        /// The ledger opens on the account and companies the user chose last (preferences the
+        /// ledger's view model writes); no companies means all of them.
+        /// </summary>
+        private void razaoContabil_Click(object sender, EventArgs e)
+        {
+            var filtro = new FiltroDoRazaoContabilDTO
+            {
+                IdContaContabil = Login.GetPreferenciaAsInt("SELECIONA_CONTA_CONTABIL_ID"),
+                IdsEmpresas = JsonConvert.DeserializeObject<List<int>>(Login.GetPreferencia("IDS_EMPRESAS", "[]"))
+            };
+            new RazaoContabilView(filtro) { MdiParent = this }.Show();
         }
     }
 }

@@ -86,12 +86,45 @@ namespace Servidor
             }
             lancamento.TimeStamp = novoTimeStamp();
             Dados.LancamentosContabeis.Add(lancamento);
+            Dados.AtualizacoesDeLancamentosContabeis[lancamento.Id] = DateTime.Now;
             return new IdentificadorDTO { Id = lancamento.Id, TimeStamp = lancamento.TimeStamp };
         }
 
+        /// <summary>
+        /// The stored entry with the names of its company, year, accounts, cost centres or
+        /// business units, contracts and clients, and the requirements of its accounts, as they
+        /// are now.
+        /// </summary>
         private object ConsultaLancamentoContabil(Requisicao requisicao)
         {
-            return lancamentoContabil(requisicao.Corpo<int>());
+            var lancamento = lancamentoContabil(requisicao.Corpo<int>());
+            lancamento.NomeDaEmpresa = Dados.Empresas.FirstOrDefault(e => e.Id == lancamento.IdEmpresa)?.Nome;
+            lancamento.NomeDoAnoAgricola = Dados.AnosAgricolas.FirstOrDefault(a => a.Id == lancamento.IdAnoAgricola)?.AnoFormatado;
+            foreach (var partida in lancamento.Partidas)
+            {
+                completaNomes(partida);
+            }
+            return lancamento;
+        }
+
+        /// <summary>
+        /// Names as the entry screen shows them: "code - name" of the account, "id - name" of the
+        /// cost centre (when the account requires one) or else of the business unit.
+        /// </summary>
+        private void completaNomes(LancamentoContabilDTO.Partida partida)
+        {
+            var conta = Dados.ContasContabeis.FirstOrDefault(c => c.Id == partida.IdContaContabil);
+            partida.CodigoReduzidoDaContaContabil = conta?.CodigoReduzido;
+            partida.NomeDaContaContabil = conta == null ? null : $"{conta.CodigoReduzido} - {conta.Nome}";
+            partida.ExigeCentroDeCustos = conta?.ExigeCentroDeCustos ?? false;
+            partida.ExigeUnidadeDeNegocios = conta?.ExigeUnidadeDeNegocios ?? false;
+            var centro = Dados.CentrosDeCustos.FirstOrDefault(c => c.Id == partida.IdCentroDeCustos);
+            var unidade = Dados.UnidadesDeNegocio.FirstOrDefault(u => u.Id == partida.IdUnidadeDeNegocios);
+            partida.NomeDaUnidadeOuCentro = partida.ExigeCentroDeCustos && centro != null ? centro.CodigoENome : unidade == null ? null : $"{unidade.Id} - {unidade.Nome}";
+            if (partida.IdVinculo != null)
+                partida.NumeroDoContratoDeServicos = Dados.ContratosDeServicos.FirstOrDefault(c => c.Id == partida.IdVinculo)?.NumeroContrato;
+            var clienteFornecedor = Dados.ClientesFornecedores.FirstOrDefault(c => c.Id == partida.IdClienteFornecedor);
+            partida.NomeDoClienteFornecedor = clienteFornecedor == null ? null : $"{clienteFornecedor.Id} - {clienteFornecedor.Nome}";
         }
 
         private object ExcluiLancamentoContabil(Requisicao requisicao)
