@@ -81,7 +81,11 @@ namespace Servidor
             foreach (var partida in lancamento.Partidas)
             {
                 if (partida.Id == 0)
+                {
                     partida.Id = ++idPartida;
+                    // The id of a deleted partida may come back: it is not reconciled.
+                    Dados.PartidasConciliadas.Remove(partida.Id);
+                }
                 partida.IdLancamento = lancamento.Id;
             }
             lancamento.TimeStamp = novoTimeStamp();

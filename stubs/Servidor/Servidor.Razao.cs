@@ -18,6 +18,7 @@ namespace Servidor
             Rota("ContabilidadeGerencialAPI/Razao/Lista", ListaRazao);
             Rota("ContabilidadeGerencialAPI/Razao/SalvaConciliacao", SalvaConciliacaoDoRazao);
             Rota("ContabilidadeGerencialAPI/Lancamentos/Reclassifica", ReclassificaPartidas);
+            // The stored rural properties belong to no company, so every one is served.
             Rota("Imobilizado/ListaImoveisHabilitadosParaLancamentos", r => new ImoveisRuraisDTO { Itens = Dados.ImoveisRurais });
         }
 
