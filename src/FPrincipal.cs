@@ -1,7 +1,12 @@
+using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using DataTransfer.DTO;
 using Facilities.classes;
 using IxsaVan.cadastro.Views;
+using IxsaVan.contabil.Views;
+using IxsaVan.faturamento.Views;
+using Newtonsoft.Json;
 using Presentation.Infra.Context;
 
 namespace IxsaVan
@@ -17,15 +22,16 @@ namespace IxsaVan
         public FPrincipal()
         {
             this.menu = new MenuStrip();
-            var cadastros = new ToolStripMenuItem("Cadastros");
-            cadastros.DropDownItems.Add("010 - Clientes, fornecedores e funcionários", null, (s, e) => EditaClienteFornecedor());
-            cadastros.DropDownItems.Add("040 - Unidade de medida", null, (s, e) => EditaUnidadeDeMedida());
             this.menu.Items.AddRange(new ToolStripItem[]
             {
-                cadastros,
-                new ToolStripMenuItem("Contabilidade"),
+                new ToolStripMenuItem("Cadastros", null,
+                    new ToolStripMenuItem("010 - Clientes, fornecedores e funcionários", null, clientesFornecedores_Click),
+                    new ToolStripMenuItem("040 - Unidade de medida", null, unidadeDeMedida_Click)),
+                new ToolStripMenuItem("Contabilidade", null,
+                    new ToolStripMenuItem("032 - Razão contábil", null, razaoContabil_Click)),
                 new ToolStripMenuItem("Estoques"),
-                new ToolStripMenuItem("Faturamento", null, new ToolStripMenuItem("086 - Faturamento", null, (s, e) => new faturamento.Views.FaturasView { MdiParent = this }.Show())),
+                new ToolStripMenuItem("Faturamento", null,
+                    new ToolStripMenuItem("086 - Faturamento", null, faturamento_Click)),
                 new ToolStripMenuItem("Controle agrícola")
             });
             this.MainMenuStrip = this.menu;
@@ -36,7 +42,7 @@ namespace IxsaVan
             this.Text = Context.NomeDoAplicativo + " - " + Login.Usuario.Nome;
         }
 
-        private void EditaClienteFornecedor()
+        private void clientesFornecedores_Click(object sender, EventArgs e)
         {
             using (var view = new ClienteFornecedorView(new ClienteFornecedorDTO(), false))
             {
@@ -44,12 +50,31 @@ namespace IxsaVan
             }
         }
 
-        private void EditaUnidadeDeMedida()
+        private void unidadeDeMedida_Click(object sender, EventArgs e)
         {
             using (var view = new UnidadeDeMedidaView(new UnidadeDeMedidaDTO()))
             {
                 view.ShowDialog(this);
             }
+        }
+
+        /// <summary>
+        /// The ledger opens on the account and companies the user chose last (preferences the
+        /// ledger's view model writes); no companies means all of them.
+        /// </summary>
+        private void razaoContabil_Click(object sender, EventArgs e)
+        {
+            var filtro = new FiltroDoRazaoContabilDTO
+            {
+                IdContaContabil = Login.GetPreferenciaAsInt("SELECIONA_CONTA_CONTABIL_ID"),
+                IdsEmpresas = JsonConvert.DeserializeObject<List<int>>(Login.GetPreferencia("IDS_EMPRESAS", "[]"))
+            };
+            new RazaoContabilView(filtro) { MdiParent = this }.Show();
+        }
+
+        private void faturamento_Click(object sender, EventArgs e)
+        {
+            new FaturasView { MdiParent = this }.Show();
         }
     }
 }
