@@ -41,14 +41,6 @@ namespace IxsaVan.cadastro.Views
             cbGrupoDoDRE.DataBindings.Add("SelectedItem", viewModel, "GrupoDoDRE", true, DataSourceUpdateMode.OnPropertyChanged);
             tbClassificacaoDestino.DataBindings.Add("Text", viewModel, "ClassificacaoDestino", true, DataSourceUpdateMode.OnValidation);
             linhaClassificacaoDestino.DataBindings.Add("Visible", viewModel, "IsClassificacaoDestinoVisivel");
-            // Mono's bindings do not listen to INotifyPropertyChanged, so the bindings of the
-            // property the view model reports changed are read again here.
-            viewModel.PropertyChanged += (s, e) =>
-            {
-                foreach (Binding binding in BindingContext[viewModel].Bindings)
-                    if (string.IsNullOrEmpty(e.PropertyName) || binding.BindingMemberInfo.BindingField == e.PropertyName)
-                        binding.ReadValue();
-            };
         }
 
         private void view_Load(object sender, EventArgs e)

@@ -41,14 +41,6 @@ namespace IxsaVan.contabil.Views
         {
             lbValorTotal.DataBindings.Add("Text", viewModel, "ValorTotal", true, DataSourceUpdateMode.Never, null, "#,##0.00");
             DescricaoDoImovelRural.Visible = viewModel.IsImovelRuralVisivel;
-            // Mono's bindings do not listen to INotifyPropertyChanged, so the bindings of the
-            // property the view model reports changed are read again here.
-            viewModel.PropertyChanged += (s, e) =>
-            {
-                foreach (Binding binding in BindingContext[viewModel].Bindings)
-                    if (string.IsNullOrEmpty(e.PropertyName) || binding.BindingMemberInfo.BindingField == e.PropertyName)
-                        binding.ReadValue();
-            };
         }
 
         /// <summary>

@@ -66,14 +66,6 @@ namespace IxsaVan.contabil.Views
             lbTotalCreditos.DataBindings.Add("Text", viewModel, "TotalCreditos", true, DataSourceUpdateMode.Never, null, "#,##0.00");
             lbTeclas.DataBindings.Add("Text", viewModel, "DescricaoTeclasDeAtalho");
             IdImovelRural.Visible = viewModel.IsImoveisVisiveis;
-            // Mono's bindings do not listen to INotifyPropertyChanged, so the bindings of the
-            // property the view model reports changed are read again here.
-            viewModel.PropertyChanged += (s, e) =>
-            {
-                foreach (Binding binding in BindingContext[viewModel].Bindings)
-                    if (string.IsNullOrEmpty(e.PropertyName) || binding.BindingMemberInfo.BindingField == e.PropertyName)
-                        binding.ReadValue();
-            };
             NumeroDoContratoDeServicos.Visible = viewModel.IsContratoDeServicosVisivel;
         }
 
