@@ -266,7 +266,6 @@ namespace Servidor
                 armazenado = new AjusteDeEstoque { Id = Dados.AjustesDeEstoque.Select(a => a.Id).DefaultIfEmpty().Max() + 1 };
                 Dados.AjustesDeEstoque.Add(armazenado);
                 movimento = NovoMovimentoDeEstoque(requisicao, "Ajuste", armazenado.Id, ajuste.Natureza, ajuste.DataReferencia, ajuste.Local.Id, item.Id, ajuste.Lote?.Id, ajuste.Quantidade);
-                lancamento.Id = Dados.LancamentosContabeis.Select(l => l.Id).DefaultIfEmpty().Max() + 1;
             }
             else
             {
@@ -287,10 +286,26 @@ namespace Servidor
             ajuste.LancamentoContabil = null;
             JsonConvert.PopulateObject(JsonConvert.SerializeObject(ajuste), armazenado);
 
+            // Stored as ContabilidadeGerencial/SalvaLancamentoContabil stores journal entries.
+            if (lancamento.Id == 0)
+            {
+                lancamento.Id = Dados.LancamentosContabeis.Select(l => l.Id).DefaultIfEmpty().Max() + 1;
+            }
+            var idPartida = Dados.LancamentosContabeis.SelectMany(l => l.Partidas).Concat(lancamento.Partidas).Select(p => p.Id).DefaultIfEmpty().Max();
+            foreach (var partida in lancamento.Partidas)
+            {
+                if (partida.Id == 0)
+                {
+                    partida.Id = ++idPartida;
+                    Dados.PartidasConciliadas.Remove(partida.Id);
+                }
+                partida.IdLancamento = lancamento.Id;
+            }
             lancamento.Origem = "MovimentoDeEstoque";
             lancamento.IdOrigem = movimento.Id;
-            lancamento.TimeStamp = Guid.NewGuid().ToByteArray();
+            lancamento.TimeStamp = novoTimeStamp();
             Dados.LancamentosContabeis.Add(lancamento);
+            Dados.AtualizacoesDeLancamentosContabeis[lancamento.Id] = DateTime.Now;
             CalculaCustosDoEstoque();
             return null;
         }
@@ -524,7 +539,6 @@ namespace Servidor
         public List<EnderecoDeEstoque> EnderecosDeEstoque { get; set; } = new List<EnderecoDeEstoque>();
         public List<LoteDeEstoqueDTO> LotesDeEstoque { get; set; } = new List<LoteDeEstoqueDTO>();
         public List<Aprovacao> Aprovacoes { get; set; } = new List<Aprovacao>();
-        public List<LancamentoContabilDTO> LancamentosContabeis { get; set; } = new List<LancamentoContabilDTO>();
     }
 
     /// <summary>

@@ -155,7 +155,7 @@ namespace IxsaVan.Tests
                 SelecionaLinha(tela, 1);
                 new Usuario().Faz(() => Clica(tela, "mnExcluir"));
                 Assert.Equal(new[] { "0 0 0" }, Saldos(tela));
-                Assert.Empty(Dados.LancamentosContabeis);
+                Assert.DoesNotContain(Dados.LancamentosContabeis, l => l.Origem == "MovimentoDeEstoque");
             }
         }
 

@@ -139,9 +139,9 @@ namespace IxsaVan.Tests
                         {
                             var paraSelecao = Controle<DataGridView>(d, "gridParaSelecao");
                             Assert.Equal(1, Controle<DataGridView>(d, "gridSelecionados").RowCount);
-                            Assert.Throws<InvalidOperationException>(() => Linha(paraSelecao, "Lavoura de soja"));
+                            Assert.Throws<InvalidOperationException>(() => Linha(paraSelecao, "Lavouras"));
                             Controle<CheckBox>(d, "ckProdutivos").Checked = true;
-                            paraSelecao.SelectRow(Linha(paraSelecao, "Lavoura de soja"));
+                            paraSelecao.SelectRow(Linha(paraSelecao, "Lavouras"));
                             Controle<Button>(d, "btIncluir").PerformClick();
                             d.AcceptButton.PerformClick();
                         });
@@ -154,7 +154,7 @@ namespace IxsaVan.Tests
                         d =>
                         {
                             Assert.True(Controle<CheckBox>(d, "ckProdutivos").Checked);
-                            Linha(Controle<DataGridView>(d, "gridParaSelecao"), "Lavoura de soja");
+                            Linha(Controle<DataGridView>(d, "gridParaSelecao"), "Lavouras");
                             d.CancelButton.PerformClick();
                         }));
                 }

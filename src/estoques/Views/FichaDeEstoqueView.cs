@@ -722,7 +722,7 @@ namespace IxsaVan.estoques.Views
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle14 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle15 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle16 = new System.Windows.Forms.DataGridViewCellStyle();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FichaDeEstoqueView));
+            System.ComponentModel.ComponentResourceManager resources = new IxsaVan.Properties.RecursosDeFormulario(typeof(FichaDeEstoqueView));
             this.grid = new System.Windows.Forms.DataGridView();
             this.pnFiltro = new System.Windows.Forms.Panel();
             this.lkPeriodo = new System.Windows.Forms.Label();
@@ -931,7 +931,7 @@ namespace IxsaVan.estoques.Views
             // btAlterar
             // 
             this.btAlterar.Font = new System.Drawing.Font("Segoe UI", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.btAlterar.Image = global::IxsaVan.Properties.Resources.editar;
+            this.btAlterar.Image = ((System.Drawing.Image)(resources.GetObject("btAlterar.Image")));
             this.btAlterar.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
             this.btAlterar.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.btAlterar.Margin = new System.Windows.Forms.Padding(0, 1, 4, 0);
@@ -951,7 +951,7 @@ namespace IxsaVan.estoques.Views
             // btRecalcular
             // 
             this.btRecalcular.Font = new System.Drawing.Font("Segoe UI", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.btRecalcular.Image = global::IxsaVan.Properties.Resources.stock_list_enum_restart;
+            this.btRecalcular.Image = ((System.Drawing.Image)(resources.GetObject("btRecalcular.Image")));
             this.btRecalcular.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
             this.btRecalcular.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.btRecalcular.Margin = new System.Windows.Forms.Padding(0, 1, 4, 0);
@@ -971,7 +971,7 @@ namespace IxsaVan.estoques.Views
             // btAtualizar
             // 
             this.btAtualizar.Font = new System.Drawing.Font("Segoe UI", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.btAtualizar.Image = global::IxsaVan.Properties.Resources.atualizar;
+            this.btAtualizar.Image = ((System.Drawing.Image)(resources.GetObject("btAtualizar.Image")));
             this.btAtualizar.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
             this.btAtualizar.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.btAtualizar.Margin = new System.Windows.Forms.Padding(0, 1, 4, 0);
@@ -1149,7 +1149,7 @@ namespace IxsaVan.estoques.Views
             // 
             // images
             // 
-            this.images.Images.AddRange(new System.Drawing.Image[] { global::IxsaVan.Properties.Resources.folder, global::IxsaVan.Properties.Resources.bullet_black });
+            this.images.Images.AddRange(new[] { (System.Drawing.Image)resources.GetObject("outline_folder_black_18dp.png"), (System.Drawing.Image)resources.GetObject("bullet_black.png") });
             this.images.TransparentColor = System.Drawing.Color.Transparent;
             this.images.Images.SetKeyName(0, "outline_folder_black_18dp.png");
             this.images.Images.SetKeyName(1, "bullet_black.png");
