@@ -34,10 +34,10 @@ namespace Servidor
             Rota("Estoques2/ConsultaEnderecoDeEstoque", r => EnderecoDeEstoque(r.Corpo<EnderecoDeEstoque>()));
             Rota("Estoques2/SalvaEnderecoDeEstoque", SalvaEnderecoDeEstoque);
             Rota("Estoques2/ExcluiEnderecoDeEstoque", ExcluiEnderecoDeEstoque);
-            Rota("Estoques2/ListaSecoesPorLocalDeArmazenagem", r => Dados.EnderecosDeEstoque.Where(e => e.IdLocal == r.Corpo<int>()).Select(e => e.Secao).Distinct().OrderBy(s => s).ToList());
-            Rota("Estoques2/ListaPrateleirasPorLocalDeArmazenagem", r => Dados.EnderecosDeEstoque.Where(e => e.IdLocal == r.Corpo<int>()).Select(e => e.Prateleira).Distinct().OrderBy(p => p).ToList());
+            Rota("Estoques2/ListaSecoesPorLocalDeArmazenagem", r => EnderecosDoLocal(r.Corpo<int>()).Select(e => e.Secao).Distinct().OrderBy(s => s).ToList());
+            Rota("Estoques2/ListaPrateleirasPorLocalDeArmazenagem", r => EnderecosDoLocal(r.Corpo<int>()).Select(e => e.Prateleira).Distinct().OrderBy(p => p).ToList());
             Rota("EstoquesAPI/Lotes/Lote", r => LoteComItem(LoteDeEstoque(r.ArgumentoInt(0))));
-            Rota("EstoquesAPI/Lotes/LotesDoItem", r => Dados.LotesDeEstoque.Where(l => l.IdItemDeEstoque == r.ArgumentoInt(0)).Select(LoteComItem).ToList());
+            Rota("EstoquesAPI/Lotes/LotesDoItem", r => LotesDoItem(r.ArgumentoInt(0)));
             Rota("EstoquesAPI/Lotes/SalvaLote", SalvaLote);
             Rota("EstoquesAPI/Lotes/ExcluiLote", ExcluiLote);
             Rota("EstoquesAPI/Lotes/ConsultaLotePorNumero", ConsultaLotePorNumero);
@@ -447,6 +447,11 @@ namespace Servidor
             return Dados.EnderecosDeEstoque.FirstOrDefault(e => e.IdItem == chave.IdItem && e.IdLocal == chave.IdLocal);
         }
 
+        private List<EnderecoDeEstoque> EnderecosDoLocal(int idLocal)
+        {
+            return Dados.EnderecosDeEstoque.Where(e => e.IdLocal == idLocal).ToList();
+        }
+
         private object SalvaEnderecoDeEstoque(Requisicao requisicao)
         {
             var endereco = requisicao.Corpo<EnderecoDeEstoque>();
@@ -467,6 +472,11 @@ namespace Servidor
         private LoteDeEstoqueDTO LoteDeEstoque(int id)
         {
             return Dados.LotesDeEstoque.FirstOrDefault(l => l.Id == id) ?? throw new Exception("Lote não encontrado!");
+        }
+
+        private List<LoteDeEstoqueDTO> LotesDoItem(int idItem)
+        {
+            return Dados.LotesDeEstoque.Where(l => l.IdItemDeEstoque == idItem).Select(LoteComItem).ToList();
         }
 
         private LoteDeEstoqueDTO LoteComItem(LoteDeEstoqueDTO lote)

@@ -28,26 +28,26 @@ namespace IxsaVan.Tests
         private const int Semente = 1, Fertilizante = 2, Herbicida = 3, Soja = 4;
 
         private readonly ServidorFixture fixture;
-        private readonly string estoqueDaSemente;
+        private readonly string dadosIniciais;
 
         private Servidor.Dados Dados => fixture.Servidor.Dados;
 
         public EstoquesTests(ServidorFixture fixture)
         {
             this.fixture = fixture;
-            estoqueDaSemente = JsonConvert.SerializeObject(Dados);
+            dadosIniciais = JsonConvert.SerializeObject(Dados);
         }
 
         public void Dispose()
         {
-            var semente = JsonConvert.DeserializeObject<Servidor.Dados>(estoqueDaSemente);
-            Dados.MovimentosDeEstoque = semente.MovimentosDeEstoque;
-            Dados.AjustesDeEstoque = semente.AjustesDeEstoque;
-            Dados.TransferenciasDeEstoque = semente.TransferenciasDeEstoque;
-            Dados.Beneficiamentos = semente.Beneficiamentos;
-            Dados.EnderecosDeEstoque = semente.EnderecosDeEstoque;
-            Dados.LotesDeEstoque = semente.LotesDeEstoque;
-            Dados.LancamentosContabeis = semente.LancamentosContabeis;
+            var iniciais = JsonConvert.DeserializeObject<Servidor.Dados>(dadosIniciais);
+            Dados.MovimentosDeEstoque = iniciais.MovimentosDeEstoque;
+            Dados.AjustesDeEstoque = iniciais.AjustesDeEstoque;
+            Dados.TransferenciasDeEstoque = iniciais.TransferenciasDeEstoque;
+            Dados.Beneficiamentos = iniciais.Beneficiamentos;
+            Dados.EnderecosDeEstoque = iniciais.EnderecosDeEstoque;
+            Dados.LotesDeEstoque = iniciais.LotesDeEstoque;
+            Dados.LancamentosContabeis = iniciais.LancamentosContabeis;
         }
 
         [Fact]
