@@ -5,6 +5,7 @@ using DataTransfer.DTO;
 using Facilities.classes;
 using IxsaVan.cadastro.Views;
 using IxsaVan.contabil.Views;
+using IxsaVan.estoques.Views;
 using IxsaVan.faturamento.Views;
 using Newtonsoft.Json;
 using Presentation.Infra.Context;
@@ -29,7 +30,8 @@ namespace IxsaVan
                     new ToolStripMenuItem("040 - Unidade de medida", null, unidadeDeMedida_Click)),
                 new ToolStripMenuItem("Contabilidade", null,
                     new ToolStripMenuItem("032 - Razão contábil", null, razaoContabil_Click)),
-                new ToolStripMenuItem("Estoques"),
+                new ToolStripMenuItem("Estoques", null,
+                    new ToolStripMenuItem("043 - Fichas de movimentação do estoque", null, fichasDeEstoque_Click)),
                 new ToolStripMenuItem("Faturamento", null,
                     new ToolStripMenuItem("086 - Faturamento", null, faturamento_Click)),
                 new ToolStripMenuItem("Controle agrícola")
@@ -70,6 +72,11 @@ namespace IxsaVan
                 IdsEmpresas = JsonConvert.DeserializeObject<List<int>>(Login.GetPreferencia("IDS_EMPRESAS", "[]"))
             };
             new RazaoContabilView(filtro) { MdiParent = this }.Show();
+        }
+
+        private void fichasDeEstoque_Click(object sender, EventArgs e)
+        {
+            new FichaDeEstoqueView { MdiParent = this }.Show();
         }
 
         private void faturamento_Click(object sender, EventArgs e)
