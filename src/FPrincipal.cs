@@ -5,6 +5,7 @@ using DataTransfer.DTO;
 using Facilities.classes;
 using IxsaVan.cadastro.Views;
 using IxsaVan.contabil.Views;
+using IxsaVan.controleAgricola;
 using IxsaVan.estoques.Views;
 using IxsaVan.faturamento.Views;
 using Newtonsoft.Json;
@@ -34,7 +35,8 @@ namespace IxsaVan
                     new ToolStripMenuItem("043 - Fichas de movimentação do estoque", null, fichasDeEstoque_Click)),
                 new ToolStripMenuItem("Faturamento", null,
                     new ToolStripMenuItem("086 - Faturamento", null, faturamento_Click)),
-                new ToolStripMenuItem("Controle agrícola")
+                new ToolStripMenuItem("Controle agrícola", null,
+                    new ToolStripMenuItem("095 - Ficha de aplicação de insumos", null, fichaDeAplicacaoDeInsumos_Click))
             });
             this.MainMenuStrip = this.menu;
             this.Controls.Add(this.menu);
@@ -82,6 +84,14 @@ namespace IxsaVan
         private void faturamento_Click(object sender, EventArgs e)
         {
             new FaturasView { MdiParent = this }.Show();
+        }
+
+        private void fichaDeAplicacaoDeInsumos_Click(object sender, EventArgs e)
+        {
+            using (var view = new FEditaFichaDeAplicacaoDeInsumos(new FichaDeAplicacaoDeInsumosDTO(), new List<string>(), false))
+            {
+                view.ShowDialog(this);
+            }
         }
     }
 }

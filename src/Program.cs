@@ -4,6 +4,7 @@ using System.Configuration;
 using System.Windows.Forms;
 using Facilities.Caches;
 using Facilities.classes;
+using IxsaVan.viewModel;
 using Presentation.Infra.Context;
 using WebserviceClients.Rest;
 
@@ -40,6 +41,9 @@ namespace IxsaVan
         /// </summary>
         public static FPrincipal Inicia(string enderecoDoServidor, string usuario, string senha)
         {
+            // Under Mono the bindings follow INotifyPropertyChanged only through this provider;
+            // screens that bind to themselves need it before any view model registers it.
+            ProvedorDeEventosDeAlteracao.Registra();
             RestClient.EnderecoDoServidor = enderecoDoServidor;
             Login.Entra(usuario, senha);
             Cache.Atualiza(new List<CacheBase>

@@ -17,6 +17,10 @@ namespace DataTransfer.DTO
             /// Abbreviation of the item's unit of measure.
             /// </summary>
             public string Unidade { get; set; }
+            /// <summary>
+            /// Quantity in stock on the filter's date, at the filter's locations.
+            /// </summary>
+            public decimal QuantidadeSaldo { get; set; }
         }
     }
 }

@@ -19,8 +19,15 @@ namespace IxsaVan.viewModel
         {
         }
 
+        private static bool registrado;
+
+        /// <summary>
+        /// Registers the provider once, however often it is called.
+        /// </summary>
         public static void Registra()
         {
+            if (registrado) return;
+            registrado = true;
             TypeDescriptor.AddProvider(new ProvedorDeEventosDeAlteracao(TypeDescriptor.GetProvider(typeof(object))), typeof(object));
         }
 
@@ -34,6 +41,21 @@ namespace IxsaVan.viewModel
         {
             public Descritor(ICustomTypeDescriptor pai) : base(pai)
             {
+            }
+
+            public override PropertyDescriptorCollection GetProperties()
+            {
+                return vigiadas(base.GetProperties());
+            }
+
+            public override PropertyDescriptorCollection GetProperties(Attribute[] atributos)
+            {
+                return vigiadas(base.GetProperties(atributos));
+            }
+
+            private static PropertyDescriptorCollection vigiadas(PropertyDescriptorCollection propriedades)
+            {
+                return new PropertyDescriptorCollection(propriedades.Cast<PropertyDescriptor>().Select(p => (PropertyDescriptor)new PropriedadeVigiada(p)).ToArray());
             }
 
             public override EventDescriptorCollection GetEvents()
@@ -72,6 +94,7 @@ namespace IxsaVan.viewModel
             {
                 PropertyChangedEventHandler repassa = (s, e) =>
                 {
+                    if (PropriedadeVigiada.IsEmEscrita(componente, propriedade)) return;
                     if (string.IsNullOrEmpty(e.PropertyName) || e.PropertyName == propriedade)
                     {
                         ((EventHandler)tratador)(componente, EventArgs.Empty);
@@ -94,6 +117,57 @@ namespace IxsaVan.viewModel
                     ((INotifyPropertyChanged)componente).PropertyChanged -= repassa;
                 }
             }
+        }
+
+        /// <summary>
+        /// A property that knows when a binding is writing it: while the value a control pushes is
+        /// being set, the change it raises is not sent back to the bindings of that same property
+        /// (as in .NET, where a binding does not pull back the value it is pushing), so a text box
+        /// is not re-formatted under the user's typing. Bindings of other properties still follow.
+        /// </summary>
+        private class PropriedadeVigiada : PropertyDescriptor
+        {
+            [ThreadStatic]
+            private static HashSet<Tuple<object, string>> emEscrita;
+
+            private readonly PropertyDescriptor pai;
+
+            public PropriedadeVigiada(PropertyDescriptor pai) : base(pai)
+            {
+                this.pai = pai;
+            }
+
+            public static bool IsEmEscrita(object componente, string nome)
+            {
+                return emEscrita != null && emEscrita.Contains(Tuple.Create(componente, nome));
+            }
+
+            public override void SetValue(object componente, object valor)
+            {
+                var chave = Tuple.Create(componente, Name);
+                emEscrita = emEscrita ?? new HashSet<Tuple<object, string>>();
+                var marcou = emEscrita.Add(chave);
+                try
+                {
+                    pai.SetValue(componente, valor);
+                }
+                finally
+                {
+                    if (marcou) emEscrita.Remove(chave);
+                }
+            }
+
+            public override Type ComponentType => pai.ComponentType;
+            public override Type PropertyType => pai.PropertyType;
+            public override bool IsReadOnly => pai.IsReadOnly;
+            public override TypeConverter Converter => pai.Converter;
+            public override bool SupportsChangeEvents => pai.SupportsChangeEvents;
+            public override object GetValue(object componente) => pai.GetValue(componente);
+            public override bool CanResetValue(object componente) => pai.CanResetValue(componente);
+            public override void ResetValue(object componente) => pai.ResetValue(componente);
+            public override bool ShouldSerializeValue(object componente) => pai.ShouldSerializeValue(componente);
+            public override void AddValueChanged(object componente, EventHandler tratador) => pai.AddValueChanged(componente, tratador);
+            public override void RemoveValueChanged(object componente, EventHandler tratador) => pai.RemoveValueChanged(componente, tratador);
         }
     }
 }

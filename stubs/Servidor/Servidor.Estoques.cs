@@ -524,7 +524,6 @@ namespace Servidor
         public List<EnderecoDeEstoque> EnderecosDeEstoque { get; set; } = new List<EnderecoDeEstoque>();
         public List<LoteDeEstoqueDTO> LotesDeEstoque { get; set; } = new List<LoteDeEstoqueDTO>();
         public List<Aprovacao> Aprovacoes { get; set; } = new List<Aprovacao>();
-        public List<LancamentoContabilDTO> LancamentosContabeis { get; set; } = new List<LancamentoContabilDTO>();
     }
 
     /// <summary>

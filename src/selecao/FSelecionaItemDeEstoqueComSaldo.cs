@@ -1,0 +1,142 @@
+using DataTransfer.DTO;
+using Facilities.classes;
+using IxsaVan.generico;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace IxsaVan.selecao
+{
+    /// <summary>
+    /// Modal pick list of one stock item with its balance, from a stock report; ItemSelecionando
+    /// is the chosen report line after OK.
+    /// </summary>
+    public class FSelecionaItemDeEstoqueComSaldo : GenericFormModal
+    {
+        private readonly RelatorioDeEstoqueDTO relatorio;
+
+        public RelatorioDeEstoqueDTO.Detalhe ItemSelecionando { get; private set; }
+
+        public FSelecionaItemDeEstoqueComSaldo(RelatorioDeEstoqueDTO relatorio)
+        {
+            InitializeComponent();
+            this.relatorio = relatorio;
+        }
+
+        private void view_Load(object sender, EventArgs e)
+        {
+            grid.DataSource = relatorio.Detalhes;
+        }
+
+        private void btOk_Click(object sender, EventArgs e)
+        {
+            // With no row there is nothing to return, so the dialog stays open.
+            var indice = DataGridFacilities.SelectedIndex(grid);
+            if (indice < 0) return;
+            ItemSelecionando = (RelatorioDeEstoqueDTO.Detalhe)grid.Rows[indice].DataBoundItem;
+            Fecha(true);
+        }
+
+        private void grid_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode != Keys.Return) return;
+            e.SuppressKeyPress = true;
+            btOk_Click(btOk, e);
+        }
+
+        private void grid_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex >= 0) btOk_Click(btOk, e);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+                components.Dispose();
+            base.Dispose(disposing);
+        }
+
+        private IContainer components;
+        private DataGridView grid;
+        private Button btOk;
+        private Button btCancelar;
+
+        private void InitializeComponent()
+        {
+            this.components = new Container();
+            this.grid = new DataGridView();
+            this.btOk = new Button();
+            this.btCancelar = new Button();
+            ((ISupportInitialize)this.grid).BeginInit();
+            this.SuspendLayout();
+            // 
+            // grid
+            // 
+            this.grid.AllowUserToAddRows = false;
+            this.grid.AllowUserToDeleteRows = false;
+            this.grid.AllowUserToResizeRows = false;
+            this.grid.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            this.grid.AutoGenerateColumns = false;
+            this.grid.BackgroundColor = Color.White;
+            this.grid.Columns.AddRange(new DataGridViewColumn[]
+            {
+                new DataGridViewTextBoxColumn { DataPropertyName = "IdItemDeEstoque", HeaderText = "Código", Name = "IdItemDeEstoque", Width = 60 },
+                new DataGridViewTextBoxColumn { DataPropertyName = "NomeDoItemDeEstoque", HeaderText = "Insumo", Name = "NomeDoItemDeEstoque", AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill },
+                new DataGridViewTextBoxColumn { DataPropertyName = "Unidade", HeaderText = "Unidade", Name = "Unidade", Width = 60 },
+                new DataGridViewTextBoxColumn { DataPropertyName = "QuantidadeSaldo", HeaderText = "Saldo", Name = "QuantidadeSaldo", Width = 100, DefaultCellStyle = new DataGridViewCellStyle { Format = "N2", Alignment = DataGridViewContentAlignment.MiddleRight } }
+            });
+            this.grid.Location = new Point(12, 12);
+            this.grid.MultiSelect = false;
+            this.grid.Name = "grid";
+            this.grid.ReadOnly = true;
+            this.grid.RowHeadersVisible = false;
+            this.grid.RowTemplate.Height = 18;
+            this.grid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            this.grid.Size = new Size(496, 310);
+            this.grid.TabIndex = 0;
+            this.grid.CellDoubleClick += new DataGridViewCellEventHandler(this.grid_CellDoubleClick);
+            this.grid.KeyDown += new KeyEventHandler(this.grid_KeyDown);
+            // 
+            // btOk
+            // 
+            this.btOk.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+            this.btOk.Location = new Point(348, 332);
+            this.btOk.Name = "btOk";
+            this.btOk.Size = new Size(74, 22);
+            this.btOk.TabIndex = 1;
+            this.btOk.Text = "&Ok";
+            this.btOk.Click += new EventHandler(this.btOk_Click);
+            // 
+            // btCancelar
+            // 
+            this.btCancelar.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+            this.btCancelar.DialogResult = DialogResult.Cancel;
+            this.btCancelar.Location = new Point(428, 332);
+            this.btCancelar.Name = "btCancelar";
+            this.btCancelar.Size = new Size(74, 22);
+            this.btCancelar.TabIndex = 2;
+            this.btCancelar.Text = "&Cancelar";
+            // 
+            // FSelecionaItemDeEstoqueComSaldo
+            // 
+            this.AcceptButton = this.btOk;
+            this.CancelButton = this.btCancelar;
+            this.ClientSize = new Size(520, 364);
+            this.Controls.Add(this.grid);
+            this.Controls.Add(this.btOk);
+            this.Controls.Add(this.btCancelar);
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "FSelecionaItemDeEstoqueComSaldo";
+            this.ShowIcon = false;
+            this.ShowInTaskbar = false;
+            this.StartPosition = FormStartPosition.CenterParent;
+            this.Text = "Selecione o insumo";
+            this.Load += new EventHandler(this.view_Load);
+            ((ISupportInitialize)this.grid).EndInit();
+            this.ResumeLayout(false);
+        }
+    }
+}
