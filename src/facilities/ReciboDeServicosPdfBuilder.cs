@@ -155,7 +155,7 @@ namespace IxsaVan.facilities
 
         void montaTabelaDeItens()
         {
-            if (recibo.Itens.Count > 26)
+            if (recibo.Itens.Count > 25)
                 throw new System.Exception(string.Format("Sem suporte a recibos com mais de {0} itens!", 25));
 
             // The widths are relative: 87/11/15 out of 113 is about 77%, 10% and 13% of the page

@@ -295,7 +295,7 @@ namespace IxsaVan.servicos.ViewModels {
 			}
 
 			public void Atualiza() {
-				notify("AreaTotal");
+				notify("ValorTotal");
 			}
 		}
 	}
