@@ -202,7 +202,7 @@ namespace Servidor
                 throw new Exception("O parâmetro " + parametro.Nome + " foi alterado por outro usuário. Atualize e tente novamente.");
             }
             armazenado.Valor = parametro.Valor;
-            armazenado.TimeStamp = Guid.NewGuid().ToByteArray();
+            armazenado.TimeStamp = novoTimeStamp();
             return new IdentificadorDTO { TimeStamp = armazenado.TimeStamp };
         }
     }

@@ -33,7 +33,7 @@ namespace Servidor
             clifor.Cpf = clifor.Cpf.RemoveNonNumericChars();
             clifor.Cnpj = clifor.Cnpj.RemoveNonNumericChars();
             clifor.Id = Guarda(Dados.ClientesFornecedores, clifor, clifor.Id, c => c.Id, c => c.TimeStamp);
-            clifor.TimeStamp = Guid.NewGuid().ToByteArray();
+            clifor.TimeStamp = novoTimeStamp();
             return new IdentificadorDTO { Id = clifor.Id, TimeStamp = clifor.TimeStamp };
         }
 
@@ -41,7 +41,7 @@ namespace Servidor
         {
             var unidade = requisicao.Corpo<UnidadeDeMedidaDTO>();
             unidade.Id = Guarda(Dados.UnidadesDeMedida, unidade, unidade.Id, u => u.Id, u => u.TimeStamp);
-            unidade.TimeStamp = Guid.NewGuid().ToByteArray();
+            unidade.TimeStamp = novoTimeStamp();
             return new IdentificadorDTO { Id = unidade.Id, TimeStamp = unidade.TimeStamp };
         }
 
@@ -62,7 +62,7 @@ namespace Servidor
                 conta.CodigoReduzido = Dados.ContasIRPF.Select(c => c.CodigoReduzido).DefaultIfEmpty(0).Max() + 1;
             }
             conta.Id = Guarda(Dados.ContasIRPF, conta, conta.Id, c => c.Id, c => c.TimeStamp);
-            conta.TimeStamp = Guid.NewGuid().ToByteArray();
+            conta.TimeStamp = novoTimeStamp();
             return conta;
         }
 

@@ -11,8 +11,6 @@ namespace Servidor
     /// </summary>
     public partial class Servidor
     {
-        private long versaoDeContabilidade;
-
         partial void RegistraRotasDeContabilidade()
         {
             Rota("ContabilidadeGerencial/SalvaLancamentoContabil", SalvaLancamentoContabil);
@@ -52,14 +50,6 @@ namespace Servidor
                 .Where(c => (filtro.IsIncluirProdutivos && c.Tipo == "P") || (filtro.IsIncluirNaoProdutivos && c.Tipo == "N"))
                 .OrderBy(c => c.Nome)
                 .ToList();
-        }
-
-        /// <summary>
-        /// A new timestamp for every save, as the database's rowversion.
-        /// </summary>
-        private byte[] novoTimeStamp()
-        {
-            return BitConverter.GetBytes(++versaoDeContabilidade);
         }
 
         /// <summary>

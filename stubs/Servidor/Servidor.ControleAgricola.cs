@@ -109,7 +109,7 @@ namespace Servidor
                 movimento.NumeroDocumento = ficha.Id.ToString();
                 movimento.Historico = historico;
             }
-            ficha.TimeStamp = Guid.NewGuid().ToByteArray();
+            ficha.TimeStamp = novoTimeStamp();
             Dados.FichasDeAplicacaoDeInsumos.Add(ficha);
             CalculaCustosDoEstoque();
             return new IdentificadorDTO { Id = ficha.Id, TimeStamp = ficha.TimeStamp };

@@ -421,7 +421,7 @@ namespace Servidor
             {
                 produto.Id = Dados.Beneficiamentos.SelectMany(b => b.Produtos).Concat(beneficiamento.Produtos).Max(p => p.Id) + 1;
             }
-            beneficiamento.TimeStamp = Guid.NewGuid().ToByteArray();
+            beneficiamento.TimeStamp = novoTimeStamp();
             Dados.Beneficiamentos.Add(beneficiamento);
 
             Dados.MovimentosDeEstoque.RemoveAll(m => m.Origem == "Beneficiamento" && m.IdOrigem == beneficiamento.Id);
@@ -508,7 +508,7 @@ namespace Servidor
                     throw new Exception("O lote foi alterado por outro usuário. Consulte-o novamente.");
                 Dados.LotesDeEstoque.Remove(armazenado);
             }
-            lote.TimeStamp = Guid.NewGuid().ToByteArray();
+            lote.TimeStamp = novoTimeStamp();
             Dados.LotesDeEstoque.Add(lote);
             return new IdentificadorDTO { Id = lote.Id, TimeStamp = lote.TimeStamp };
         }

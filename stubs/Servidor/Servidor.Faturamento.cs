@@ -311,7 +311,7 @@ namespace Servidor
             VinculaOrigens(fatura);
             SalvaContasAReceber(fatura);
 
-            fatura.TimeStamp = Guid.NewGuid().ToByteArray();
+            fatura.TimeStamp = novoTimeStamp();
             Dados.Faturas.RemoveAll(f => f.Id == fatura.Id);
             Dados.Faturas.Add(fatura);
             return new IdentificadorDTO { Id = fatura.Id, TimeStamp = fatura.TimeStamp };

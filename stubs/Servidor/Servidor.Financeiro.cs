@@ -46,7 +46,7 @@ namespace Servidor
             var armazenada = ContaCorrente(conta.Id);
             if (!(armazenada.TimeStamp ?? new byte[0]).SequenceEqual(conta.TimeStamp ?? new byte[0]))
                 throw new Exception("A conta corrente foi alterada por outro usuário. Atualize e tente novamente.");
-            conta.TimeStamp = Guid.NewGuid().ToByteArray();
+            conta.TimeStamp = novoTimeStamp();
             Dados.ContasCorrentes[Dados.ContasCorrentes.IndexOf(armazenada)] = conta;
             return new IdentificadorDTO { Id = conta.Id, TimeStamp = conta.TimeStamp };
         }

@@ -63,6 +63,14 @@ namespace Servidor
             RegistraRotasDeFinanceiro();
         }
 
+        /// <summary>
+        /// A new timestamp for every save, as the database's rowversion.
+        /// </summary>
+        private static byte[] novoTimeStamp()
+        {
+            return Guid.NewGuid().ToByteArray();
+        }
+
         private void Rota(string caminho, Func<Requisicao, object> tratador)
         {
             rotas[caminho] = tratador;
