@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using ClosedXML.Excel;
+using Infra.Service;
 
 namespace ExcelUtility
 {
@@ -82,7 +82,7 @@ namespace ExcelUtility
                 workbook.SaveAs(caminho);
             }
 
-            abre(caminho);
+            VisualizadorDeArquivos.Abre(caminho);
         }
 
         private static void escreveCelula(IXLCell celula, DataGridViewCell celulaDoGrid)
@@ -155,14 +155,6 @@ namespace ExcelUtility
             var invalidos = Path.GetInvalidFileNameChars();
             var nome = new string((titulo ?? string.Empty).Where(c => !invalidos.Contains(c)).ToArray()).Trim();
             return nome.Length == 0 ? "Planilha" : nome;
-        }
-
-        private static void abre(string caminho)
-        {
-            if (Environment.OSVersion.Platform == PlatformID.Unix)
-                Process.Start(new ProcessStartInfo("xdg-open", "\"" + caminho + "\"") { UseShellExecute = false });
-            else
-                Process.Start(new ProcessStartInfo(caminho) { UseShellExecute = true });
         }
     }
 }

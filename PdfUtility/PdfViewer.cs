@@ -1,5 +1,4 @@
-using System;
-using System.Diagnostics;
+using Infra.Service;
 
 namespace PdfUtility
 {
@@ -8,15 +7,9 @@ namespace PdfUtility
     /// </summary>
     public static class PdfViewer
     {
-        /// <summary>
-        /// Through the shell on Windows; through xdg-open on Linux under Mono.
-        /// </summary>
         public static void View(string caminho)
         {
-            if (Environment.OSVersion.Platform == PlatformID.Unix)
-                Process.Start(new ProcessStartInfo("xdg-open", "\"" + caminho + "\"") { UseShellExecute = false });
-            else
-                Process.Start(new ProcessStartInfo(caminho) { UseShellExecute = true });
+            VisualizadorDeArquivos.Abre(caminho);
         }
     }
 }

@@ -34,18 +34,15 @@ namespace Infra.TypeExtension
         /// </summary>
         public static string DesformataCnpjCpf(this string cnpjCpf)
         {
-            return cnpjCpf.RemoveNonNumericChars() ?? string.Empty;
+            return cnpjCpf.RemoveNonNumericChars();
         }
 
         /// <summary>
-        /// Keeps only the digits 0-9; null stays null.
+        /// Keeps only the digits 0-9; null gives an empty string, as blank text does.
         /// </summary>
         public static string RemoveNonNumericChars(this string texto)
         {
-            if (texto == null)
-                return null;
-
-            return new string(texto.Where(c => c >= '0' && c <= '9').ToArray());
+            return new string((texto ?? string.Empty).Where(c => c >= '0' && c <= '9').ToArray());
         }
 
         /// <summary>

@@ -10,12 +10,13 @@ namespace IxsaVan.components
     /// <summary>
     /// A text box that looks an option up by its text: typing lists the options whose text
     /// contains what was typed, and choosing one (Enter or a click) sets SelectedId and moves on to
-    /// NextControl. Clearing the text clears SelectedId when IsNullableId is set.
+    /// NextControl. Clearing the text clears SelectedId when IsNullableId is set. The options show
+    /// in a list laid over the form rather than in a drop-down, which under Mono would take the
+    /// keys from the text box while the user types.
     /// </summary>
     public class LookupTextBox : UserControl
     {
-        private readonly ListBox lista = new ListBox { IntegralHeight = false };
-        private readonly ToolStripDropDown popup = new ToolStripDropDown { AutoClose = true };
+        private readonly ListBox lista = new ListBox { IntegralHeight = false, FormattingEnabled = true, Visible = false };
         private int? selectedId;
 
         public event EventHandler SelectedIdChanged;
@@ -53,9 +54,14 @@ namespace IxsaVan.components
         {
             Controls.Add(TextBox);
             Height = TextBox.PreferredHeight;
-            popup.Items.Add(new ToolStripControlHost(lista) { Margin = Padding.Empty, Padding = Padding.Empty, AutoSize = false });
             TextBox.TextChanged += (s, e) => { if (TextBox.Focused) MostraOpcoes(); };
             TextBox.KeyDown += TextBox_KeyDown;
+            TextBox.Leave += (s, e) => { if (!lista.Focused) lista.Hide(); };
+            lista.Leave += (s, e) => lista.Hide();
+            // Enter picks the option instead of pressing the form's accept button.
+            PreviewKeyDownEventHandler enterEscolhe = (s, e) => e.IsInputKey |= e.KeyCode == Keys.Enter && lista.Visible;
+            TextBox.PreviewKeyDown += enterEscolhe;
+            lista.PreviewKeyDown += enterEscolhe;
             lista.Click += (s, e) => Escolhe();
             lista.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) Escolhe(); };
             lista.Format += (s, e) =>
@@ -72,31 +78,34 @@ namespace IxsaVan.components
             var texto = TextBox.Text.Trim();
             if (texto.Length == 0)
             {
-                popup.Close();
+                lista.Hide();
                 if (IsNullableId) SelectedId = null;
                 return;
             }
             var opcoes = Opcoes.Where(o => (o.Descricao ?? "").IndexOf(texto, StringComparison.CurrentCultureIgnoreCase) >= 0
                                            || (IsIdVisible && o.Id.ToString() == texto)).ToArray();
-            lista.DataSource = opcoes;
+            lista.Items.Clear();
+            lista.Items.AddRange(opcoes);
             if (opcoes.Length == 0)
             {
-                popup.Close();
+                lista.Hide();
                 return;
             }
-            popup.Items[0].Size = new System.Drawing.Size(Width, LookupHeight);
-            lista.Size = popup.Items[0].Size;
-            popup.Show(this, 0, Height);
-            TextBox.Focus();
+            lista.SelectedIndex = 0;
+            var form = FindForm();
+            form.Controls.Add(lista);
+            lista.Bounds = new System.Drawing.Rectangle(form.PointToClient(PointToScreen(new System.Drawing.Point(0, Height))), new System.Drawing.Size(Width, LookupHeight));
+            lista.Show();
+            lista.BringToFront();
         }
 
         private void TextBox_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.Down && popup.Visible)
+            if (e.KeyCode == Keys.Down && lista.Visible)
             {
                 lista.Focus();
             }
-            else if (e.KeyCode == Keys.Enter && popup.Visible)
+            else if (e.KeyCode == Keys.Enter && lista.Visible)
             {
                 Escolhe();
                 e.Handled = true;
@@ -106,9 +115,9 @@ namespace IxsaVan.components
         private void Escolhe()
         {
             if (!(lista.SelectedItem is LookupItem item)) return;
-            popup.Close();
-            SelectedId = item.Id;
             TextBox.Text = item.Descricao;
+            lista.Hide();
+            SelectedId = item.Id;
             (NextControl ?? (Control)TextBox).Focus();
         }
     }

@@ -861,9 +861,8 @@ namespace IxsaVan.generico
         {
             try
             {
-                // Opens the file with the shell's associated program. Failures are shown to the
-                // user.
-                Process.Start(fileName);
+                // Opens the file with the desktop's viewer. Failures are shown to the user.
+                Infra.Service.VisualizadorDeArquivos.Abre(fileName);
             }
             catch (Exception ex)
             {

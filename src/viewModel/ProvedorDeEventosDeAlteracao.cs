@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Globalization;
 using System.Linq;
 
 namespace IxsaVan.viewModel
@@ -9,7 +10,8 @@ namespace IxsaVan.viewModel
     /// Mono's WinForms bindings follow a data source through its "&lt;Property&gt;Changed" events and
     /// ignore INotifyPropertyChanged. For every type that implements INotifyPropertyChanged this
     /// provider describes one such event per property, raised from PropertyChanged, so the screens'
-    /// bindings follow their view models.
+    /// bindings follow their view models. Registering it also lets the bindings read a decimal
+    /// with the culture's thousands separator, which Mono's own converter refuses.
     /// </summary>
     public class ProvedorDeEventosDeAlteracao : TypeDescriptionProvider
     {
@@ -29,6 +31,17 @@ namespace IxsaVan.viewModel
             if (registrado) return;
             registrado = true;
             TypeDescriptor.AddProvider(new ProvedorDeEventosDeAlteracao(TypeDescriptor.GetProvider(typeof(object))), typeof(object));
+            TypeDescriptor.AddAttributes(typeof(decimal), new TypeConverterAttribute(typeof(ConversorDeDecimal)));
+        }
+
+        private class ConversorDeDecimal : DecimalConverter
+        {
+            public override object ConvertFrom(ITypeDescriptorContext contexto, CultureInfo cultura, object valor)
+            {
+                return valor is string texto
+                    ? decimal.Parse(texto, NumberStyles.Number, cultura ?? CultureInfo.CurrentCulture)
+                    : base.ConvertFrom(contexto, cultura, valor);
+            }
         }
 
         public override ICustomTypeDescriptor GetTypeDescriptor(Type tipo, object instancia)

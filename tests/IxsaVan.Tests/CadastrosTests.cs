@@ -11,6 +11,7 @@ using Facilities.classes;
 using IxsaVan.cadastro.ViewModels;
 using IxsaVan.cadastro.Views;
 using IxsaVan.generico;
+using IxsaVan.selecao.Views;
 using WebserviceClients.Rest;
 using Xunit;
 using Timer = System.Windows.Forms.Timer;
@@ -87,8 +88,9 @@ namespace IxsaVan.Tests
                     Digita(d, "tbCep", "87000000");
                     Salva(d);
                 },
-                // The seed client João has this CPF and state registration.
+                // The seed client João has this CPF and state registration; Maria has hers and none.
                 d => { Digita(d, "tbCnpjCpf", "12345678909"); Digita(d, "tbInscricaoEstadual", "9012345678"); Salva(d); },
+                d => { Digita(d, "tbCnpjCpf", "98765432100"); Digita(d, "tbInscricaoEstadual", ""); Salva(d); },
                 d => Clica(d, "btCancelar"));
 
             var ok = tela.Executa(t => t.EditaClienteFornecedor(new ClienteFornecedorDTO(), false));
@@ -98,6 +100,7 @@ namespace IxsaVan.Tests
             {
                 "CNPJ incorreto!", "E-mail inválido!", "CEP precisa ter 8 dígitos!",
                 "CPF incorreto!",
+                "Cpf e inscrição estadual já cadastrados. Continuar assim mesmo?", "Cpf e inscrição estadual já cadastrados!",
                 "Cpf e inscrição estadual já cadastrados. Continuar assim mesmo?", "Cpf e inscrição estadual já cadastrados!"
             }, tela.Linhas);
         }
@@ -121,20 +124,30 @@ namespace IxsaVan.Tests
         }
 
         [Fact]
-        public void ContaIRPFSalvaComCodigoReduzidoDoServidorDepoisDeRecusadaSemNome()
+        public void ContaIRPFSalvaPelaTelaComANaturezaEOGrupoEscolhidosDepoisDeRecusadaSemNome()
         {
             var conta = new ContaIRPFDTO();
-            var tela = new TelaDeTeste();
-            var viewModel = new ContaIRPFViewModel(tela, conta) { IdContaMae = 2 };
+            var tela = new Condutor(
+                d =>
+                {
+                    // The parent picker is a dialog of its own: its choice goes to the view model.
+                    ((ContaIRPFViewModel)d.GetType().GetField("viewModel", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(d)).IdContaMae = 2;
+                    Clica(d, "btOk");
+                },
+                d =>
+                {
+                    Digita(d, "tbNome", "Milho");
+                    Escolhe(d, "cbNatureza", "DEVEDORA");
+                    Escolhe(d, "cbGrupoDoDRE", "RECEITAS");
+                    Clica(d, "btOk");
+                });
 
-            viewModel.Salva();
-            viewModel.Nome = "Milho";
-            viewModel.Salva();
+            var ok = tela.Executa(t => new SelecaoDeContaIRPFView(false, true, true).EditaConta(conta));
 
-            Assert.Equal(new[] { "Nome da conta não informado!" }, tela.Mensagens);
-            Cache.Atualiza(new List<CacheBase> { Cache.ContaIRPFCache });
-            var salva = Cache.ContaIRPFCache.ConsultaContaPorId(conta.Id);
-            Assert.Equal(new object[] { "Milho", "1.01.002", conta.CodigoReduzido }, new object[] { salva.Nome, salva.Classificacao, salva.CodigoReduzido });
+            Assert.True(ok);
+            Assert.Equal(new[] { "Nome da conta não informado!" }, tela.Linhas);
+            var salva = fixture.Servidor.Dados.ContasIRPF.Single(c => c.Id == conta.Id);
+            Assert.Equal(new object[] { "Milho", "1.01.002", "DEVEDORA", "RECEITAS" }, new object[] { salva.Nome, salva.Classificacao, salva.Natureza, salva.GrupoDoDRE });
             Assert.Equal(fixture.Servidor.Dados.ContasIRPF.Where(c => c.Id != conta.Id).Max(c => c.CodigoReduzido) + 1, conta.CodigoReduzido);
         }
 
@@ -169,14 +182,32 @@ namespace IxsaVan.Tests
             }
         }
 
+        /// <summary>
+        /// The control of that name, or the form's field of that name for a control left unnamed.
+        /// </summary>
+        private static Control Controle(Form tela, string nome)
+        {
+            return tela.Controls.Find(nome, true).FirstOrDefault() ?? (Control)tela.GetType().GetField(nome, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tela);
+        }
+
         private static void Digita(Form tela, string nome, string texto)
         {
-            tela.Controls.Find(nome, true)[0].Text = texto;
+            Controle(tela, nome).Text = texto;
+        }
+
+        /// <summary>
+        /// Picks the item and commits the choice, as a click on the list or Enter does.
+        /// </summary>
+        private static void Escolhe(Form tela, string nome, string item)
+        {
+            var combo = (ComboBox)Controle(tela, nome);
+            combo.SelectedIndex = combo.Items.IndexOf(item);
+            typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(combo, new object[] { EventArgs.Empty });
         }
 
         private static void Marca(Form tela, string nome)
         {
-            var controle = tela.Controls.Find(nome, true)[0];
+            var controle = Controle(tela, nome);
             if (controle is RadioButton radio)
             {
                 radio.Checked = true;
@@ -189,7 +220,7 @@ namespace IxsaVan.Tests
 
         private static void Clica(Form tela, string nome)
         {
-            ((Button)tela.Controls.Find(nome, true)[0]).PerformClick();
+            ((Button)Controle(tela, nome)).PerformClick();
         }
 
         /// <summary>

@@ -228,9 +228,10 @@ namespace IxsaVan.Tests
 
             using (var view = abreRazao(9641))
             {
-                aoAbrir(isMensagem, m => m.Close());
                 clicaItem(view, "mnExportarParaExcel");
                 var xlsx = temp.GetFiles("032 - Razão contábil *.xlsx").Where(f => f.LastWriteTime >= inicio).OrderBy(f => f.LastWriteTime).Last();
+                espera(() => ServidorFixture.ArquivosAbertos.Contains(xlsx.FullName));
+                Assert.Contains(xlsx.FullName, ServidorFixture.ArquivosAbertos);
                 using (var planilha = new XLWorkbook(xlsx.FullName))
                 {
                     var celulas = planilha.Worksheet(1).CellsUsed().Select(c => c.GetString()).ToList();
@@ -239,10 +240,11 @@ namespace IxsaVan.Tests
                 }
 
                 aoAbrir<FConfiguraImpressao>(f => clica(f, "btOk"));
-                aoAbrir(isMensagem, m => m.Close());
                 clicaItem(view, "mnExportarParaPdf");
                 var pdf = temp.GetFiles("*.pdf").Where(f => f.LastWriteTime >= inicio).OrderBy(f => f.LastWriteTime).Last();
                 Assert.Equal("%PDF", new string(File.ReadAllText(pdf.FullName).Take(4).ToArray()));
+                espera(() => ServidorFixture.ArquivosAbertos.Contains(pdf.FullName));
+                Assert.Contains(pdf.FullName, ServidorFixture.ArquivosAbertos);
 
                 aoAbrir<FSelecionaColunas>(f =>
                 {

@@ -89,6 +89,21 @@ namespace IxsaVan.Tests
             Assert.Null(cancelado);
         }
 
+        [Fact]
+        public void DocumentoExcelVaiAoVisualizadorDoDesktop()
+        {
+            var arquivo = System.IO.Path.GetTempFileName();
+            var dialogo = new Condutor();
+
+            dialogo.Executa(tela => { tela.ApresentaDocumentoExcel(arquivo); return 0; });
+
+            var limite = DateTime.Now.AddSeconds(5);
+            while (!ServidorFixture.ArquivosAbertos.Contains(arquivo) && DateTime.Now < limite)
+                System.Threading.Thread.Sleep(50);
+            Assert.Empty(dialogo.Mensagens);
+            Assert.Contains(arquivo, ServidorFixture.ArquivosAbertos);
+        }
+
         private static void Digita(Form dialogo, string nome, string texto)
         {
             var controle = dialogo.Controls.Find(nome, true)[0];

@@ -175,7 +175,7 @@ namespace IxsaVan.Tests
                     },
                     d =>
                     {
-                        Controle<LookupTextBox>(d, "lookupLocalDeDestino").SelectedId = Deposito;
+                        DigitaEEnter(Controle<LookupTextBox>(d, "lookupLocalDeDestino").TextBox, "insu");
                         Clica(d, "btSalvar");
                     });
                 usuario.Faz(() => Clica(tela, "btTransferir"));
@@ -428,6 +428,19 @@ namespace IxsaVan.Tests
             var controle = dialogo.Controls.Find(nome, true).Single();
             texto = texto.Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
             (controle is DateTextBox data ? data.TextBox : controle).Text = texto;
+        }
+
+        /// <summary>
+        /// Types into the focused box, then presses Enter as the message loop delivers it: the
+        /// controls first decide whether the key is theirs or the form's.
+        /// </summary>
+        private static void DigitaEEnter(Control caixa, string texto)
+        {
+            caixa.Focus();
+            caixa.Text = texto;
+            var enter = Message.Create(caixa.Handle, 0x100, (IntPtr)Keys.Enter, IntPtr.Zero);
+            if (caixa.PreProcessControlMessage(ref enter) != PreProcessControlState.MessageProcessed)
+                typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(caixa, new object[] { enter });
         }
 
         /// <summary>

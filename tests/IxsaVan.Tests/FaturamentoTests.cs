@@ -158,6 +158,23 @@ namespace IxsaVan.Tests
         }
 
         [Fact]
+        public void ItemDeMilOuMaisGuardaODescontoDigitadoDepoisDoPreco()
+        {
+            var item = new FaturaDTO.Item { Quantidade = 400m, PrecoUnitario = 65m, ValorBruto = 26000m, ValorLiquido = 26000m };
+            using (var tela = new ItemDeFaturaView(item, false))
+            {
+                tela.Show();
+                Func<string, TextBox> caixa = nome => (TextBox)typeof(ItemDeFaturaView).GetField(nome, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tela);
+                caixa("tbPrecoUnitario").Text = "66";
+                tela.ValidateChildren();
+                caixa("tbValorAcrescimosEDescontos").Text = "-400";
+                tela.ValidateChildren();
+            }
+
+            Assert.Equal((26400m, -400m, 26000m), (item.ValorBruto, item.ValorAcrescimosEDescontos, item.ValorLiquido));
+        }
+
+        [Fact]
         public void ModeloDeEmailTemAsVariaveisDaFaturaSubstituidas()
         {
             var fatura = new FaturaDTO { Id = 1234, NomeDaEmpresa = "Ixsa Serviços", NomeDoCliente = "Pedro Santos", Itens = { new FaturaDTO.Item { Especificacao = "RECIBO 202 - Pedro", Quantidade = 1, PrecoUnitario = 4200m } } };

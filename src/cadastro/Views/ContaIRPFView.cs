@@ -103,6 +103,9 @@ namespace IxsaVan.cadastro.Views
             tbNome = new TextBox { Width = 450 };
             cbNatureza = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 300 };
             cbGrupoDoDRE = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 300 };
+            // The choice is written to the view model on commit: ComboBox has no SelectedItemChanged.
+            cbNatureza.SelectionChangeCommitted += (s, e) => cbNatureza.DataBindings["SelectedItem"].WriteValue();
+            cbGrupoDoDRE.SelectionChangeCommitted += (s, e) => cbGrupoDoDRE.DataBindings["SelectedItem"].WriteValue();
             tbClassificacaoDestino = new TextBox { Width = 200 };
             linhaCodigoReduzido = linha("Código reduzido:", tbCodigoReduzido);
             linhaContaMae = linha("Conta mãe:", tbContaMae, btContaMae);
