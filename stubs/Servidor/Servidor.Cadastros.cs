@@ -42,8 +42,9 @@ namespace Servidor
         }
 
         /// <summary>
-        /// Logs a transaction done by the user on a record, as the product's server does on each
-        /// change; the history dialog lists them by screen and record.
+        /// Logs a transaction done by the user on a record, as the product's server does: each
+        /// inclusion, alteration and deletion of an invoice and each change of a linked document;
+        /// the history dialog lists them by screen and record.
         /// </summary>
         public void RegistraTransacao(int idUsuario, string tela, string transacao, int? idOrigem, string descricao)
         {

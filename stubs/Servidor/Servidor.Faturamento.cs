@@ -314,6 +314,7 @@ namespace Servidor
             fatura.TimeStamp = novoTimeStamp();
             Dados.Faturas.RemoveAll(f => f.Id == fatura.Id);
             Dados.Faturas.Add(fatura);
+            RegistraTransacao(requisicao.IdUsuario, "Faturas", armazenada == null ? "Inclusão" : "Alteração", fatura.Id, $"Fatura {fatura.Id}");
             return new IdentificadorDTO { Id = fatura.Id, TimeStamp = fatura.TimeStamp };
         }
 
@@ -359,6 +360,7 @@ namespace Servidor
             Dados.NotasDeDebito.Where(n => n.IdFatura == fatura.Id).ToList().ForEach(n => n.IdFatura = null);
             Dados.RecibosDeServicos.Where(n => n.IdFatura == fatura.Id).ToList().ForEach(n => n.IdFatura = null);
             Dados.Faturas.Remove(fatura);
+            RegistraTransacao(requisicao.IdUsuario, "Faturas", "Exclusão", fatura.Id, $"Fatura {fatura.Id}");
             return null;
         }
 

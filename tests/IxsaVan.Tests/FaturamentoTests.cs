@@ -59,6 +59,7 @@ namespace IxsaVan.Tests
             viewModel.ExcluiFatura(new List<int> { 0 });
             Assert.DoesNotContain(viewModel.Faturas, f => f.NomeDoCliente == "João da Silva");
             Assert.Contains(Vendas.ListaVendasAFaturar(Login.SessionId, null, 1), v => v.IdOrigem == 4);
+            Assert.Equal(new[] { "Inclusão", "Exclusão" }, fixture.Servidor.Dados.Transacoes.Where(t => t.Tela == "Faturas" && t.IdOrigem == linha.Id).Select(t => t.Transacao));
         }
 
         [Fact]
