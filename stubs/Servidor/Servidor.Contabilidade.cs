@@ -40,12 +40,12 @@ namespace Servidor
 
         /// <summary>
         /// The centres of the situations (active, inactive) and of the types (productive "P",
-        /// non-productive "N") that the filter includes, by name.
+        /// non-productive "N") that the filter includes, by name, with their unit's name.
         /// </summary>
         private object ListaCentrosDeCustosUsandoFiltro(Requisicao requisicao)
         {
             var filtro = requisicao.Corpo<FiltroSelecaoDeCentrosDeCustosDTO>();
-            return Dados.CentrosDeCustos
+            return CentrosDeCustos()
                 .Where(c => c.Ativo ? filtro.IsIncluirAtivos : filtro.IsIncluirInativos)
                 .Where(c => (filtro.IsIncluirProdutivos && c.Tipo == "P") || (filtro.IsIncluirNaoProdutivos && c.Tipo == "N"))
                 .OrderBy(c => c.Nome)

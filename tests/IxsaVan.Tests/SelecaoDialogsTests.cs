@@ -141,6 +141,7 @@ namespace IxsaVan.Tests
                             Assert.Equal(1, Controle<DataGridView>(d, "gridSelecionados").RowCount);
                             Assert.Throws<InvalidOperationException>(() => Linha(paraSelecao, "Lavouras"));
                             Controle<CheckBox>(d, "ckProdutivos").Checked = true;
+                            Assert.Equal("Agricultura", paraSelecao.Rows[Linha(paraSelecao, "Lavouras")].Cells[2].Value);
                             paraSelecao.SelectRow(Linha(paraSelecao, "Lavouras"));
                             Controle<Button>(d, "btIncluir").PerformClick();
                             d.AcceptButton.PerformClick();
