@@ -66,13 +66,13 @@ namespace IxsaVan.Tests
                 var armazem = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "Armazém de grãos");
                 tree.SelectedNode = armazem.Nodes.Cast<TreeNode>().Single(n => n.Text == "Soja em grão");
                 Assert.Equal("Armazém de grãos", Controle<Label>(tela, "lbNomeDoLocalDeArmazenagem").Text);
-                Assert.Equal(new[] { "0 0 0", "200 24000 120", "100 12000 120" }, Saldos(tela));
+                Assert.Equal(new[] { "0 0 0", "12000 24000 2", "6000 12000 2" }, Saldos(tela));
                 Assert.Equal(new[] { null, "ImplantacaoDeSaldo", "Beneficiamento" }, Linhas(tela).Select(l => l.Origem));
 
                 // A stored exit value gone stale is valued again at the average cost.
                 Dados.MovimentosDeEstoque.Single(m => m.Id == 2).Valor = 1;
                 Clica(tela, "btRecalcular");
-                Assert.Equal(new[] { "0 0 0", "200 24000 120", "100 12000 120" }, Saldos(tela));
+                Assert.Equal(new[] { "0 0 0", "12000 24000 2", "6000 12000 2" }, Saldos(tela));
                 Assert.Equal(12000, Dados.MovimentosDeEstoque.Single(m => m.Id == 3).Valor);
 
                 new Usuario(d =>
@@ -211,22 +211,23 @@ namespace IxsaVan.Tests
                     d =>
                     {
                         Assert.Equal(5400m, ((BeneficiamentoViewModel.ProdutoVM)Controle<DataGridView>(d, "gridProdutos").Rows[0].DataBoundItem).Quantidade);
+                        Assert.Equal(90m, decimal.Parse(Controle<Label>(d, "lbRendimentoTotalDeProduto").Text));
                         Digita(d, "tbDataReferencia", "");
                         Clica(d, "btSalvar");
                     },
                     d =>
                     {
                         Digita(d, "tbDataReferencia", "12/03/2026");
-                        Digita(d, "tbQuantidadeDeMateriaPrima", "50");
+                        Digita(d, "tbQuantidadeDeMateriaPrima", "3000");
                         d.ValidateChildren();
                         Clica(d, "btSalvar");
                     });
                 usuario.Faz(() => Clica(tela, "btAlterar"));
                 Assert.Equal("Data inválida!", usuario.Mensagens.Single().Trim());
-                Assert.Equal(new[] { "0 0 0", "200 24000 120", "150 18000 120" }, Saldos(tela));
+                Assert.Equal(new[] { "0 0 0", "12000 24000 2", "9000 18000 2" }, Saldos(tela));
                 Assert.Equal(new DateTime(2026, 3, 12), Linhas(tela)[2].DataReferencia);
                 // The product's quantity follows its yield (90 %) over the new raw quantity.
-                Assert.Equal(new[] { "0 0 0", "45 6000 133.3333" }, Saldos(Estoques.ConsultaFichaDeEstoque(Login.SessionId, null, null, Deposito, Semente, 1)));
+                Assert.Equal(new[] { "0 0 0", "2700 6000 2.2222" }, Saldos(Estoques.ConsultaFichaDeEstoque(Login.SessionId, null, null, Deposito, Semente, 1)));
             }
         }
 
