@@ -3,6 +3,7 @@ using System.Collections.Generic;
 namespace Servidor
 {
     /// <summary>
+    /// Part of the stand-in for the product's ERP server.
     /// The server's data, in memory, as loaded from dados.json; each area of the server adds its
     /// lists in its own file.
     /// </summary>

@@ -6,6 +6,7 @@ using DataTransfer.DTO;
 namespace Servidor
 {
     /// <summary>
+    /// Part of the stand-in for the product's ERP server.
     /// Sign-in and the user's preferences.
     /// </summary>
     public partial class Servidor

@@ -9,6 +9,7 @@ using Domain.entity;
 namespace Servidor
 {
     /// <summary>
+    /// Part of the stand-in for the product's ERP server.
     /// The lists the client's caches load (CachesAPI), the countries, the column preferences and
     /// the saving of system parameters. Names of related records and the derived lists (active,
     /// permitted, child units) are computed from the stored data when served.

@@ -1,3 +1,4 @@
+// Part of the stand-in for the product's ERP server: linked documents and the transaction log.
 using System;
 using System.Collections.Generic;
 using System.Linq;

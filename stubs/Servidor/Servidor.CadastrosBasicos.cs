@@ -7,6 +7,7 @@ using Infra.TypeExtension;
 namespace Servidor
 {
     /// <summary>
+    /// Part of the stand-in for the product's ERP server.
     /// The basic registers: clients/suppliers/employees, units of measure, IRPF accounts and
     /// e-mail templates are stored into the lists the caches serve; the payroll events are looked
     /// up by code. A record saved with Id 0 is added with the next Id; any other replaces the

@@ -6,6 +6,7 @@ using DataTransfer.DTO;
 namespace Servidor
 {
     /// <summary>
+    /// Part of the stand-in for the product's ERP server.
     /// Journal entries (save, look up, delete), the saving of accounts of the chart and the cost
     /// centres of a selection filter.
     /// </summary>

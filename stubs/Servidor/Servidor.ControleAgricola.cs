@@ -7,6 +7,7 @@ using DataTransfer.Proxy;
 namespace Servidor
 {
     /// <summary>
+    /// Part of the stand-in for the product's ERP server.
     /// Agricultural control: the fields (lavouras) and the stock balance report that the DataLink
     /// client asks for, and the input application sheets, whose inputs leave the stock.
     /// </summary>

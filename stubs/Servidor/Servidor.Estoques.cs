@@ -9,6 +9,7 @@ using Newtonsoft.Json;
 namespace Servidor
 {
     /// <summary>
+    /// Part of the stand-in for the product's ERP server.
     /// Stock: the movements (one per entry or exit of an item at a location, optionally of a lot)
     /// that opening balances, adjustments, transfers and processing records make; the stock cards
     /// computed from them with the moving average cost; stock addresses, lots and the approval

@@ -9,6 +9,7 @@ using Newtonsoft.Json.Linq;
 namespace Servidor
 {
     /// <summary>
+    /// Part of the stand-in for the product's ERP server.
     /// Invoicing: the sales and the services (debit notes and service receipts) waiting to be
     /// invoiced, the invoices themselves (saved with their installments as receivables, which link
     /// and unlink their origins), the returns of sales, the invoices' e-mail template and account,

@@ -6,6 +6,7 @@ using DataTransfer.DTO;
 namespace Servidor
 {
     /// <summary>
+    /// Part of the stand-in for the product's ERP server.
     /// Finance: the receivables of the invoices' installments, the clients' receivable forecasts
     /// they settle, the bank slips generated for them and the current accounts with their
     /// remittance file sequence.

@@ -7,6 +7,7 @@ using DataTransfer.DTO;
 namespace Servidor
 {
     /// <summary>
+    /// Part of the stand-in for the product's ERP server.
     /// The ledger of an account computed from the stored journal entries, the reconciliation
     /// flags of its partidas, the reclassification of partidas to another account, and the rural
     /// properties that entries may be linked to.
