@@ -9,6 +9,7 @@ using Newtonsoft.Json.Linq;
 namespace Servidor
 {
     /// <summary>
+    /// Part of the stand-in for the product's ERP server.
     /// Invoicing: the sales and the services (debit notes and service receipts) waiting to be
     /// invoiced, the invoices themselves (saved with their installments as receivables, which link
     /// and unlink their origins), the returns of sales, the invoices' e-mail template and account,
@@ -314,6 +315,7 @@ namespace Servidor
             fatura.TimeStamp = novoTimeStamp();
             Dados.Faturas.RemoveAll(f => f.Id == fatura.Id);
             Dados.Faturas.Add(fatura);
+            RegistraTransacao(requisicao.IdUsuario, "Faturas", armazenada == null ? "Inclusão" : "Alteração", fatura.Id, $"Fatura {fatura.Id}");
             return new IdentificadorDTO { Id = fatura.Id, TimeStamp = fatura.TimeStamp };
         }
 
@@ -359,6 +361,7 @@ namespace Servidor
             Dados.NotasDeDebito.Where(n => n.IdFatura == fatura.Id).ToList().ForEach(n => n.IdFatura = null);
             Dados.RecibosDeServicos.Where(n => n.IdFatura == fatura.Id).ToList().ForEach(n => n.IdFatura = null);
             Dados.Faturas.Remove(fatura);
+            RegistraTransacao(requisicao.IdUsuario, "Faturas", "Exclusão", fatura.Id, $"Fatura {fatura.Id}");
             return null;
         }
 
