@@ -306,8 +306,9 @@ namespace Servidor
             if (fatura.ValorTotalDasDuplicatas != fatura.ValorTotalLiquido)
                 throw new Exception("O valor total das parcelas deve ser igual ao valor total líquido da fatura!");
 
+            // The id of a deleted invoice is not given again: its log stays its own.
             if (fatura.Id == 0)
-                fatura.Id = Dados.Faturas.Select(f => f.Id).DefaultIfEmpty(0).Max() + 1;
+                fatura.Id = Dados.Faturas.Select(f => f.Id).Concat(Dados.Transacoes.Where(t => t.Tela == "Faturas").Select(t => t.IdOrigem ?? 0)).DefaultIfEmpty(0).Max() + 1;
 
             VinculaOrigens(fatura);
             SalvaContasAReceber(fatura);
