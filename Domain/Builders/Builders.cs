@@ -1,4 +1,4 @@
-// The first commit imports this namespace; none of its types is used.
+// Imported by the screens; none of its types is used.
 namespace Domain.Builders
 {
 }

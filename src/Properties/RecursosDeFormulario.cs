@@ -5,8 +5,8 @@ using System.Drawing;
 namespace IxsaVan.Properties
 {
     /// <summary>
-    /// Stands for a form's designer resources (.resx), which are not part of the first commit:
-    /// every image a designer asks for by name is a blank 16x16 placeholder, as in Resources.
+    /// Stands for a form's designer resources (.resx), which are not here: every image a designer
+    /// asks for by name is a blank 16x16 placeholder, as in Resources.
     /// </summary>
     public class RecursosDeFormulario : ComponentResourceManager
     {

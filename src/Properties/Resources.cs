@@ -3,8 +3,8 @@ using System.Drawing;
 namespace IxsaVan.Properties
 {
     /// <summary>
-    /// The images the screens name. The product's image files are not part of the first commit, so
-    /// each name returns a blank 16x16 placeholder.
+    /// The images the screens name. The product's images are not here, so each name returns a
+    /// blank 16x16 placeholder.
     /// </summary>
     public static class Resources
     {

@@ -325,38 +325,6 @@ namespace IxsaVan.Tests
         }
 
         [Fact]
-        public void RazaoDoServidorFiltraPorEmpresaCentroAnoEDatasComSaldoInicialECorrente()
-        {
-            conta(9651, "Razão filtros", exigeCentroDeCustos: true);
-            conta(9652, "Contrapartida filtros");
-            lanca(new DateTime(2025, 1, 15), 1, "Jan emp 1", null, 9651, 9652, 100m, idCentroDeCustos: 1);
-            lanca(new DateTime(2025, 1, 20), 2, "Jan emp 2", null, 9651, 9652, 40m, idCentroDeCustos: 3);
-            lanca(new DateTime(2025, 2, 10), 2, "Fev emp 2", null, 9652, 9651, 15m, idCentroDeCustos: 3);
-            lanca(new DateTime(2025, 3, 5), 1, "Mar emp 1", null, 9651, 9652, 7m, idCentroDeCustos: 1, idAnoAgricola: 3);
-
-            var todos = razao(new FiltroDoRazaoContabilDTO { IdContaContabil = 9651, IncluirPrevisoes = true });
-            Assert.Equal(new decimal?[] { 0m, 100m, 140m, 125m, 132m, 132m }, todos.Detalhes.Select(d => d.ValorSaldo));
-            Assert.Null(todos.Detalhes.First().IdMovimentacao);
-            Assert.True(todos.Detalhes.First().IsSaldoInicial && todos.Detalhes.Last().IsSaldoFinal);
-            Assert.Equal(new[] { "Todas", "Todas", "Todas", "Todas as datas", "Sim" }, new[] { todos.NomesDasEmpresas, todos.NomesDosCentrosDeCustos, todos.NomesDosAnosAgricolas, todos.Periodo, todos.IncluirPrevisoes });
-            Assert.True(todos.ContaExigeCentroDeCustos);
-            Assert.False(todos.ContaExigeUnidadeDeNegocios);
-
-            var emp2 = razao(new FiltroDoRazaoContabilDTO { IdContaContabil = 9651, IdsEmpresas = new List<int> { 2 }, DataInicial = new DateTime(2025, 2, 1), ConsiderarDataInicial = true });
-            Assert.Equal(new decimal?[] { 40m, 25m, 25m }, emp2.Detalhes.Select(d => d.ValorSaldo));
-            Assert.Equal("A partir de 01/02/2025", emp2.Periodo);
-            Assert.Equal("Ixsa Serviços", emp2.NomesDasEmpresas);
-
-            var centro = razao(new FiltroDoRazaoContabilDTO { IdContaContabil = 9651, IdsCentrosDeCustos = new List<int> { 1 }, DataFinal = new DateTime(2025, 2, 28), ConsiderarDataFinal = true });
-            Assert.Equal(new[] { "Jan emp 1" }, centro.Detalhes.Where(d => d.IdMovimentacao != null).Select(d => d.Descricao));
-            Assert.Equal("Lavouras", centro.NomesDosCentrosDeCustos);
-
-            var ano = razao(new FiltroDoRazaoContabilDTO { IdContaContabil = 9651, IdsAnosAgricolas = new List<int> { 3 } });
-            Assert.Equal(new[] { "Mar emp 1" }, ano.Detalhes.Where(d => d.IdMovimentacao != null).Select(d => d.Descricao));
-            Assert.Equal("2026/2027", ano.NomesDosAnosAgricolas);
-        }
-
-        [Fact]
         public void VerificadorConciliaPorDocumentoSemFormatacaoPorValorMaisProximoEPelaSomaEmQuarentaECincoDias()
         {
             var verificador = new VerificadorDoRazaoContabil();

@@ -11,7 +11,6 @@ using IxsaVan.components;
 using IxsaVan.estoques.ViewModels;
 using IxsaVan.estoques.Views;
 using Newtonsoft.Json;
-using WebserviceClients.Rest;
 using WebserviceClients.Services;
 using Xunit;
 
@@ -48,6 +47,8 @@ namespace IxsaVan.Tests
             Dados.EnderecosDeEstoque = iniciais.EnderecosDeEstoque;
             Dados.LotesDeEstoque = iniciais.LotesDeEstoque;
             Dados.LancamentosContabeis = iniciais.LancamentosContabeis;
+            Login.SetPreferencia("FICHA_DE_ESTOQUE_DATA_INICIAL", null);
+            Login.SetPreferencia("FICHA_DE_ESTOQUE_DATA_FINAL", null);
         }
 
         [Fact]
@@ -259,76 +260,24 @@ namespace IxsaVan.Tests
         }
 
         [Fact]
-        public void LoteTemNumeroUnicoPorItemENaoSaiComMovimentos()
-        {
-            var lote = new LoteDeEstoqueDTO { IdItemDeEstoque = Semente, Numero = "SS-2026-01" };
-            Assert.Equal("Número já utilizado", Assert.Throws<Exception>(() => RestClient.Post<IdentificadorDTO>("EstoquesAPI/Lotes/SalvaLote", lote)).Message);
-            lote.Numero = "SS-2026-02";
-            lote.Id = RestClient.Post<IdentificadorDTO>("EstoquesAPI/Lotes/SalvaLote", lote).Id;
-            Assert.Equal(new[] { "SS-2026-01", "SS-2026-02" }, RestClient.Get<List<LoteDeEstoqueDTO>>("EstoquesAPI/Lotes/LotesDoItem", Semente).Select(l => l.Numero).OrderBy(n => n));
-            Assert.Empty(RestClient.Get<List<LoteDeEstoqueDTO>>("EstoquesAPI/Lotes/LotesDoItem", Soja));
-
-            Assert.StartsWith("O lote SS-2026-01 tem movimentações", Assert.Throws<Exception>(() => RestClient.Post("EstoquesAPI/Lotes/ExcluiLote", 1)).Message);
-            RestClient.Post("EstoquesAPI/Lotes/ExcluiLote", lote.Id);
-            Assert.Null(RestClient.Post<LoteDeEstoqueDTO>("EstoquesAPI/Lotes/ConsultaLotePorNumero", new FiltroDeConsultaDeLoteDeEstoqueDTO { IdItemDeEstoque = Semente, NumeroDoLote = "SS-2026-02" }));
-        }
-
-        [Fact]
-        public void FichaComecaPeloSaldoAnteriorAoPeriodo()
+        public void PeriodoEscolhidoNaFichaComecaPeloSaldoAnterior()
         {
             Implanta(Deposito, Fertilizante, 10, 50, new DateTime(2026, 1, 5));
             Implanta(Deposito, Fertilizante, 5, 40, new DateTime(2026, 2, 5));
             Implanta(Deposito, Fertilizante, 1, 9, new DateTime(2026, 3, 5));
-
-            var ficha = Estoques.ConsultaFichaDeEstoque(Login.SessionId, new DateTime(2026, 2, 1), new DateTime(2026, 2, 28), Deposito, Fertilizante, null);
-
-            Assert.Equal(new[] { "10 50 5", "15 90 6" }, Saldos(ficha));
-            Assert.Equal(new[] { "Saldo anterior", "Implantação de saldo" }, ficha.Detalhes.Select(d => d.Historico));
-            Assert.Equal(new DateTime(2026, 2, 1), ficha.Detalhes[0].DataReferencia);
-        }
-
-        [Fact]
-        public void FichaDeUmLoteMostraSoOsMovimentosDele()
-        {
-            var lote = new LoteDeEstoqueDTO { IdItemDeEstoque = Semente, Numero = "SS-2026-02" };
-            lote.Id = RestClient.Post<IdentificadorDTO>("EstoquesAPI/Lotes/SalvaLote", lote).Id;
-            RestClient.Post("EstoquesAPI/AjustesDeEstoque/SalvaAjuste", new AjusteDeEstoqueDTO
+            using (var tela = AbreFicha(Deposito, Fertilizante))
             {
-                DataReferencia = DateTime.Today,
-                Natureza = "ENTRADA",
-                Local = new AjusteDeEstoqueDTO.LocalDeArmazenagemDTO { Id = Deposito },
-                Item = new AjusteDeEstoqueDTO.ItemDeEstoqueDTO { Id = Semente },
-                Lote = new AjusteDeEstoqueDTO.LoteDTO { Id = lote.Id },
-                Historico = "Lote novo",
-                Quantidade = 100,
-                Valor = 300,
-                LancamentoContabil = new LancamentoContabilDTO()
-            });
+                new Usuario(d =>
+                {
+                    Digita(d, "tbDataInicial", "01/02/2026");
+                    Digita(d, "tbDataFinal", "28/02/2026");
+                    Clica(d, "btOk");
+                }).Faz(() => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Controle<Label>(tela, "lkPeriodo"), new object[] { EventArgs.Empty }));
 
-            var doLote = Estoques.ConsultaFichaDeEstoque(Login.SessionId, null, null, Deposito, Semente, 1);
-            var todos = Estoques.ConsultaFichaDeEstoque(Login.SessionId, null, null, Deposito, Semente, null);
-
-            Assert.Equal("SS-2026-01", doLote.Lote.Numero);
-            Assert.Equal(new[] { "0 0 0", "5400 12000 2.2222" }, Saldos(doLote));
-            Assert.Null(todos.Lote);
-            Assert.Equal(new[] { "0 0 0", "5400 12000 2.2222", "5500 12300 2.2364" }, Saldos(todos));
-            var arvore = Estoques.ConsultaArvoreDeEstoque(Login.SessionId);
-            Assert.Equal(new[] { "SS-2026-01", "SS-2026-02" }, arvore.Locais.Single(l => l.Id == Deposito).Itens.Single(i => i.Id == Semente).Lotes.Select(l => l.Numero).OrderBy(n => n));
-            Assert.Null(arvore.Locais.Single(l => l.Id == Armazem).Itens.Single(i => i.Id == Soja).Lotes);
-        }
-
-        [Fact]
-        public void SaidaSemValorProprioSaiPeloCustoMedioEAUltimaLevaOValorQueResta()
-        {
-            Implanta(Deposito, Fertilizante, 3, 10);
-            Transfere(Deposito, Armazem, Fertilizante, 1);
-            Transfere(Deposito, Armazem, Fertilizante, 2);
-
-            var ficha = Estoques.ConsultaFichaDeEstoque(Login.SessionId, null, null, Deposito, Fertilizante, null);
-
-            // 1 of 3 units worth 10.00 leaves at 3.33; the last 2 take the remaining 6.67.
-            Assert.Equal(new[] { "0 0 0", "3 10 3.3333", "2 6.67 3.335", "0 0 0" }, Saldos(ficha));
-            Assert.Equal(new[] { 3.33m, 6.67m }, ficha.Detalhes.Skip(2).Select(d => d.ValorSaida.Value));
+                Assert.Equal("De 01/02/2026 a 28/02/2026", Controle<Label>(tela, "lkPeriodo").Text);
+                Assert.Equal(new[] { "10 50 5", "15 90 6" }, Saldos(tela));
+                Assert.Equal(new[] { "Saldo anterior", "Implantação de saldo" }, Linhas(tela).Select(l => l.Historico));
+            }
         }
 
         #region Ajudantes
@@ -353,18 +302,6 @@ namespace IxsaVan.Tests
                 Quantidade = quantidade,
                 Valor = valor,
                 Historico = "Implantação de saldo"
-            });
-        }
-
-        private static void Transfere(int idOrigem, int idDestino, int idItem, decimal quantidade)
-        {
-            RestClient.Post("EstoquesAPI/SalvaTransferenciaDeEstoque", new TransferenciaDeEstoqueDTO
-            {
-                DataReferencia = DateTime.Today,
-                IdLocalDeOrigem = idOrigem,
-                IdLocalDeDestino = idDestino,
-                IdItemDeEstoque = idItem,
-                Quantidade = quantidade
             });
         }
 

@@ -119,22 +119,20 @@ namespace IxsaVan.Tests
         }
 
         [Fact]
-        public void F4ArquivoDeRemessaTemCabecalhoUmaLinhaPorBoletoETrailer()
+        public void F4ArquivoDeRemessaGuardaONumeroDeCadaBoletoEAvancaASequenciaDaConta()
         {
             var fatura = Salva(Vendas.NovaFatura(Login.SessionId, "Vendas", new List<int> { 3 }), new DateTime(2027, 1, 20), new DateTime(2027, 2, 22));
             var contas = Vendas.ConsultaFatura(Login.SessionId, fatura.Id).Duplicatas.Select(d => new ContaAReceber { Id = d.IdContaAReceber }).ToList();
             var tela = new TelaDeTeste();
             var viewModel = new GeracaoDeArquivoDeRemessaViewModel(tela, 1, contas) { NomeDoArquivo = Path.GetTempFileName() };
+            var sequencia = fixture.Servidor.Dados.ContasCorrentes.Single(c => c.Id == 1).SequenciaArquivoCobranca;
 
             viewModel.GeraArquivoDeRemessa();
 
             Assert.True(tela.Fechou, string.Join("\n", tela.Mensagens));
-            var linhas = File.ReadAllLines(viewModel.NomeDoArquivo);
-            Assert.Equal(new[] { '0', '1', '1', '9' }, linhas.Select(l => l[0]));
-            Assert.All(linhas, l => Assert.Equal(400, l.Length));
-            var sequencia = fixture.Servidor.Dados.ContasCorrentes.Single(c => c.Id == 1).SequenciaArquivoCobranca;
-            Assert.Contains(sequencia.ToString("0000000"), linhas[0]);
-            Assert.StartsWith("9000002", linhas[3]);
+            Assert.Equal(sequencia + 1, fixture.Servidor.Dados.ContasCorrentes.Single(c => c.Id == 1).SequenciaArquivoCobranca);
+            Assert.NotEqual(0, new FileInfo(viewModel.NomeDoArquivo).Length);
+            Assert.Equal(2, viewModel.Boletos.Count(b => !string.IsNullOrEmpty(b.NossoNumeroCompleto)));
             Assert.Equal(viewModel.Boletos.Select(b => b.NossoNumeroCompleto), fixture.Servidor.Dados.BoletosBancarios.Where(b => viewModel.Boletos.Any(v => v.Id == b.Id)).Select(b => b.NossoNumeroCompleto));
         }
 

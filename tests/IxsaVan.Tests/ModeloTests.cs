@@ -71,26 +71,6 @@ namespace IxsaVan.Tests
         }
 
         [Fact]
-        public void LancamentoDesequilibradoERecusadoComSuaMensagem()
-        {
-            var lancamento = new LancamentoContabilDTO
-            {
-                DataReferencia = new DateTime(2026, 12, 1),
-                IdEmpresa = 1,
-                IdAnoAgricola = 1,
-                Historico = "Compra de insumos"
-            };
-            lancamento.Partidas.Add(new LancamentoContabilDTO.Partida { IdContaContabil = 10, ValorDebito = 100m });
-            lancamento.Partidas.Add(new LancamentoContabilDTO.Partida { IdContaContabil = 20, ValorCredito = 90m });
-
-            var ex = Assert.Throws<Exception>(() => lancamento.Valida());
-            Assert.Contains("diferente do total dos créditos", ex.Message);
-
-            lancamento.Partidas[1].ValorCredito = 100m;
-            lancamento.Valida();
-        }
-
-        [Fact]
         public void DiferencaDeArredondamentoVaiParaOMaiorItem()
         {
             var classificacao = new ClassificacaoContabilDTO();

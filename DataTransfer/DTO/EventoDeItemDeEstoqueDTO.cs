@@ -1,9 +1,0 @@
-namespace DataTransfer.DTO
-{
-    /// <summary>
-    /// Stock item event, edited by ItemDeEstoqueUserControl.
-    /// </summary>
-    public class EventoDeItemDeEstoqueDTO
-    {
-    }
-}
