@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Globalization;
 using System.Linq;
@@ -49,6 +50,7 @@ namespace DataTransfer.DTO
         {
             this.Itens = new BindingList<Item>();
             this.Duplicatas = new BindingList<Duplicata>();
+            this.Descontos = new ListaDeDescontos(this);
         }
 
         /// <summary>
@@ -271,7 +273,12 @@ namespace DataTransfer.DTO
             }
         }
 
-        public List<Desconto> Descontos { get; set; } = new List<Desconto>();
+        /// <summary>
+        /// A discount whose percentage is set while it is in the invoice's own list takes its value
+        /// from BaseDeCalculoDosDescontos; a list handed in (such as the discounts dialog's clones)
+        /// is a plain holder.
+        /// </summary>
+        public IList<Desconto> Descontos { get; set; }
 
         public decimal ValorTotalBruto => this.Itens?.Sum(i => i.ValorBruto) ?? 0;
 
@@ -322,6 +329,11 @@ namespace DataTransfer.DTO
         private void notificaTotaisDosItens()
         {
             this.notifica(nameof(this.ValorTotalBruto), nameof(this.ValorLiquidoDosItens), nameof(this.BaseDeCalculoDosDescontos), nameof(this.ValorTotalLiquido));
+        }
+
+        private void somaDescontos()
+        {
+            this.ValorDescontoCalculado = this.Descontos.Sum(d => d.Valor);
         }
 
         private void notificaTotaisDasDuplicatas()
@@ -678,17 +690,69 @@ namespace DataTransfer.DTO
         /// </summary>
         public class Desconto
         {
+            private decimal percentagem;
+            private decimal valor;
+
+            internal FaturaDTO Fatura { get; set; }
+
             public int IdContaContabil { get; set; }
 
             public string NomeDoDesconto { get; set; }
 
-            public decimal Percentagem { get; set; }
+            public decimal Percentagem
+            {
+                get => this.percentagem;
+                set
+                {
+                    this.percentagem = value;
+                    if (this.Fatura != null)
+                        this.Valor = decimal.Round(this.Fatura.BaseDeCalculoDosDescontos * value / 100, 2);
+                }
+            }
 
-            public decimal Valor { get; set; }
+            public decimal Valor
+            {
+                get => this.valor;
+                set
+                {
+                    this.valor = value;
+                    this.Fatura?.somaDescontos();
+                }
+            }
 
             public Desconto Clona()
             {
-                return (Desconto)this.MemberwiseClone();
+                var clone = (Desconto)this.MemberwiseClone();
+                clone.Fatura = null;
+                return clone;
+            }
+        }
+
+        /// <summary>
+        /// The invoice's own discounts: each added one belongs to the invoice, and clearing them
+        /// brings the calculated discount back to 0.
+        /// </summary>
+        private class ListaDeDescontos : Collection<Desconto>
+        {
+            private readonly FaturaDTO fatura;
+
+            public ListaDeDescontos(FaturaDTO fatura)
+            {
+                this.fatura = fatura;
+            }
+
+            protected override void InsertItem(int index, Desconto item)
+            {
+                item.Fatura = this.fatura;
+                base.InsertItem(index, item);
+            }
+
+            protected override void ClearItems()
+            {
+                foreach (var desconto in this)
+                    desconto.Fatura = null;
+                base.ClearItems();
+                this.fatura.somaDescontos();
             }
         }
     }

@@ -10,6 +10,7 @@ using DataTransfer.Proxy;
 using Domain.entity;
 using Domain.selectable;
 using Facilities.classes;
+using IxsaVan.components;
 using IxsaVan.faturamento;
 using IxsaVan.faturamento.Interfaces;
 using IxsaVan.faturamento.ViewModels;
@@ -94,6 +95,23 @@ namespace IxsaVan.Tests
         }
 
         [Fact]
+        public void F2FaturaPadraoEscolhidaNaTelaValoraSeusDescontos()
+        {
+            var fatura = Vendas.NovaFatura(Login.SessionId, "Vendas", new List<int> { 4 });
+            using (var tela = new FaturaView(fatura, false))
+            {
+                tela.Show();
+                Func<string, Control> controle = nome => tela.Controls.Find(nome, true).Single();
+                var padrao = (LookupTextBox)controle("lookupFaturaPadrao");
+
+                padrao.SelectedId = 1;
+                Assert.Equal(($"{1300m:###,##0.00}", $"{24700m:###,##0.00}"), (controle("tbValorDescontoCalculado").Text, controle("tbValorTotalLiquido").Text));
+                padrao.SelectedId = 2;
+                Assert.Equal(($"{0m:###,##0.00}", $"{26000m:###,##0.00}"), (controle("tbValorDescontoCalculado").Text, controle("tbValorTotalLiquido").Text));
+            }
+        }
+
+        [Fact]
         public void F3EnviaUmaMensagemPorFaturaComNotaDeDebitoReciboEBoleto()
         {
             using (var smtp = new ServidorSmtpDeTeste())
@@ -140,7 +158,7 @@ namespace IxsaVan.Tests
         public void DescontosPercentagemEValorEParcelaComORestante()
         {
             var descontos = new DescontosEmFaturaViewModel { BaseDeCalculoDosDescontos = 1000m };
-            descontos.FaturaDTO = new FaturaDTO { Descontos = { new FaturaDTO.Desconto { Percentagem = 5m }, new FaturaDTO.Desconto() } };
+            descontos.FaturaDTO = new FaturaDTO { Descontos = new List<FaturaDTO.Desconto> { new FaturaDTO.Desconto { Percentagem = 5m }, new FaturaDTO.Desconto() } };
             descontos.RecalculaValores();
             descontos.Descontos[1].Valor = 33.33m;
             Assert.Equal(50m, descontos.Descontos[0].Valor);
