@@ -148,7 +148,7 @@ namespace IxsaVan.BusinessRules
         {
             // Under the MVA modality the item's own ICMS is subtracted, so CalculaValorIcms must
             // run first. Example: a base of 1,200.00 at 18% minus 180.00 ICMS gives 36.00.
-            item.ValorIcmsSt = item.ModalidadeBcIcmsSt == ModalidadeBcIcmsStVO.MargemValorAgregado.Codigo ? Math.Round(item.ValorBcIcmsSt * item.AliquotaIcmsSt / 100 - item.ValorIcms, 2) : Math.Round(item.ValorBcIcmsSt * (item.AliquotaIcmsSt / 100), 2);
+            item.ValorIcmsSt = item.ModalidadeBcIcmsSt == ModalidadeBcIcmsStVO.MargemValorAgregado.Codigo ? Math.Max(0m, Math.Round(item.ValorBcIcmsSt * item.AliquotaIcmsSt / 100 - item.ValorIcms, 2)) : Math.Round(item.ValorBcIcmsSt * (item.AliquotaIcmsSt / 100), 2);
         }
 
         public static void CalculaValorIcmsUfDestino(this NotaFiscalDeSaidaDTO.ItemDTO item)
