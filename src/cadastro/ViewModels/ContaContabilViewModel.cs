@@ -425,11 +425,12 @@ namespace IxsaVan.cadastro.ViewModels {
 
       private void validaFormulario() {
          // Errors are cleared and rebuilt from scratch so stale entries do not block the save;
-         // classification is not rechecked here and only the per-field check made on edit applies.
+         // every field, classification included, is rechecked here.
          errors.Clear();
          validaCodigoReduzido();
          validaContaMae();
          validaNome();
+         validaClassificacao();
          validaTipoDeCustoVariavel();
       }
 
