@@ -109,8 +109,8 @@ namespace IxsaVan.cadastro.ViewModels
 				unidade.Multiplo = value;
 				if (AbreviaturaDaUnidadeBasica != null)
 				{
-					// Runs only when a basic unit exists; Abreviatura is not null-checked here.
-					if (AbreviaturaDaUnidadeBasica.ToUpper().Trim() == "KG" || Abreviatura.ToUpper().Trim() == "KG")
+					// Runs only when a basic unit exists; Abreviatura may still be null here.
+					if (AbreviaturaDaUnidadeBasica.ToUpper().Trim() == "KG" || (Abreviatura != null && Abreviatura.ToUpper().Trim() == "KG"))
 					{
 						if (unidade.Multiplo > 0)
 						{
