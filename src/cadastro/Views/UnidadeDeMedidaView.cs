@@ -384,9 +384,9 @@ namespace IxsaVan.cadastro.Views
             tbAbreviaturaParaNF.DataBindings.Add("Text", viewModel, "AbreviaturaNF", true, DataSourceUpdateMode.OnValidation);
             tbUnidadeBasica.DataBindings.Add("Text", viewModel, "AbreviaturaDaUnidadeBasica", true, DataSourceUpdateMode.OnPropertyChanged);
             tbMultiplo.DataBindings.Add("Text", viewModel, "Multiplo", true, DataSourceUpdateMode.OnValidation);
-            // With this format, 1.5 shows as 1.50 and 0.123456789 as 0.12345679, with separators
-            // from the current culture.
-            tbFatorDeConversao.DataBindings.Add("Text", viewModel, "FatorDeConversaoParaKg", true, DataSourceUpdateMode.OnPropertyChanged, null, "#,##0.00######");
+            // With this format, 1.5 shows as 1.50 and 0.123456789 as 0.12345679, with the decimal
+            // separator from the current culture.
+            tbFatorDeConversao.DataBindings.Add("Text", viewModel, "FatorDeConversaoParaKg", true, DataSourceUpdateMode.OnValidation, null, "0.00######");
             // Caption and visibility of the content field follow the view model, so they change
             // when the basic unit changes.
             lbMultiplo.DataBindings.Add("Text", viewModel, "RotuloConteudo");
