@@ -75,6 +75,8 @@ namespace IxsaVan.components
 
                 if (lancamento is null)
                 {
+                    selecionaPartidas();
+                    carregaPartidas();
                     return;
                 }
 
@@ -624,12 +626,17 @@ namespace IxsaVan.components
                     incluiPartida();
                     break;
                 case Keys.Delete:
-                    excluiPartida();
+                    // In the editing box Delete erases characters, so only the grid itself deletes
+                    // the line.
+                    if (sender == gridPartidas)
+                    {
+                        excluiPartida();
+                    }
                     break;
                 case Keys.F3:
                     // Ending the edit first commits the typed text through the view-model setters
                     // before a dialog replaces the value.
-                    if (gridPartidas.CurrentCell.IsInEditMode)
+                    if (gridPartidas.CurrentCell?.IsInEditMode == true)
                     {
                         ((TextBox)gridPartidas.EditingControl).KeyUp -= gridPartidas_KeyUp;
                         gridPartidas.EndEdit();
@@ -639,7 +646,7 @@ namespace IxsaVan.components
                 case Keys.F5:
                     if (e.Modifiers == 0)
                     {
-                        if (gridPartidas.CurrentCell.IsInEditMode)
+                        if (gridPartidas.CurrentCell?.IsInEditMode == true)
                         {
                             ((TextBox)gridPartidas.EditingControl).KeyUp -= gridPartidas_KeyUp;
                             gridPartidas.EndEdit();
@@ -648,7 +655,7 @@ namespace IxsaVan.components
                     }
                     else if (e.Modifiers == Keys.Control)
                     {
-                        if (gridPartidas.CurrentCell.IsInEditMode)
+                        if (gridPartidas.CurrentCell?.IsInEditMode == true)
                         {
                             ((TextBox)gridPartidas.EditingControl).KeyUp -= gridPartidas_KeyUp;
                             gridPartidas.EndEdit();
@@ -659,7 +666,7 @@ namespace IxsaVan.components
                 case Keys.F6:
                     if (e.Modifiers == 0)
                     {
-                        if (gridPartidas.CurrentCell.IsInEditMode)
+                        if (gridPartidas.CurrentCell?.IsInEditMode == true)
                         {
                             ((TextBox)gridPartidas.EditingControl).KeyUp -= gridPartidas_KeyUp;
                             gridPartidas.EndEdit();
@@ -670,7 +677,7 @@ namespace IxsaVan.components
                 case Keys.F7:
                     if (e.Modifiers == 0)
                     {
-                        if (gridPartidas.CurrentCell.IsInEditMode)
+                        if (gridPartidas.CurrentCell?.IsInEditMode == true)
                         {
                             ((TextBox)gridPartidas.EditingControl).KeyUp -= gridPartidas_KeyUp;
                             gridPartidas.EndEdit();
@@ -728,6 +735,7 @@ namespace IxsaVan.components
 
         private void gridPartidas_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
+            ((TextBox)e.Control).KeyUp -= gridPartidas_KeyUp;
             ((TextBox)e.Control).KeyUp += gridPartidas_KeyUp;
         }
 
