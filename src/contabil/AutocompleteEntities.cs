@@ -92,7 +92,7 @@ namespace IxsaVan.contabil
         {
             // While the list has focus, moving through it with the arrows updates the text live.
             if (this.Sugestions.Focused) this.TextInput.Text = this.Sugestions.SelectedItem as string;
-            if (selectedByMouse)
+            if (selectedByMouse && !this.TextInput.Focused)
             {
                 selectedByMouse = false;
                 this.TextInput.Text = this.Sugestions.SelectedItem as string;
