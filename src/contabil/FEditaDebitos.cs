@@ -159,10 +159,11 @@ namespace IxsaVan.contabil
             // The new line goes into both Partidas and the grid's list, because the grid shows a
             // filtered copy and not Partidas itself.
             Partidas.Add(debito);
-            (grid.DataSource as BindingList<DataTransfer.DTO.LancamentoContabilDTO.Partida>).Insert(grid.SelectedCells[0].RowIndex, debito);
+            var indice = grid.SelectedCells.Count > 0 ? grid.SelectedCells[0].RowIndex : 0;
+            (grid.DataSource as BindingList<DataTransfer.DTO.LancamentoContabilDTO.Partida>).Insert(indice, debito);
             (grid.DataSource as BindingList<DataTransfer.DTO.LancamentoContabilDTO.Partida>).ResetBindings();
             // Tries to move the selection to the row above the current cell after the insert.
-            Facilities.classes.DataGridFacilities.SelectRow(grid, grid.SelectedCells[0].RowIndex - 1);
+            Facilities.classes.DataGridFacilities.SelectRow(grid, grid.SelectedCells.Count > 0 ? grid.SelectedCells[0].RowIndex - 1 : 0);
         }
         private void excluiDebito()
         {
