@@ -453,6 +453,12 @@ namespace IxsaVan.contabil.ViewModels {
 
                 ClassificacaoContabilDTO.Copia(copia, classificacao);
 
+                contaContabil = null;
+                centroDeCusto = null;
+                unidadeDeNegocio = null;
+                clienteFornecedor = null;
+                imovelRural = null;
+
                 // Only IdContaContabil is notified here; callers that show the other fields can
                 // call Notifica to refresh the whole screen after a split.
                 notify("IdContaContabil");
@@ -476,6 +482,12 @@ namespace IxsaVan.contabil.ViewModels {
                     return;
 
                 ClassificacaoContabilDTO.Copia(copia, classificacao);
+
+                contaContabil = null;
+                centroDeCusto = null;
+                unidadeDeNegocio = null;
+                clienteFornecedor = null;
+                imovelRural = null;
 
                 notify("IdContaContabil");
             }
