@@ -478,6 +478,12 @@ namespace IxsaVan.contabil.ViewModels
         /// </summary>
         public void Notifica()
         {
+            contaContabil = null;
+            centroDeCusto = null;
+            unidadeDeNegocio = null;
+            clienteFornecedor = null;
+            imovelRural = null;
+
             notify(nameof(IdContaContabil));
             notify(nameof(IdCentroDeCustos));
             notify(nameof(IdUnidadeDeNegocio));
