@@ -882,9 +882,11 @@ namespace IxsaVan.contabil.ViewModels
             try
             {
                 // Rebuilds the grid from the data already loaded, with no new query.
-                // carregaSituacoes runs again, so flags changed and not saved become the new
-                // reference and are no longer sent on save.
+                // carregaSituacoes runs again, so the snapshot is kept and restored afterwards,
+                // and flags changed and not saved are still sent on save.
+                var situacoes = new Dictionary<int, PartidaDTO>(situacoesDic);
                 carregaRazao();
+                situacoesDic = situacoes;
             }
             catch (Exception e)
             {
