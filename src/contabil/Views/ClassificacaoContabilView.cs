@@ -69,7 +69,7 @@ namespace IxsaVan.contabil.Views
         case Keys.C: Close(); break;
         // Calls the Ok handler directly, so the view model's Finaliza runs just as it does on a
         // click.
-        case Keys.O: btOk_Click(btOk, null); break;
+        case Keys.O: if (Validate()) btOk_Click(btOk, null); break;
       }
     }
 
