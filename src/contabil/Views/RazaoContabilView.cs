@@ -248,35 +248,41 @@ namespace IxsaVan.contabil.Views
             // follows the same pattern.
             var indiceDaLinha = grid.FirstDisplayedScrollingRowIndex;
             viewModel.IncluiLancamento();
-            grid.FirstDisplayedScrollingRowIndex = indiceDaLinha;
+            restauraPrimeiraLinhaVisivel(indiceDaLinha);
+        }
+
+        private void restauraPrimeiraLinhaVisivel(int indiceDaLinha)
+        {
+            if (indiceDaLinha >= 0 && indiceDaLinha < grid.RowCount)
+                grid.FirstDisplayedScrollingRowIndex = indiceDaLinha;
         }
 
         private void btAlterar_Click(object sender, EventArgs e)
         {
             var indiceDaLinha = grid.FirstDisplayedScrollingRowIndex;
             viewModel.AlteraLancamento(DataGridFacilities.SelectedIndexes(grid));
-            grid.FirstDisplayedScrollingRowIndex = indiceDaLinha;
+            restauraPrimeiraLinhaVisivel(indiceDaLinha);
         }
 
         private void btExcluir_Click(object sender, EventArgs e)
         {
             var indiceDaLinha = grid.FirstDisplayedScrollingRowIndex;
             viewModel.ExcluiLancamento(DataGridFacilities.SelectedIndexes(grid));
-            grid.FirstDisplayedScrollingRowIndex = indiceDaLinha;
+            restauraPrimeiraLinhaVisivel(indiceDaLinha);
         }
 
         private void btCopiar_Click(object sender, EventArgs e)
         {
             var indiceDaLinha = grid.FirstDisplayedScrollingRowIndex;
             viewModel.CopiaLancamento(DataGridFacilities.SelectedIndexes(grid));
-            grid.FirstDisplayedScrollingRowIndex = indiceDaLinha;
+            restauraPrimeiraLinhaVisivel(indiceDaLinha);
         }
 
         private void btReclassificar_Click(object sender, EventArgs e)
         {
             var indiceDaLinha = grid.FirstDisplayedScrollingRowIndex;
             viewModel.ReclassificaLancamentos(DataGridFacilities.SelectedIndexes(grid));
-            grid.FirstDisplayedScrollingRowIndex = indiceDaLinha;
+            restauraPrimeiraLinhaVisivel(indiceDaLinha);
         }
 
 
@@ -285,7 +291,7 @@ namespace IxsaVan.contabil.Views
         {
             var indiceDaLinha = grid.FirstDisplayedScrollingRowIndex;
             viewModel.Atualiza();
-            grid.FirstDisplayedScrollingRowIndex = indiceDaLinha;
+            restauraPrimeiraLinhaVisivel(indiceDaLinha);
         }
 
         #region Conciliar
@@ -301,14 +307,14 @@ namespace IxsaVan.contabil.Views
         {
             var idx = grid.FirstDisplayedScrollingRowIndex;
             viewModel.MarcaComoConciliados(DataGridFacilities.SelectedIndexes(grid));
-            grid.FirstDisplayedScrollingRowIndex = idx;
+            restauraPrimeiraLinhaVisivel(idx);
         }
 
         void miMarcarComoNaoConciliados_Click(object sender, EventArgs e)
         {
             var idx = grid.FirstDisplayedScrollingRowIndex;
             viewModel.MarcaComoNaoConciliados(DataGridFacilities.SelectedIndexes(grid));
-            grid.FirstDisplayedScrollingRowIndex = idx;
+            restauraPrimeiraLinhaVisivel(idx);
         }
 
         #endregion
@@ -396,7 +402,7 @@ namespace IxsaVan.contabil.Views
         {
             var indiceDaLinha = grid.FirstDisplayedScrollingRowIndex;
             viewModel.ImplantaSaldoInicial();
-            grid.FirstDisplayedScrollingRowIndex = indiceDaLinha;
+            restauraPrimeiraLinhaVisivel(indiceDaLinha);
         }
 
         private void mnExportarParaExcel_Click(object sender, System.EventArgs e)
