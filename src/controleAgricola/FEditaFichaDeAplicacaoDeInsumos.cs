@@ -459,10 +459,9 @@ namespace IxsaVan.controleAgricola
                         QuantidadeTotal = decimal.Round(aplicacaoVM.QuantidadeTotal * (lavoura.Area / areaTotal), 2)
                     };
                     // The dose is rounded to four places here, while hand edits in the grid round
-                    // it to three. Area cannot be zero at this point unless the selected fields
-                    // mix zero and non-zero areas: a zero-area field with a non-zero total would
-                    // divide by zero, and the message handler in the catch block reports it.
-                    aplicacao.Dose = decimal.Round(aplicacao.QuantidadeTotal / aplicacao.Area, 4);
+                    // it to three. A zero-area field gives a zero dose instead of dividing, and
+                    // validation reports that row later.
+                    aplicacao.Dose = aplicacao.Area == decimal.Zero ? decimal.Zero : decimal.Round(aplicacao.QuantidadeTotal / aplicacao.Area, 4);
                     qtd += aplicacao.QuantidadeTotal;
                     index++;
                     this.Ficha.Aplicacoes.Insert(index, aplicacao);
@@ -685,10 +684,16 @@ namespace IxsaVan.controleAgricola
                 }
                 else if (column.DataPropertyName == nameof(vm.IdItemDeEstoque))
                 {
-                    // An unknown supply code leaves the row as typed. Validation later rejects it
-                    // if its id is still not a known supply.
+                    // An unknown supply code resets the row's supply id to zero, which validation
+                    // rejects until a known supply is chosen.
                     ItemDeEstoqueDTO item = Cache.ItemDeEstoqueCache.Consulta(vm.IdItemDeEstoque);
-                    if (item == null) return;
+                    if (item == null)
+                    {
+                        this.showMessage("Insumo não cadastrado!");
+                        vm.IdItemDeEstoque = 0;
+                        this.Aplicacoes.ResetBindings();
+                        return;
+                    }
 
                     vm.IdItemDeEstoque = item.Id;
                     vm.Aplicacao.NomeDoItemDeEstoque = item.Nome;
