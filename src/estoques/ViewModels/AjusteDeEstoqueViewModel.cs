@@ -442,14 +442,14 @@ namespace IxsaVan.estoques.ViewModels
                 if (aprovacaoDeAjusteDeEstoquePendente && !estaHabilitadoParaAprovacaoFutura)
                 {
                     var dtoDeAprovacao = geraSolicitacaoDeAjusteDeEstoque();
-                    // A null here means the justification was cancelled. Nothing is posted, but
-                    // the screen still closes as if saved.
-                    if (dtoDeAprovacao != null)
-                    {
-                        view.showWaitCursor();
-                        RestClient.Post("AdministracaoAPI/Aprovacoes/SalvaAprovacao", dtoDeAprovacao);
-                        view.showDefaultCursor();
-                    }
+                    // A null here means the justification was cancelled. Nothing is posted, and
+                    // the screen stays open.
+                    if (dtoDeAprovacao == null)
+                        return;
+
+                    view.showWaitCursor();
+                    RestClient.Post("AdministracaoAPI/Aprovacoes/SalvaAprovacao", dtoDeAprovacao);
+                    view.showDefaultCursor();
 
                     // On the approval path the adjustment itself is never posted, and the year
                     // preference is not stored.
