@@ -555,12 +555,13 @@ namespace IxsaVan.estoques.ViewModels
                         return;
 
                     produto.Quantidade = value;
-                    // Typing a quantity derives the yield from it, the inverse of Rendimento's
-                    // setter.
-                    CalculaRendimento(viewModel.QuantidadeDeMateriaPrima);
 
                     // Convert to basic units, e.g. 4 units with multiple 25 give 100.00.
                     QuantidadeEmUnidadesBasicas = decimal.Round(produto.Quantidade * produto.ItemDeEstoque.UnidadeDeMedida.Multiplo, 2);
+
+                    // Typing a quantity derives the yield from it, the inverse of Rendimento's
+                    // setter.
+                    CalculaRendimento(viewModel.QuantidadeDeMateriaPrima);
 
                     notify("QuantidadeTotalDeProduto");
                     notify("RendimentoTotalDeProduto");
@@ -636,8 +637,14 @@ namespace IxsaVan.estoques.ViewModels
                     produto.ItemDeEstoque.UnidadeDeMedida.Id = itemDeEstoque.IdUnidade;
                     produto.ItemDeEstoque.UnidadeDeMedida.Abreviatura = itemDeEstoque.Unidade?.Abreviatura;
                     produto.ItemDeEstoque.UnidadeDeMedida.Multiplo = itemDeEstoque.Unidade?.Multiplo ?? decimal.One;
+                    // A lot belongs to one item, so changing the item clears it.
+                    produto.Lote = null;
+                    QuantidadeEmUnidadesBasicas = decimal.Round(produto.Quantidade * produto.ItemDeEstoque.UnidadeDeMedida.Multiplo, 2);
 
                     notify("NomeDoItemDeEstoque");
+                    notify("NumeroDoLote");
+                    notify("QuantidadeTotalDeProduto");
+                    notify("RendimentoTotalDeProduto");
                 }
                 catch (Exception ex)
                 {
@@ -662,11 +669,11 @@ namespace IxsaVan.estoques.ViewModels
 
                     var local = LocalDeArmazenagemCache.Consulta(selecionado.Id);
 
-                    // The chosen place fills every row that has none yet, not only this row; rows
+                    // The chosen place fills this row and every row that has none yet; other rows
                     // that already have a place are left alone.
                     foreach (var item in viewModel.Produtos)
                     {
-                        if (item.LocalDeArmazenagem.Id == 0)
+                        if (item == this || item.LocalDeArmazenagem.Id == 0)
                         {
                             item.LocalDeArmazenagem.Id = local.Id;
                             item.LocalDeArmazenagem.Nome = local.Nome;
