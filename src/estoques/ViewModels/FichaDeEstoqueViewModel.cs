@@ -406,6 +406,7 @@ namespace IxsaVan.estoques.ViewModels
                 atualizaArvore(ajuste.Local.Id, ajuste.Local.Nome, ajuste.Item.Id, ajuste.Item.Nome, ajuste.Lote?.Id, ajuste.Lote?.Numero, ajuste.Lote?.DataDeValidade);
                 IdLocalDeArmazenagem = ajuste.Local.Id;
                 IdItemDeEstoque = ajuste.Item.Id;
+                IdLote = ajuste.Lote?.Id;
                 NumeroDoLote = ajuste.Lote?.Numero;
 
                 view.SelecionaNode();
@@ -444,6 +445,7 @@ namespace IxsaVan.estoques.ViewModels
                 atualizaArvore(transferencia.IdLocalDeDestino, transferencia.NomeDoLocalDeDestino, transferencia.IdItemDeEstoque, transferencia.NomeDoItemDeEstoque, transferencia.Lote?.Id, transferencia.Lote?.Numero, transferencia.Lote?.DataDeValidade);
                 IdLocalDeArmazenagem = transferencia.IdLocalDeOrigem;
                 IdItemDeEstoque = transferencia.IdItemDeEstoque;
+                IdLote = transferencia.Lote?.Id;
                 NumeroDoLote = transferencia.Lote?.Numero;
 
                 view.SelecionaNode();
