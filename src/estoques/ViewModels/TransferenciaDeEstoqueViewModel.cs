@@ -92,7 +92,7 @@ namespace IxsaVan.estoques.ViewModels
                 carregaLocaisDeDestino();
                 // When cross-company transfers are disabled, a destination from another company
                 // than the new origin is reset to 0, which the validation reports as missing.
-                if (LocalDeDestino != null && LocalDeOrigem != null
+                if (!IsPermitirTransferenciasEntreEmpresas && LocalDeDestino != null && LocalDeOrigem != null
                     && LocalDeDestino.IdEmpresa != LocalDeOrigem.IdEmpresa)
                     IdLocalDeDestino = 0;
                 notify(nameof(NomeDoLocalDeOrigem));
