@@ -325,7 +325,10 @@ namespace IxsaVan.estoques.Views
             viewModel.Altera(index);
 
             DataGridFacilities.SelectRow(grid, index);
-            grid.FirstDisplayedScrollingRowIndex = scrollingRowIndex;
+            if(scrollingRowIndex >= 0 && scrollingRowIndex < grid.RowCount)
+            {
+                grid.FirstDisplayedScrollingRowIndex = scrollingRowIndex;
+            }
             grid.Focus();
         }
 
@@ -346,7 +349,10 @@ namespace IxsaVan.estoques.Views
             viewModel.AtualizaView();
 
             DataGridFacilities.SelectRow(grid, index);
-            grid.FirstDisplayedScrollingRowIndex = scrollingRowIndex;
+            if(scrollingRowIndex >= 0 && scrollingRowIndex < grid.RowCount)
+            {
+                grid.FirstDisplayedScrollingRowIndex = scrollingRowIndex;
+            }
             grid.Focus();
         }
 
