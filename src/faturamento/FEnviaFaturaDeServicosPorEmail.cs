@@ -641,6 +641,12 @@ namespace IxsaVan.faturamento
                 lbStep.Refresh();
                 var recibosDeServicos = recuperaRecibosDeServicos();
 
+                foreach (var solicitacao in solicitacoes)
+                {
+                    solicitacao.NomesDosArquivoDeNotasDeDebito.Clear();
+                    solicitacao.NomesDosArquivoDeRecibosDeServicos.Clear();
+                }
+
                 lbStep.Text = "Criando notas de débito em pdf";
                 lbStep.Refresh();
 
