@@ -760,11 +760,12 @@ namespace IxsaVan.faturamento.ViewModels
         /// </summary>
         public void SalvaFatura()
         {
+            var alteracaoDeDuplicatas = this.Fatura.AlteracaoDeDuplicatas;
             try
             {
                 // The save button is disabled first to block a second click while the request
-                // runs; every failure path re-enables it in the catch, but a user cancelling a
-                // prompt returns without re-enabling it.
+                // runs; every failure path re-enables it in the catch, and so does cancelling the
+                // weekend date prompt or the justification.
                 this.IsBotaoSalvarHabilitado = false;
 
                 this.valida();
@@ -778,7 +779,10 @@ namespace IxsaVan.faturamento.ViewModels
                         {
                             var novaData = this.view.AjustaDataDeVencimento(duplicata.DataVencimento);
                             if (novaData == null)
+                            {
+                                this.IsBotaoSalvarHabilitado = true;
                                 return;
+                            }
 
                             duplicata.DataVencimento = novaData.Value;
                             duplicata.Notify(nameof(duplicata.DataVencimento));
@@ -793,7 +797,10 @@ namespace IxsaVan.faturamento.ViewModels
                 // Runs after validation and date adjustment so the justification compares the
                 // final installments against the originals.
                 if (!this.verificaAlteracaoDeDuplicatas())
+                {
+                    this.IsBotaoSalvarHabilitado = true;
                     return;
+                }
 
                 this.view.showWaitCursor();
 
@@ -813,6 +820,7 @@ namespace IxsaVan.faturamento.ViewModels
             catch (Exception e)
             {
                 this.view.showMessage(e);
+                this.Fatura.AlteracaoDeDuplicatas = alteracaoDeDuplicatas;
                 this.IsBotaoSalvarHabilitado = true;
             }
             finally
@@ -1030,6 +1038,7 @@ namespace IxsaVan.faturamento.ViewModels
             this.Fatura.AlteracaoDeDuplicatas.Justificativa = justificativa.Texto;
 
             //Atualiza duplic propostas com os dados correntes
+            this.Fatura.AlteracaoDeDuplicatas.DuplicatasPropostas.Clear();
             foreach (var duplicata in this.Fatura.Duplicatas)
             {
                 var duplicp = new AlteracaoDeDuplicatasDTO.DuplicataDTO
