@@ -292,7 +292,9 @@ namespace IxsaVan.faturamento.Views
 
 			viewModel.ExcluiFatura( DataGridFacilities.SelectedIndexes( grid ) );
 
-			grid.FirstDisplayedScrollingRowIndex = r;
+			if ( r >= 0 && grid.RowCount > 0 ) {
+				grid.FirstDisplayedScrollingRowIndex = Math.Min( r , grid.RowCount - 1 );
+			}
 		}
 
 		void mnConsultar_Click(object sender, EventArgs e) {
