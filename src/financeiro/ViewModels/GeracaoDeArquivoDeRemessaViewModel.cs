@@ -94,13 +94,22 @@ namespace IxsaVan.financeiro.ViewModels
 					// fires, so the screen rereads the cached value.
 					if (parametro == null) throw new Exception("Parâmetro não encontrado!");
 
+					var valorAnterior = parametro.Valor;
 					parametro.Valor = value.ToString();
 
 					view.showWaitCursor();
-					var identificador = Services.Administracao.SalvaParametroDeSistema(Login.SessionId, parametro);
-					// The new timestamp is copied back so the next save of this parameter is not
-					// rejected as stale.
-					parametro.TimeStamp = identificador.TimeStamp;
+					try
+					{
+						var identificador = Services.Administracao.SalvaParametroDeSistema(Login.SessionId, parametro);
+						// The new timestamp is copied back so the next save of this parameter is not
+						// rejected as stale.
+						parametro.TimeStamp = identificador.TimeStamp;
+					}
+					catch
+					{
+						parametro.Valor = valorAnterior;
+						throw;
+					}
 					Cache.ParametroDeSistemaCache.CalculaVersao();
 				}
 				catch (Exception e)
@@ -131,11 +140,20 @@ namespace IxsaVan.financeiro.ViewModels
 					var parametro = Cache.ParametroDeSistemaCache.Consulta("PERC_MULTA_COBRANCA_BANCARIA");
 					if (parametro == null) throw new Exception("Parâmetro não encontrado!");
 
+					var valorAnterior = parametro.Valor;
 					parametro.Valor = value.ToString();
 
 					view.showWaitCursor();
-					var identificador = Services.Administracao.SalvaParametroDeSistema(Login.SessionId, parametro);
-					parametro.TimeStamp = identificador.TimeStamp;
+					try
+					{
+						var identificador = Services.Administracao.SalvaParametroDeSistema(Login.SessionId, parametro);
+						parametro.TimeStamp = identificador.TimeStamp;
+					}
+					catch
+					{
+						parametro.Valor = valorAnterior;
+						throw;
+					}
 					Cache.ParametroDeSistemaCache.CalculaVersao();
 				}
 				catch (Exception e)
@@ -167,11 +185,20 @@ namespace IxsaVan.financeiro.ViewModels
 					if (parametro == null) throw new Exception("Parâmetro não encontrado!");
 
 					// The parameter stores a "Sim"/"Não" text, not a boolean.
+					var valorAnterior = parametro.Valor;
 					parametro.Valor = value ? "Sim" : "Não";
 
 					view.showWaitCursor();
-					var identificador = Services.Administracao.SalvaParametroDeSistema(Login.SessionId, parametro);
-					parametro.TimeStamp = identificador.TimeStamp;
+					try
+					{
+						var identificador = Services.Administracao.SalvaParametroDeSistema(Login.SessionId, parametro);
+						parametro.TimeStamp = identificador.TimeStamp;
+					}
+					catch
+					{
+						parametro.Valor = valorAnterior;
+						throw;
+					}
 					Cache.ParametroDeSistemaCache.CalculaVersao();
 				}
 				catch (Exception e)
