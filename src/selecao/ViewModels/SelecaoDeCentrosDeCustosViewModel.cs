@@ -15,7 +15,7 @@ namespace IxsaVan.selecao.ViewModels
         #region Privates Fields
 
         private readonly generico.IView view;
-        private IEnumerable<CentroDeCustoDTO> centrosDeCustos;
+        private IEnumerable<CentroDeCustoDTO> centrosDeCustos = Enumerable.Empty<CentroDeCustoDTO>();
         private FiltroSelecaoDeCentrosDeCustosDTO filtro;
         private string textoBusca;
 
@@ -359,9 +359,8 @@ namespace IxsaVan.selecao.ViewModels
         }
 
         /// <summary>
-        /// Rebuilds the available list from the last loaded centres. If the service call failed on
-        /// first load, centrosDeCustos is still null and this loop throws, because no exception
-        /// handling wraps it.
+        /// Rebuilds the available list from the last loaded centres, leaving out those already
+        /// chosen. If the service call failed on first load, centrosDeCustos is still empty.
         /// </summary>
         private void carregaItensParaSelecao()
         {
@@ -369,7 +368,9 @@ namespace IxsaVan.selecao.ViewModels
 
             ItensParaSelecao.ClearAll();
 
-            foreach (var centroDeCusto in centrosDeCustos) ItensParaSelecao.AddItem(new ItemVM(centroDeCusto));
+            var idsJaSelecionados = IdsSelecionados;
+
+            foreach (var centroDeCusto in centrosDeCustos.Where(c => !idsJaSelecionados.Contains(c.Id))) ItensParaSelecao.AddItem(new ItemVM(centroDeCusto));
 
             ItensParaSelecao.RaiseListChangedEvents = true;
 
