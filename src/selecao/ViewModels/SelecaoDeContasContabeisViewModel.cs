@@ -114,9 +114,10 @@ namespace IxsaVan.selecao.ViewModels
                 CacheLocal.GrausDoPlanoDeContas = null;
                 Cache.ContaContabilCache.Reinicia();
                 // Reloading replaces only the available list. ContasSelecionadas keeps its Detalhe
-                // objects from before the reload, so an account already selected can also appear
-                // again as available.
-                carregaContas(Cache.ContaContabilCache.ContasAnaliticas);
+                // objects from before the reload, so accounts already selected are left out of the
+                // available list.
+                var idsSelecionados = IdsContasSelecionadas;
+                carregaContas(Cache.ContaContabilCache.ContasAnaliticas.Where(c => !idsSelecionados.Contains(c.Id)).ToList());
             }
             catch (Exception ex)
             {
