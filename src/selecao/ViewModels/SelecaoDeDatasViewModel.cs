@@ -96,6 +96,7 @@ namespace IxsaVan.selecao.ViewModels
             var value = SelectAll ?? false;
             foreach (var n in Nodes)
                 n.SetIsChecked(value, updateChildren: true, updateParent: false);
+            aplicaFiltro();
 
             // Checking the roots fires node events that recalculate SelectAll along the way. This
             // reasserts the chosen value and turns null into false.
@@ -334,6 +335,8 @@ namespace IxsaVan.selecao.ViewModels
                 if (Nullable.Equals(isChecked, value))
                     return;
                 SetIsChecked(value, updateChildren: true, updateParent: true);
+                if (source != null)
+                    source.IsChecked = value;
                 OnPropertyChanged(nameof(IsChecked));
             }
         }
@@ -430,6 +433,7 @@ namespace IxsaVan.selecao.ViewModels
 
             // Assigns the field directly, so no cascade and no notification happen.
             clone.isChecked = this.isChecked;// // preserva o estado visual do nó (evita "perder" seleção por causa do filtro)
+            clone.source = this;
 
             // injeta apenas os filhos filtrados
             foreach (var k in keptChildren)
@@ -449,6 +453,7 @@ namespace IxsaVan.selecao.ViewModels
         /// </summary>
         private bool? isChecked = true;
         private bool isUpdating = false;
+        private DateTreeNode? source;
     }
 
     public enum DateTreeNodeKind
