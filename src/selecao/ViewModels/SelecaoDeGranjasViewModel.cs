@@ -159,7 +159,8 @@ namespace IxsaVan.selecao.ViewModels
                 // Writes the sorted list back into the cached object, so later readers of the
                 // cache also see it sorted by name.
                 dt.Granjas = dt.Granjas.OrderBy(g => g.Nome).ToList();
-                ItensParaSelecao.Replace(dt.Granjas);
+                var idsSelecionados = IdsSelecionados;
+                ItensParaSelecao.Replace(dt.Granjas.Where(g => !idsSelecionados.Contains(g.Id)).ToList());
 
             }
             catch (Exception erro)
