@@ -94,8 +94,8 @@ namespace IxsaVan.viewModel
                 RaiseErrorsChanged("Nome");
             }
 
-            // A null name reaches this check too, so IndexOfAny is called on it.
-            if (nome.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0)
+            // A null name reaches this check too, but IndexOfAny is only called on a non-null name.
+            if (nome != null && nome.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0)
             {
                 AddError("Nome", $"O nome contém caracteres inválidos");
                 RaiseErrorsChanged("Nome");
