@@ -34,6 +34,7 @@ namespace IxsaVan.viewModel
                 // The count is raised before validation so the counter updates even when the text
                 // is rejected.
                 notify(nameof(NumeroDeCaracteres));
+                Notify(nameof(VisibilidadeNumeroDeCaracteres));
                 validaTexto();
                 Notify(nameof(Texto));
             }
