@@ -24,11 +24,11 @@ namespace IxsaVan.viewModel
             get { return empresas; }
             set
             {
-                // Reference equality; rows are appended, never cleared, so a reassigned list adds
-                // to the earlier rows.
+                // Reference equality; a reassigned list replaces the earlier rows.
                 if (Equals(empresas, value))
                     return;
                 empresas = value;
+                EmpresasVM.Clear();
 
                 Notify(nameof(Empresas));
 
@@ -40,6 +40,7 @@ namespace IxsaVan.viewModel
                     var isChecked = idsEmpresasSelecionadas != null && idsEmpresasSelecionadas.Contains(empresa.Id);
                     EmpresasVM.Add(new EmpresaVM(this, empresa, isChecked));
                 }
+                Notify(nameof(NomesSelecionados));
             }
         }
 
