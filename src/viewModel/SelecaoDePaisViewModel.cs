@@ -61,11 +61,21 @@ namespace IxsaVan.viewModel
             // Loads only once per instance; the constructor is the only caller.
             if (Paises.Any())
                 return;
-            view.ShowWaitCursor();
-            // A null response would throw here, and the constructor has nothing to catch it.
-            var paises = RestClient.Get<List<PaisDTO>>("FinanceiroAPI/Paises");
-            view.ShowDefaultCursor();
-            Paises.Replace(paises.OrderBy(p => p.Nome));
+            try
+            {
+                view.ShowWaitCursor();
+                // A failed call or a null response is reported through the view.
+                var paises = RestClient.Get<List<PaisDTO>>("FinanceiroAPI/Paises");
+                Paises.Replace(paises.OrderBy(p => p.Nome));
+            }
+            catch (Exception error)
+            {
+                view.ShowError(error);
+            }
+            finally
+            {
+                view.ShowDefaultCursor();
+            }
         }
 
         private string textToSearch;
