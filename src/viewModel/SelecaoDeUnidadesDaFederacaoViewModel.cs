@@ -31,14 +31,14 @@ namespace IxsaVan.viewModel
                 if (Equals(unidades, value))
                     return;
                 unidades = value;
+                UnidadesVM.Clear();
 
                 Notify(nameof(NomesSelecionados));
                 Notify(nameof(Unidades));
 
                 if (unidades == null) return;
 
-                // Rows are appended, never cleared, so assigning a second list leaves the earlier
-                // rows in place next to the new ones.
+                // Earlier rows are cleared above, so assigning a second list replaces them.
                 foreach (UnidadeDaFederacaoDTO unidade in unidades)
                 {
                     // Ids assigned before the list take effect here; assigning the ids first is
@@ -46,6 +46,7 @@ namespace IxsaVan.viewModel
                     var isChecked = idsUnidadesSelecionadas != null && idsUnidadesSelecionadas.Contains(unidade.Id);
                     UnidadesVM.Add(new UnidadeVM(this, unidade, isChecked));
                 }
+                Notify(nameof(NomesSelecionados));
             }
         }
 
