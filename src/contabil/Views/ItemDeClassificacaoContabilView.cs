@@ -58,8 +58,9 @@ namespace IxsaVan.contabil.Views
 
                 case Keys.O:
                     // Alt+O goes through the same handler as the button, so both paths run
-                    // Finaliza.
-                    btOk_Click(btOk, null);
+                    // Finaliza; the focused box is validated first, as a click would, so its
+                    // binding writes the typed value back.
+                    if (Validate()) btOk_Click(btOk, null);
                     break;
             }
         }
