@@ -214,6 +214,13 @@ namespace IxsaVan.Tests
                 seleciona(view, 1);
                 tecla(controle<DataGridView>(view, "grid"), Keys.N);
                 Assert.Null(partidas(view).First().Conciliado);
+
+                // Showing all rows again keeps the marks that were not saved yet.
+                clicaItem(view, "miMostrarTodosOsLancamentos");
+                aoAbrir(isMensagem, m => m.Close());
+                clicaItem(view, "miSalvarConciliacao");
+                clicaItem(view, "btAtualizar");
+                Assert.Equal(new[] { null, "C", "C", "C", "C" }, partidas(view).Select(l => l.Conciliado));
             }
         }
 

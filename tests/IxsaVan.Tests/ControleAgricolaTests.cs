@@ -81,11 +81,12 @@ namespace IxsaVan.Tests
         [Fact]
         public void DistribuirRepartePelaAreaEOArredondamentoFicaNaUltimaLavoura()
         {
-            // Three fields of the same area in another farm, so 100 splits into thirds.
-            fixture.Servidor.Dados.Lavouras.AddRange(new[] { 30, 31 }.Select(id => new LavouraProxy
+            // Three fields of the same area in another farm, so 100 splits into thirds, and one
+            // without area, which takes no share and no dose.
+            fixture.Servidor.Dados.Lavouras.AddRange(new[] { 29, 30, 31 }.Select(id => new LavouraProxy
             {
                 Id = id, IdAnoAgricola = 3, IdFazenda = 2, CodigoDoTalhao = "T" + id, NomeDaCultura = "Milho", NomeDaVariedade = "AG 9025",
-                Area = 60, Situacao = "ATIVA", IdEmpresa = 1, IdUnidadeDeNegocio = 2, IdCentroDeCusto = 1
+                Area = id == 29 ? 0 : 60, Situacao = "ATIVA", IdEmpresa = 1, IdUnidadeDeNegocio = 2, IdCentroDeCusto = 1
             }));
             try
             {
@@ -103,20 +104,20 @@ namespace IxsaVan.Tests
                         Digita(grid, 0, "QuantidadeTotal", "100");
                         ficha.BeginInvoke((Action)(() => Distribui(ficha)));
                     },
-                    lavouras => Escolhe(lavouras, "T01", "T30", "T31"),
+                    lavouras => Escolhe(lavouras, "T01", "T29", "T30", "T31"),
                     ficha =>
                     {
                         var linhas = Linhas(ficha);
-                        Assert.Equal(new[] { "T01", "T30", "T31" }, linhas.Select(a => a.Aplicacao.CodigoDoTalhao));
-                        Assert.Equal(new[] { 33.33m, 33.33m, 33.34m }, linhas.Select(a => a.QuantidadeTotal));
-                        Assert.Equal(new[] { 0.5555m, 0.5555m, 0.5555m }, linhas.Select(a => a.Dose));
+                        Assert.Equal(new[] { "T01", "T29", "T30", "T31" }, linhas.Select(a => a.Aplicacao.CodigoDoTalhao));
+                        Assert.Equal(new[] { 33.33m, 0m, 33.33m, 33.34m }, linhas.Select(a => a.QuantidadeTotal));
+                        Assert.Equal(new[] { 0.5555m, 0m, 0.5555m, 0.5555m }, linhas.Select(a => a.Dose));
                         Assert.All(linhas, a => Assert.Equal("Fertilizante NPK 04-14-08", a.NomeDoItemDeEstoque));
                         ficha.CancelButton.PerformClick();
                     });
             }
             finally
             {
-                fixture.Servidor.Dados.Lavouras.RemoveAll(l => l.Id >= 30);
+                fixture.Servidor.Dados.Lavouras.RemoveAll(l => l.Id >= 29);
             }
         }
 

@@ -221,14 +221,19 @@ namespace IxsaVan.Tests
                         Digita(d, "tbDataReferencia", "12/03/2026");
                         Digita(d, "tbQuantidadeDeMateriaPrima", "3000");
                         d.ValidateChildren();
+                        // The product follows its yield (90 %) over the new raw quantity; a
+                        // quantity typed for it then sets its yield and is kept.
+                        var produto = (BeneficiamentoViewModel.ProdutoVM)Controle<DataGridView>(d, "gridProdutos").Rows[0].DataBoundItem;
+                        Assert.Equal(2700m, produto.Quantidade);
+                        produto.Quantidade = 2400m;
+                        Assert.Equal(80m, produto.Rendimento);
                         Clica(d, "btSalvar");
                     });
                 usuario.Faz(() => Clica(tela, "btAlterar"));
                 Assert.Equal("Data inválida!", usuario.Mensagens.Single().Trim());
                 Assert.Equal(new[] { "0 0 0", "12000 24000 2", "9000 18000 2" }, Saldos(tela));
                 Assert.Equal(new DateTime(2026, 3, 12), Linhas(tela)[2].DataReferencia);
-                // The product's quantity follows its yield (90 %) over the new raw quantity.
-                Assert.Equal(new[] { "0 0 0", "2700 6000 2.2222" }, Saldos(Estoques.ConsultaFichaDeEstoque(Login.SessionId, null, null, Deposito, Semente, 1)));
+                Assert.Equal(new[] { "0 0 0", "2400 6000 2.5" }, Saldos(Estoques.ConsultaFichaDeEstoque(Login.SessionId, null, null, Deposito, Semente, 1)));
             }
         }
 

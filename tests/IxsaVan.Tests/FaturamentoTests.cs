@@ -84,6 +84,11 @@ namespace IxsaVan.Tests
             viewModel.IncluiDuplicata();
             Assert.Equal(45588.75m, fatura.Duplicatas[1].Valor);
             fatura.Duplicatas[1].DataVencimento = new DateTime(2027, 1, 16);
+            // A cancelled weekend prompt leaves the invoice open and savable.
+            tela.RecusaAjuste = true;
+            viewModel.SalvaFatura();
+            Assert.False(tela.Fechou);
+            Assert.True(viewModel.IsBotaoSalvarHabilitado);
             viewModel.SalvaFatura();
 
             Assert.True(tela.Fechou, string.Join("\n", tela.Mensagens));
@@ -245,6 +250,7 @@ namespace IxsaVan.Tests
             public List<string> Arquivos { get; } = new List<string>();
             public string OpcaoEscolhida { get; set; }
             public bool Fechou { get; private set; }
+            public bool RecusaAjuste { get; set; }
 
             public new void showMessage(Exception exception) => Mensagens.Add(exception.GetBaseException().Message);
             public new void showMessage(string message) => Mensagens.Add(message);
@@ -255,10 +261,15 @@ namespace IxsaVan.Tests
             public new SelectableItem SelecionaItem(string titulo, ExtendedSelectableList opcoes) => opcoes.First(o => o.Caption == OpcaoEscolhida);
 
             /// <summary>
-            /// Saturday goes to Monday, Sunday to Monday.
+            /// Saturday goes to Monday, Sunday to Monday; a refused prompt is cancelled once.
             /// </summary>
             public new DateTime? AjustaDataDeVencimento(DateTime dataDeVencimento)
             {
+                if (RecusaAjuste)
+                {
+                    RecusaAjuste = false;
+                    return null;
+                }
                 DatasOferecidas.Add(dataDeVencimento);
                 return dataDeVencimento.AddDays(dataDeVencimento.DayOfWeek == DayOfWeek.Saturday ? 2 : 1);
             }

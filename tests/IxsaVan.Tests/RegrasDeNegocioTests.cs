@@ -57,7 +57,7 @@ namespace IxsaVan.Tests
         }
 
         [Fact]
-        public void BaseDoIcmsSegueOCst()
+        public void BaseDoIcmsSegueOCstEOIcmsStNaoFicaNegativo()
         {
             var item = new NotaFiscalDeSaidaDTO.ItemDTO { ValorTotal = 1000m, PercReducaoBcIcms = 30m, AliquotaIcms = 18m };
             item.CstIcms = "20";
@@ -70,6 +70,15 @@ namespace IxsaVan.Tests
             item.CstIcms = "70";
             item.CalculaValorBcIcms();
             Assert.Equal(55m, item.ValorBcIcms);
+
+            // CST 10 zeroes the ST base; under the margin modality the own ICMS (180.00) is not
+            // taken below zero.
+            item.CstIcms = "10";
+            item.ModalidadeBcIcmsSt = 4;
+            item.AliquotaIcmsSt = 18m;
+            item.CalculaBasesDosImpostos();
+            item.CalculaImpostos();
+            Assert.Equal((1000m, 180m, 0m), (item.ValorBcIcms, item.ValorIcms, item.ValorIcmsSt));
         }
 
         [Fact]
