@@ -19,7 +19,7 @@ using Timer = System.Windows.Forms.Timer;
 namespace IxsaVan.Tests
 {
     /// <summary>
-    /// The basic registers (jobs C1, C2, C4 and C5) saved to the server stand-in and read back as
+    /// The basic registers saved to the server stand-in and read back as
     /// the program reads them. The screens are driven as a user would: text typed into the boxes
     /// and the buttons pressed; the messages they show are kept.
     /// </summary>

@@ -23,7 +23,7 @@ using Partida = DataTransfer.DTO.LancamentoContabilDTO.Partida;
 namespace IxsaVan.Tests
 {
     /// <summary>
-    /// The accounting jobs K1-K7: the ledger opened from the menu or on an account, its entry,
+    /// The accounting screens: the ledger opened from the menu or on an account, its entry,
     /// reclassification, reconciliation and export actions, the classification and division
     /// dialogs and the accounting lines control; then the ledger the stand-in computes and the
     /// matching rules of the reconciliation. Each test makes its own accounts and entries.
@@ -39,10 +39,10 @@ namespace IxsaVan.Tests
         }
 
         [Fact]
-        public void K1RazaoDoMenuMostraSaldoCorrenteTotaisDaSelecaoBuscaEOutraConta()
+        public void RazaoDoMenuMostraSaldoCorrenteTotaisDaSelecaoBuscaEOutraConta()
         {
-            conta(9601, "Razão K1");
-            conta(9602, "Contrapartida K1");
+            conta(9601, "Razão");
+            conta(9602, "Contrapartida");
             lanca(new DateTime(2025, 1, 10), 1, "Venda à vista", "A1", 9601, 9602, 100m);
             lanca(new DateTime(2025, 2, 5), 1, "Estorno parcial", "A2", 9602, 9601, 30m);
             lanca(new DateTime(2025, 2, 7), 2, "Outra empresa", "A3", 9601, 9602, 50m);
@@ -78,19 +78,19 @@ namespace IxsaVan.Tests
         }
 
         [Fact]
-        public void K2LancamentosDoRazaoCopiaAlteraExcluiOPermitidoEAbreOSaldoInicialNaDataDeImplantacao()
+        public void LancamentosDoRazaoCopiaAlteraExcluiOPermitidoEAbreOSaldoInicialNaDataDeImplantacao()
         {
-            conta(9611, "Razão K2");
-            conta(9612, "Contrapartida K2");
-            lanca(new DateTime(2025, 4, 1), 1, "Manual K2", "B1", 9611, 9612, 200m);
-            lanca(new DateTime(2025, 4, 2), 1, "Estoque K2", "B2", 9611, 9612, 80m, "MovimentoDeEstoque");
+            conta(9611, "Razão");
+            conta(9612, "Contrapartida");
+            lanca(new DateTime(2025, 4, 1), 1, "Manual", "B1", 9611, 9612, 200m);
+            lanca(new DateTime(2025, 4, 2), 1, "Estoque", "B2", 9611, 9612, 80m, "MovimentoDeEstoque");
 
             using (var view = abreRazao(9611))
             {
                 seleciona(view, 1);
                 aoAbrir<LancamentoContabilView>(l => clica(l, "btOk"));
                 clicaItem(view, "btCopiar");
-                Assert.Equal(new[] { "Manual K2", "Manual K2", "Estoque K2" }, partidas(view).Select(l => l.Descricao));
+                Assert.Equal(new[] { "Manual", "Manual", "Estoque" }, partidas(view).Select(l => l.Descricao));
 
                 seleciona(view, 2);
                 aoAbrir<LancamentoContabilView>(l =>
@@ -99,7 +99,7 @@ namespace IxsaVan.Tests
                     clica(l, "btOk");
                 });
                 tecla(view, Keys.F2);
-                Assert.Equal(new[] { "Manual K2", "Cópia alterada", "Estoque K2" }, partidas(view).Select(l => l.Descricao));
+                Assert.Equal(new[] { "Manual", "Cópia alterada", "Estoque" }, partidas(view).Select(l => l.Descricao));
 
                 string mensagem = null;
                 seleciona(view, 3);
@@ -114,7 +114,7 @@ namespace IxsaVan.Tests
                 seleciona(view, 2);
                 aoAbrir(isMensagem, m => m.DialogResult = DialogResult.Yes);
                 clicaItem(view, "btExcluir");
-                Assert.Equal(new[] { "Manual K2", "Estoque K2" }, partidas(view).Select(l => l.Descricao));
+                Assert.Equal(new[] { "Manual", "Estoque" }, partidas(view).Select(l => l.Descricao));
                 Assert.Equal(280m, linhas(view).Last().ValorSaldo);
 
                 string data = null;
@@ -129,10 +129,10 @@ namespace IxsaVan.Tests
         }
 
         [Fact]
-        public void K2IncluiLancamentoPeloRazaoComInsert()
+        public void IncluiLancamentoPeloRazaoComInsert()
         {
-            conta(9615, "Razão K2 inclusão");
-            conta(9616, "Contrapartida K2 inclusão");
+            conta(9615, "Razão inclusão");
+            conta(9616, "Contrapartida inclusão");
             using (var view = abreRazao(9615))
             {
                 aoAbrir<LancamentoContabilView>(l =>
@@ -153,11 +153,11 @@ namespace IxsaVan.Tests
         }
 
         [Fact]
-        public void K3ReclassificaAPartidaParaOutraContaLimpandoOCentroQueElaNaoExige()
+        public void ReclassificaAPartidaParaOutraContaLimpandoOCentroQueElaNaoExige()
         {
-            conta(9621, "Origem K3", exigeCentroDeCustos: true);
-            conta(9622, "Destino K3");
-            conta(9623, "Contrapartida K3");
+            conta(9621, "Origem", exigeCentroDeCustos: true);
+            conta(9622, "Destino");
+            conta(9623, "Contrapartida");
             var id = lanca(new DateTime(2025, 6, 1), 1, "Reclassificar", "C1", 9621, 9623, 150m, idCentroDeCustos: 1);
 
             using (var view = abreRazao(9621))
@@ -177,10 +177,10 @@ namespace IxsaVan.Tests
         }
 
         [Fact]
-        public void K4ConciliacaoMarcaSalvaSobreviveARecargaEConciliaPorDocumentoESoma()
+        public void ConciliacaoMarcaSalvaSobreviveARecargaEConciliaPorDocumentoESoma()
         {
-            conta(9631, "Razão K4");
-            conta(9632, "Contrapartida K4");
+            conta(9631, "Razão");
+            conta(9632, "Contrapartida");
             lanca(new DateTime(2025, 5, 2), 1, "Nota", "12.345", 9631, 9632, 500m);
             lanca(new DateTime(2025, 5, 20), 1, "Pagamento da nota", "12345", 9632, 9631, 500m);
             lanca(new DateTime(2025, 5, 3), 1, "Adiantamento", "X1", 9631, 9632, 300m);
@@ -225,10 +225,10 @@ namespace IxsaVan.Tests
         }
 
         [Fact]
-        public void K5ExportaExcelEPdfESelecionaColunas()
+        public void RazaoExportaExcelEPdfESelecionaColunas()
         {
-            conta(9641, "Razão K5");
-            conta(9642, "Contrapartida K5");
+            conta(9641, "Razão");
+            conta(9642, "Contrapartida");
             lanca(new DateTime(2025, 7, 1), 1, "Exportar", "D1", 9641, 9642, 123.45m);
             var temp = new DirectoryInfo(Path.GetTempPath());
             var inicio = DateTime.Now.AddSeconds(-1);
@@ -242,7 +242,7 @@ namespace IxsaVan.Tests
                 using (var planilha = new XLWorkbook(xlsx.FullName))
                 {
                     var celulas = planilha.Worksheet(1).CellsUsed().Select(c => c.GetString()).ToList();
-                    Assert.Contains("Conta: 9641 - 9.9.9641 - Razão K5", celulas);
+                    Assert.Contains("Conta: 9641 - 9.9.9641 - Razão", celulas);
                     Assert.Contains("Exportar", celulas);
                 }
 
@@ -266,10 +266,10 @@ namespace IxsaVan.Tests
         }
 
         [Fact]
-        public void K6ClassificacaoDivididaPeloDividirEmDuasContas()
+        public void ClassificacaoDivididaPeloDividirEmDuasContas()
         {
-            conta(9661, "Classificação K6 A");
-            conta(9662, "Classificação K6 B");
+            conta(9661, "Classificação A");
+            conta(9662, "Classificação B");
             var classificacao = new ClassificacaoContabilDTO { IdEmpresa = 1 };
             classificacao.Itens.Add(new ClassificacaoContabilDTO.Item { IdContaContabil = 9661, Valor = 100m });
 
@@ -305,12 +305,12 @@ namespace IxsaVan.Tests
         }
 
         [Fact]
-        public void K7PartidasContabeisCompletaOValorDigitaAContaESomaOsDebitos()
+        public void PartidasContabeisCompletaOValorDigitaAContaESomaOsDebitos()
         {
-            conta(9671, "Partidas K7 A");
-            conta(9672, "Partidas K7 B");
+            conta(9671, "Partidas A");
+            conta(9672, "Partidas B");
             var lancamento = new LancamentoContabilDTO { Valor = 1000m, Origem = "AjusteDeEstoque" };
-            lancamento.Partidas.Add(new Partida { IdContaContabil = 9671, CodigoReduzidoDaContaContabil = 9671, NomeDaContaContabil = "9671 - Partidas K7 A", ValorDebito = 600m });
+            lancamento.Partidas.Add(new Partida { IdContaContabil = 9671, CodigoReduzidoDaContaContabil = 9671, NomeDaContaContabil = "9671 - Partidas A", ValorDebito = 600m });
 
             using (var form = new Form())
             {
@@ -325,7 +325,7 @@ namespace IxsaVan.Tests
                 Application.DoEvents();
 
                 Assert.Equal(400m, lancamento.Partidas[1].ValorDebito);
-                Assert.Equal("9672 - Partidas K7 B", lancamento.Partidas[1].NomeDaContaContabil);
+                Assert.Equal("9672 - Partidas B", lancamento.Partidas[1].NomeDaContaContabil);
                 Assert.Equal(9672, lancamento.Partidas[1].IdContaContabil);
                 Assert.Equal(1000m.ToString("#,##0.00"), texto(control, "lbTotalDebitos"));
             }

@@ -15,7 +15,7 @@ using Timer = System.Windows.Forms.Timer;
 namespace IxsaVan.Tests
 {
     /// <summary>
-    /// The input application sheet (job A1), opened from the main form's menu and driven as a
+    /// The input application sheet, opened from the main form's menu and driven as a
     /// user would: a timer acts on the dialog open at that moment, one step per tick.
     /// </summary>
     [Collection("Servidor")]

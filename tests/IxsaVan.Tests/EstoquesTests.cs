@@ -17,7 +17,7 @@ using Xunit;
 namespace IxsaVan.Tests
 {
     /// <summary>
-    /// The stock jobs from the stock card screen, driven as a user would, and the stock card's
+    /// The stock operations of the stock card screen, driven as a user would, and the stock card's
     /// computation on the server stand-in. Each test starts from the seed's stock data.
     /// </summary>
     [Collection("Servidor")]

@@ -33,7 +33,7 @@ namespace IxsaVan.Tests
         }
 
         [Fact]
-        public void F1ListaIncluiPorMesTotalizaBuscaExportaEExclui()
+        public void ListaDeFaturasIncluiPorMesTotalizaBuscaExportaEExclui()
         {
             var tela = new TelaDeFaturas { OpcaoEscolhida = "Vendas" };
             tela.Vendas = () => Vendas.ListaVendasAFaturar(Login.SessionId, null, 1);
@@ -64,7 +64,7 @@ namespace IxsaVan.Tests
         }
 
         [Fact]
-        public void F2FaturaDeDuasVendasComDescontoParcelasEVencimentoNoSabado()
+        public void FaturaDeDuasVendasComDescontoParcelasEVencimentoNoSabado()
         {
             var tela = new TelaDeFatura();
             var fatura = Vendas.NovaFatura(Login.SessionId, "Vendas", new List<int> { 1, 2 });
@@ -100,7 +100,7 @@ namespace IxsaVan.Tests
         }
 
         [Fact]
-        public void F2FaturaPadraoEscolhidaNaTelaValoraSeusDescontos()
+        public void FaturaPadraoEscolhidaNaTelaValoraSeusDescontos()
         {
             var fatura = Vendas.NovaFatura(Login.SessionId, "Vendas", new List<int> { 4 });
             using (var tela = new FaturaView(fatura, false))
@@ -117,7 +117,7 @@ namespace IxsaVan.Tests
         }
 
         [Fact]
-        public void F3EnviaUmaMensagemPorFaturaComNotaDeDebitoReciboEBoleto()
+        public void EnviaUmaMensagemPorFaturaComNotaDeDebitoReciboEBoleto()
         {
             using (var smtp = new ServidorSmtpDeTeste())
             {
@@ -142,7 +142,7 @@ namespace IxsaVan.Tests
         }
 
         [Fact]
-        public void F4ArquivoDeRemessaGuardaONumeroDeCadaBoletoEAvancaASequenciaDaConta()
+        public void ArquivoDeRemessaGuardaONumeroDeCadaBoletoEAvancaASequenciaDaConta()
         {
             var fatura = Salva(Vendas.NovaFatura(Login.SessionId, "Vendas", new List<int> { 3 }), new DateTime(2027, 1, 20), new DateTime(2027, 2, 22));
             var contas = Vendas.ConsultaFatura(Login.SessionId, fatura.Id).Duplicatas.Select(d => new ContaAReceber { Id = d.IdContaAReceber }).ToList();
