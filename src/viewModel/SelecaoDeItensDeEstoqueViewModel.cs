@@ -190,12 +190,12 @@ namespace IxsaVan.viewModel
             ItensParaSelecao.RaiseListChangedEvents = false;
 
             ItensParaSelecao.ClearAll();
-            foreach (var clifor in itensDeEstoque)
+            foreach (var itemDeEstoque in itensDeEstoque)
             {
                 // Items already chosen are skipped so one item never appears in both lists when
                 // the items are reloaded.
-                if (ItensSelecionados.FirstOrDefault(i => i.Id == clifor.Id) != null) continue;
-                ItensParaSelecao.AddItem(new ItemVM(clifor));
+                if (ItensSelecionados.FirstOrDefault(i => i.Id == itemDeEstoque.Id) != null) continue;
+                ItensParaSelecao.AddItem(new ItemVM(itemDeEstoque));
             }
 
             ItensParaSelecao.RaiseListChangedEvents = true;
@@ -212,10 +212,10 @@ namespace IxsaVan.viewModel
                 if (idsItensDeEstoqueSelecionados == null) return;
                 // The matches are copied to a list first because the loop below removes rows from
                 // the list it came from.
-                var modelosDeEtiquetaSelecionados = ItensParaSelecao.Where(d => idsItensDeEstoqueSelecionados.Contains(d.ItemDeEstoque.Id)).ToList();
+                var itensSelecionados = ItensParaSelecao.Where(d => idsItensDeEstoqueSelecionados.Contains(d.ItemDeEstoque.Id)).ToList();
                 ItensParaSelecao.RaiseListChangedEvents = false;
                 ItensSelecionados.RaiseListChangedEvents = false;
-                foreach (var itemDeEstoque in modelosDeEtiquetaSelecionados)
+                foreach (var itemDeEstoque in itensSelecionados)
                 {
                     ItensSelecionados.AddItem(itemDeEstoque);
                     ItensParaSelecao.RemoveItem(itemDeEstoque);
