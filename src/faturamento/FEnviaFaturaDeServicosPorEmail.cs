@@ -378,12 +378,12 @@ namespace IxsaVan.faturamento
                         continue;
                     }
 
-                    foreach (var nota in recibosPorFatura[solicitacao.IdFatura])
+                    foreach (var recibo in recibosPorFatura[solicitacao.IdFatura])
                     {
-                        var nomeArquivo = $"Recibo de Serviços {nota.Id}.pdf";
+                        var nomeArquivo = $"Recibo de Serviços {recibo.Id}.pdf";
                         var nomeCompletoArquivo = Path.GetTempPath() + nomeArquivo;
                         solicitacao.NomesDosArquivoDeRecibosDeServicos.Add(nomeCompletoArquivo);
-                        FileWriter.Write(ReciboDeServicosPdfBuilder.GeraPdf(nota, empresa, TituloRecibosDeServicos), nomeArquivo);
+                        FileWriter.Write(ReciboDeServicosPdfBuilder.GeraPdf(recibo, empresa, TituloRecibosDeServicos), nomeArquivo);
                     }
                 }
             }

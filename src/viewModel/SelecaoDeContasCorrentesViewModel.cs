@@ -102,9 +102,9 @@ namespace IxsaVan.viewModel
             catch { }
         }
 
-        public void ComutaMarcacaoDeContaCorrente(ContaCorrenteVM empresa)
+        public void ComutaMarcacaoDeContaCorrente(ContaCorrenteVM contaCorrente)
         {
-            try { empresa.IsChecked = !empresa.IsChecked; Notify(() => IdsSelecionados); Notify(() => NomesSelecionados); }
+            try { contaCorrente.IsChecked = !contaCorrente.IsChecked; Notify(() => IdsSelecionados); Notify(() => NomesSelecionados); }
             catch { }
         }
 
@@ -115,7 +115,7 @@ namespace IxsaVan.viewModel
                 // If any row is unchecked, all become checked; only when all are already checked
                 // do they all get unchecked. With no rows, nothing happens.
                 var todas = ContasCorrentesVM.Count(p => p.IsChecked) < ContasCorrentesVM.Count;
-                foreach (var empresa in ContasCorrentesVM) { empresa.IsChecked = todas; }
+                foreach (var contaCorrente in ContasCorrentesVM) { contaCorrente.IsChecked = todas; }
                 Notify(() => IdsSelecionados); Notify(() => NomesSelecionados);
             }
             catch { }

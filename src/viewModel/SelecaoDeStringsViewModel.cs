@@ -65,11 +65,11 @@ namespace IxsaVan.viewModel
                 // Rows are added without clearing, so setting a new list appends to the existing
                 // rows.
                 if (opcoes == null) return;
-                foreach (var empresa in opcoes)
+                foreach (var opcao in opcoes)
                 {
                     // Selections set before the options are applied as the rows are created.
-                    var empresaMarcada = opcoesSelecionadas != null && opcoesSelecionadas.Contains(empresa);
-                    OpcoesVM.Add(new OpcaoVM(this, empresa, empresaMarcada));
+                    var opcaoMarcada = opcoesSelecionadas != null && opcoesSelecionadas.Contains(opcao);
+                    OpcoesVM.Add(new OpcaoVM(this, opcao, opcaoMarcada));
                 }
             }
         }
@@ -113,11 +113,11 @@ namespace IxsaVan.viewModel
             catch {}
         }
 
-        public void ComutaMarcacao(OpcaoVM empresa)
+        public void ComutaMarcacao(OpcaoVM opcao)
         {
             try
             {
-                empresa.IsChecked = !empresa.IsChecked;
+                opcao.IsChecked = !opcao.IsChecked;
                 notify(nameof(OpcoesSelecionadas));
                 notify(nameof(TextoOpcoesSelecionadas));
             }
@@ -130,8 +130,8 @@ namespace IxsaVan.viewModel
             {
                 // Ticks all rows unless all are already ticked, in which case it clears them all.
                 var marca = OpcoesVM.Count(p => p.IsChecked) < OpcoesVM.Count;
-                foreach (var veiculo in OpcoesVM)
-                    veiculo.IsChecked = marca;
+                foreach (var opcao in OpcoesVM)
+                    opcao.IsChecked = marca;
                 notify(nameof(OpcoesSelecionadas));
                 notify(nameof(TextoOpcoesSelecionadas));
             }

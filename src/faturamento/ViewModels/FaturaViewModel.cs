@@ -472,9 +472,9 @@ namespace IxsaVan.faturamento.ViewModels
 
             // As with sales, every selected service is checked before any is added, so one
             // duplicate rejects the whole batch.
-            foreach (var venda in servicos)
+            foreach (var servico in servicos)
             {
-                if (this.Fatura.Itens.Where(i => i.IdOrigem == venda.IdOrigem).SingleOrDefault() != null)
+                if (this.Fatura.Itens.Where(i => i.IdOrigem == servico.IdOrigem).SingleOrDefault() != null)
                     throw new Exception("Serviço já consta na fatura!");
             }
 
