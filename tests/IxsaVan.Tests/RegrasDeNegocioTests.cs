@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using System.Linq;
 using System.Threading;
+using Constants.VO;
 using DataTransfer.DTO;
 using Domain.entity;
 using Facilities.Caches;
@@ -45,7 +46,7 @@ namespace IxsaVan.Tests
             item.CalculaIbsCbs(nota);
 
             Assert.Equal(6101, item.CfopSaida);
-            Assert.Equal("00", item.CstIcms);
+            Assert.Equal(CstIcmsVO.TributadaIntegralmente00.Codigo, item.CstIcms);
             Assert.Equal(1500m, item.ValorBcIcms);
             Assert.Equal(180m, item.ValorIcms);
             Assert.Equal(24.75m, item.ValorPis);
@@ -60,10 +61,10 @@ namespace IxsaVan.Tests
         public void BaseDoIcmsSegueOCstEOIcmsStNaoFicaNegativo()
         {
             var item = new NotaFiscalDeSaidaDTO.ItemDTO { ValorTotal = 1000m, PercReducaoBcIcms = 30m, AliquotaIcms = 18m };
-            item.CstIcms = "20";
+            item.CstIcms = CstIcmsVO.BaseReduzida20.Codigo;
             item.CalculaValorBcIcms();
             Assert.Equal(700m, item.ValorBcIcms);
-            item.CstIcms = "40";
+            item.CstIcms = CstIcmsVO.Isenta40.Codigo;
             item.CalculaValorBcIcms();
             Assert.Equal(0m, item.ValorBcIcms);
             item.ValorBcIcms = 55m;
@@ -73,8 +74,8 @@ namespace IxsaVan.Tests
 
             // CST 10 zeroes the ST base; under the margin modality the own ICMS (180.00) is not
             // taken below zero.
-            item.CstIcms = "10";
-            item.ModalidadeBcIcmsSt = 4;
+            item.CstIcms = CstIcmsVO.SubstituicaoTributaria10.Codigo;
+            item.ModalidadeBcIcmsSt = ModalidadeBcIcmsStVO.MargemValorAgregado.Codigo;
             item.AliquotaIcmsSt = 18m;
             item.CalculaBasesDosImpostos();
             item.CalculaImpostos();
