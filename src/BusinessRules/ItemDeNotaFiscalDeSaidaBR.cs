@@ -296,11 +296,11 @@ namespace IxsaVan.BusinessRules
             item.CfopSaida = CfopBR.Ajusta(item.CfopSaida, inscricaoEstadual?.Endereco?.Municipio?.UnidadeDaFederacao?.Sigla, nota.MunicipioDoCliente?.SiglaDoEstado);
             // CST ICMS is only taken under the normal regime, and CSOSN only under Simples
             // Nacional. Otherwise the item keeps its own value.
-            item.CstIcms = CstIcmsVO() ?? item.CstIcms;
+            item.CstIcms = cstIcmsDaNaturezaDeOperacao() ?? item.CstIcms;
             item.CstPis = nota.NaturezaDeOperacao?.CstPis ?? item.CstPis;
             item.CstCofins = nota.NaturezaDeOperacao?.CstCofins ?? item.CstCofins;
             item.CstIpi = nota.NaturezaDeOperacao?.CstIpi ?? item.CstIpi;
-            item.Csosn = CsosnVO() ?? item.Csosn;
+            item.Csosn = csosnDaNaturezaDeOperacao() ?? item.Csosn;
             item.ModalidadeBcIcms = nota.NaturezaDeOperacao?.ModalidadeBcIcms ?? item.ModalidadeBcIcms;
             item.ModalidadeBcIcmsSt = nota.NaturezaDeOperacao?.ModalidadeBcIcmsSt ?? item.ModalidadeBcIcmsSt;
             item.PercReducaoBcIcms = nota.NaturezaDeOperacao?.PercReducaoBcIcms ?? item.PercReducaoBcIcms;
@@ -318,9 +318,9 @@ namespace IxsaVan.BusinessRules
             item.CalculaBasesDosImpostos();
             item.CalculaImpostos();
 
-            string CstIcmsVO() => empresa.IsRegimeTributarioNormal ? nota.NaturezaDeOperacao?.CstIcms : null;
+            string cstIcmsDaNaturezaDeOperacao() => empresa.IsRegimeTributarioNormal ? nota.NaturezaDeOperacao?.CstIcms : null;
             
-            string CsosnVO() => empresa.IsRegimeTributarioSimplesNacional ? nota.NaturezaDeOperacao?.Csosn : null;
+            string csosnDaNaturezaDeOperacao() => empresa.IsRegimeTributarioSimplesNacional ? nota.NaturezaDeOperacao?.Csosn : null;
         }
 
         public static void CalculaIbsCbs(this NotaFiscalDeSaidaDTO.ItemDTO item, NotaFiscalDeSaidaDTO nota)

@@ -27,14 +27,14 @@ namespace IxsaVan.BusinessRules
             {
                 // Only the debit account, name and rate are copied. Valor stays zero until
                 // CalculaRetencoes runs.
-                var rNota = new NotaFiscalDeSaidaDTO.RetencaoDTO
+                var retencao = new NotaFiscalDeSaidaDTO.RetencaoDTO
                 {
                     IdContaDebito = r.ContaDebito.Id,
                     NomeDaRetencao = r.Nome,
                     Percentagem = r.Percentagem
                 };
 
-                nota.Retencoes.Add(rNota);
+                nota.Retencoes.Add(retencao);
             }
         }
 
@@ -128,8 +128,8 @@ namespace IxsaVan.BusinessRules
             if (nota.Itens == null)
                 return;
 
-            foreach (var i in nota.Itens)
-                i.CarregaParametrizacaoTributaria(nota);
+            foreach (var item in nota.Itens)
+                item.CarregaParametrizacaoTributaria(nota);
         }
 
         public static void AplicaRegraDeContabilizacao(this NotaFiscalDeSaidaDTO nota)
@@ -143,21 +143,21 @@ namespace IxsaVan.BusinessRules
 
                 if (nota.IsSaida)
                 {
-                    var conta = Cache.ContaContabilCache.ConsultaContaPorId(regra.ContaCreditoDoValorDaOperacao.Id);
+                    var contaCredito = Cache.ContaContabilCache.ConsultaContaPorId(regra.ContaCreditoDoValorDaOperacao.Id);
 
-                    if (conta == null)
+                    if (contaCredito == null)
                         continue;
 
                     // The coding is cloned before it is changed, so a shared instance is not
                     // altered. Cost centre and business unit are kept only if the account requires
                     // them.
                     item.CodificacaoDoCredito = item.CodificacaoDoCredito?.Clona() ?? new CodificacaoContabilDTO();
-                    item.CodificacaoDoCredito.IdContaContabil = conta.Id;
-                    item.CodificacaoDoCredito.Classificacao = conta.Classificacao;
-                    item.CodificacaoDoCredito.CodigoReduzido = conta.CodigoReduzido;
-                    item.CodificacaoDoCredito.IdCentroDeCusto = conta.ExigeCentroDeCustos ? item.CodificacaoDoCredito.IdCentroDeCusto : default(int?);
-                    item.CodificacaoDoCredito.IdUnidadeDeNegocio = conta.ExigeUnidadeDeNegocios ? item.CodificacaoDoCredito.IdUnidadeDeNegocio : default(int?);
-                    item.CodificacaoDoCredito.NomeDaContaContabil = conta.Nome;
+                    item.CodificacaoDoCredito.IdContaContabil = contaCredito.Id;
+                    item.CodificacaoDoCredito.Classificacao = contaCredito.Classificacao;
+                    item.CodificacaoDoCredito.CodigoReduzido = contaCredito.CodigoReduzido;
+                    item.CodificacaoDoCredito.IdCentroDeCusto = contaCredito.ExigeCentroDeCustos ? item.CodificacaoDoCredito.IdCentroDeCusto : default(int?);
+                    item.CodificacaoDoCredito.IdUnidadeDeNegocio = contaCredito.ExigeUnidadeDeNegocios ? item.CodificacaoDoCredito.IdUnidadeDeNegocio : default(int?);
+                    item.CodificacaoDoCredito.NomeDaContaContabil = contaCredito.Nome;
                     continue;
                 }
 
@@ -166,18 +166,18 @@ namespace IxsaVan.BusinessRules
                 if (!nota.IsEntrada || item.CodificacaoDoDebito == null)
                     continue;
 
-                var conta2 = Cache.ContaContabilCache.ConsultaContaPorId(regra.ContaDebitoDoValorDaOperacao.Id);
+                var contaDebito = Cache.ContaContabilCache.ConsultaContaPorId(regra.ContaDebitoDoValorDaOperacao.Id);
 
-                if (conta2 == null)
+                if (contaDebito == null)
                     continue;
 
                 item.CodificacaoDoDebito = item.CodificacaoDoDebito?.Clona() ?? new CodificacaoContabilDTO();
-                item.CodificacaoDoDebito.IdContaContabil = conta2.Id;
-                item.CodificacaoDoDebito.Classificacao = conta2.Classificacao;
-                item.CodificacaoDoDebito.CodigoReduzido = conta2.CodigoReduzido;
-                item.CodificacaoDoDebito.IdCentroDeCusto = conta2.ExigeCentroDeCustos ? item.CodificacaoDoDebito.IdCentroDeCusto : default(int?);
-                item.CodificacaoDoDebito.IdUnidadeDeNegocio = conta2.ExigeUnidadeDeNegocios ? item.CodificacaoDoDebito.IdUnidadeDeNegocio : default(int?);
-                item.CodificacaoDoDebito.NomeDaContaContabil = conta2.Nome;
+                item.CodificacaoDoDebito.IdContaContabil = contaDebito.Id;
+                item.CodificacaoDoDebito.Classificacao = contaDebito.Classificacao;
+                item.CodificacaoDoDebito.CodigoReduzido = contaDebito.CodigoReduzido;
+                item.CodificacaoDoDebito.IdCentroDeCusto = contaDebito.ExigeCentroDeCustos ? item.CodificacaoDoDebito.IdCentroDeCusto : default(int?);
+                item.CodificacaoDoDebito.IdUnidadeDeNegocio = contaDebito.ExigeUnidadeDeNegocios ? item.CodificacaoDoDebito.IdUnidadeDeNegocio : default(int?);
+                item.CodificacaoDoDebito.NomeDaContaContabil = contaDebito.Nome;
             }
         }
 
@@ -185,9 +185,9 @@ namespace IxsaVan.BusinessRules
         {
             // Controlled by the system parameter IBS_CBS_HABILITADO_NFE. When it is off, item
             // IBS/CBS values are left as they are.
-            var enabled = Cache.ParametroDeSistemaCache.ValorDeParametroAsBool("IBS_CBS_HABILITADO_NFE");
+            var habilitado = Cache.ParametroDeSistemaCache.ValorDeParametroAsBool("IBS_CBS_HABILITADO_NFE");
             
-            if (!enabled)
+            if (!habilitado)
                 return;
 
             foreach (var item in nota.Itens)

@@ -85,14 +85,14 @@ namespace IxsaVan.cadastro.ViewModels
 		/// </summary>
 		private void valida()
 		{
-			var stb = new System.Text.StringBuilder();
+			var erros = new System.Text.StringBuilder();
 			if (string.IsNullOrEmpty(banco.Nome))
 			{
-				stb.AppendLine("Nome não informado!");
+				erros.AppendLine("Nome não informado!");
 			}
-			if (stb.Length > 0)
+			if (erros.Length > 0)
 			{
-				throw new Exception(stb.ToString());
+				throw new Exception(erros.ToString());
 			}
 		}
 	}

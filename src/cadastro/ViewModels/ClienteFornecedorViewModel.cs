@@ -165,8 +165,8 @@ namespace IxsaVan.cadastro.ViewModels
           // earlier survives toggling the flag on.
           if (clifor.IdContaCliente == null)
           {
-            var idContaClientes = ParametroDeSistemaCache.Consulta("CONTA_CONTABIL_CLIENTES").ValorAsInt;
-            clifor.ContaContabilCliente = ContaContabilCache.ConsultaContaPorCodigo(idContaClientes);
+            var codigoDaContaClientes = ParametroDeSistemaCache.Consulta("CONTA_CONTABIL_CLIENTES").ValorAsInt;
+            clifor.ContaContabilCliente = ContaContabilCache.ConsultaContaPorCodigo(codigoDaContaClientes);
             clifor.IdContaCliente = clifor.ContaContabilCliente?.Id;
           }
 
@@ -219,8 +219,8 @@ namespace IxsaVan.cadastro.ViewModels
         {
           if (clifor.IdContaFornecedor == null)
           {
-            var idContaFornecedores = ParametroDeSistemaCache.Consulta("CONTA_CONTABIL_FORNECEDORES").ValorAsInt;
-            clifor.ContaContabilFornecedor = ContaContabilCache.ConsultaContaPorCodigo(idContaFornecedores);
+            var codigoDaContaFornecedores = ParametroDeSistemaCache.Consulta("CONTA_CONTABIL_FORNECEDORES").ValorAsInt;
+            clifor.ContaContabilFornecedor = ContaContabilCache.ConsultaContaPorCodigo(codigoDaContaFornecedores);
             clifor.IdContaFornecedor = clifor.ContaContabilFornecedor?.Id;
           }
         }
@@ -1049,11 +1049,11 @@ namespace IxsaVan.cadastro.ViewModels
         // The item is fetched before asking for confirmation, so a bad index reports "no account
         // selected" without a prompt. The DTO list and the detail list are removed at the same
         // index, so both lists must stay in the same order.
-        var dcc = DetalhesContasCorrentes[indice];
+        var detalhe = DetalhesContasCorrentes[indice];
         if (!view.Confirma("Confirma exclusão?"))
           return;
         clifor.ContasCorrentes.RemoveAt(indice);
-        DetalhesContasCorrentes.RemoveItem(dcc);
+        DetalhesContasCorrentes.RemoveItem(detalhe);
       }
       catch (Exception ex)
       {
@@ -1159,9 +1159,9 @@ namespace IxsaVan.cadastro.ViewModels
         // so a record saved elsewhere after the cache was filled is not seen here. A match with
         // the same state registration (both null, or equal once non-digits are removed) on a
         // different Id only asks the user, and the save goes on if the user accepts.
-        var corrsCpf = Cache.ClienteFornecedorCache.ClientesFornecedores.Where(c => c.Cpf == cpfCnpj);
-        if ((clifor.InscricaoEstadual == null && corrsCpf.Any(c => c.InscricaoEstadual == null && c.Id != clifor.Id)) ||
-            corrsCpf.Any(c =>
+        var cadastrosComMesmoCpf = Cache.ClienteFornecedorCache.ClientesFornecedores.Where(c => c.Cpf == cpfCnpj);
+        if ((clifor.InscricaoEstadual == null && cadastrosComMesmoCpf.Any(c => c.InscricaoEstadual == null && c.Id != clifor.Id)) ||
+            cadastrosComMesmoCpf.Any(c =>
               c.InscricaoEstadual.RemoveNonNumericChars() == clifor.InscricaoEstadual.RemoveNonNumericChars() &&
               c.Id != clifor.Id))
           if (!view.Confirma("Cpf e inscrição estadual já cadastrados. Continuar assim mesmo?"))

@@ -332,11 +332,11 @@ namespace IxsaVan.cadastro.ViewModels {
             view.ShowWaitCursor();
             // Only synthetic accounts are offered as parents, since posting accounts cannot have
             // children.
-            var conta = SelecionaContaContabil(Facilities.Caches.Cache.ContaContabilCache.ContasSinteticas, true);
-            if (conta == null)
+            var contaMae = SelecionaContaContabil(Facilities.Caches.Cache.ContaContabilCache.ContasSinteticas, true);
+            if (contaMae == null)
                return;
 
-            IdContaMae = conta.Id;
+            IdContaMae = contaMae.Id;
          }
          catch (Exception exception) {
             view.ShowError(exception);
@@ -349,11 +349,11 @@ namespace IxsaVan.cadastro.ViewModels {
       public void SelecionaContaIRPF() {
          try {
             view.ShowWaitCursor();
-            var conta = SelecionaContaDoIRPF();
-            if (conta == null)
+            var contaIRPF = SelecionaContaDoIRPF();
+            if (contaIRPF == null)
                return;
 
-            IdContaIRPF = conta.Id;
+            IdContaIRPF = contaIRPF.Id;
             // The IdContaIRPF setter already fills this name; it is refreshed again here.
             this.conta.NomeDaContaIRPF = ContaIRPF?.Nome;
             notify("NomeDaContaIRPF");
@@ -369,11 +369,11 @@ namespace IxsaVan.cadastro.ViewModels {
       public void SelecionaContaDfc() {
          try {
             view.ShowWaitCursor();
-            var conta = SelecionaContaDaDfc();
-            if (conta == null)
+            var contaDaDfc = SelecionaContaDaDfc();
+            if (contaDaDfc == null)
                return;
 
-            IdContaDaDfc = conta.Id;
+            IdContaDaDfc = contaDaDfc.Id;
 
             notify("NomeDaContaDaDfc");
          }

@@ -243,8 +243,8 @@ namespace IxsaVan.cadastro.ViewModels
 				return null;
 			}
 			var formato = new string('0', Conta.DigitosDoGrau);
-			var classificacao = SequenciaClassificacao.ToString(formato);
-			return !string.IsNullOrEmpty(ClassificacaoDaContaMae) ? $"{ClassificacaoDaContaMae}.{classificacao}" : classificacao;
+			var sequencia = SequenciaClassificacao.ToString(formato);
+			return !string.IsNullOrEmpty(ClassificacaoDaContaMae) ? $"{ClassificacaoDaContaMae}.{sequencia}" : sequencia;
 		}
 	}
 }

@@ -150,9 +150,9 @@ private void valida()
 var erros = new StringBuilder();
 
 // Only values above DateTime.MinValue count as present; MinValue itself is the empty marker.
-var toctrlDataInicialComValorSQLServer = _periodo.DataInicial > DateTime.MinValue;
+var informouDataInicial = _periodo.DataInicial > DateTime.MinValue;
 var validaDataInicial = _periodo.ConsiderarDataInicial;
-if (validaDataInicial && !toctrlDataInicialComValorSQLServer)
+if (validaDataInicial && !informouDataInicial)
 erros.AppendLine("Data inicial não informada!");
 
 // SQL Server datetime spans 1753-01-01 to 9999-12-31; earlier dates would fail on save, so they
@@ -160,29 +160,29 @@ erros.AppendLine("Data inicial não informada!");
 var dataMinima = (DateTime)SqlDateTime.MinValue;
 var dataMaxima = (DateTime)SqlDateTime.MaxValue;
 var dataInicialNoRangeSqlServer = _periodo.DataInicial >= dataMinima && _periodo.DataInicial <= dataMaxima;
-if (validaDataInicial && toctrlDataInicialComValorSQLServer && !dataInicialNoRangeSqlServer)
+if (validaDataInicial && informouDataInicial && !dataInicialNoRangeSqlServer)
 erros.AppendLine("Data inicial inválida!");
 
-var toctrlDataFinalComValorSQLServer = _periodo.DataFinal > DateTime.MinValue;
+var informouDataFinal = _periodo.DataFinal > DateTime.MinValue;
 var validaDataFinal = _periodo.ConsiderarDataFinal;
-if (validaDataFinal && !toctrlDataFinalComValorSQLServer)
+if (validaDataFinal && !informouDataFinal)
 erros.AppendLine("Data final não informada!");
 var dataFinalNoRangeSqlServer = _periodo.DataFinal >= dataMinima && _periodo.DataFinal <= dataMaxima;
-if (validaDataFinal && toctrlDataFinalComValorSQLServer && !dataFinalNoRangeSqlServer)
+if (validaDataFinal && informouDataFinal && !dataFinalNoRangeSqlServer)
 erros.AppendLine("Data final inválida!");
 
 // Ordering is compared only when both dates are present and in range, so one bad date yields one
 // message, not two.
-if (validaDataInicial && validaDataFinal && toctrlDataInicialComValorSQLServer && dataInicialNoRangeSqlServer && toctrlDataFinalComValorSQLServer && dataFinalNoRangeSqlServer && _periodo.DataInicial > _periodo.DataFinal)
+if (validaDataInicial && validaDataFinal && informouDataInicial && dataInicialNoRangeSqlServer && informouDataFinal && dataFinalNoRangeSqlServer && _periodo.DataInicial > _periodo.DataFinal)
 erros.AppendLine("Data inicial maior que data final!");
 
 // Checked regardless of the flags. A zero or negative maximum disables it; with the two-argument
 // constructor the field stays 0.
-if (_periodoMaximo > 0 && toctrlDataInicialComValorSQLServer && toctrlDataFinalComValorSQLServer)
+if (_periodoMaximo > 0 && informouDataInicial && informouDataFinal)
 {
 // Whole days only: 01/01 to 31/01 gives 30, so a maximum of 30 accepts it.
-var periodo = _periodo.DataFinal.Subtract(_periodo.DataInicial).Days;
-if (periodo > _periodoMaximo)
+var numeroDeDias = _periodo.DataFinal.Subtract(_periodo.DataInicial).Days;
+if (numeroDeDias > _periodoMaximo)
 erros.AppendLine(String.Format("Período máximo ({0} dias) excedido!", _periodoMaximo));
 }
 

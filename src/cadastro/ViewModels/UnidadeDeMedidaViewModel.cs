@@ -171,23 +171,23 @@ namespace IxsaVan.cadastro.ViewModels
 
 		private void valida()
 		{
-			var stb = new System.Text.StringBuilder();
+			var erros = new System.Text.StringBuilder();
 			if (string.IsNullOrEmpty(unidade.Abreviatura))
 			{
-				stb.AppendLine("Abreviatura não informada!");
+				erros.AppendLine("Abreviatura não informada!");
 			}
 			if (string.IsNullOrEmpty(unidade.AbreviaturaNF))
 			{
-				stb.AppendLine("Abreviatura para NF não informada!");
+				erros.AppendLine("Abreviatura para NF não informada!");
 			}
 			// A multiple is required only when the unit is based on another unit.
 			if (unidade.IdUnidadeBasica != null && Multiplo <= 0)
 			{
-				stb.AppendLine("Conteúdo não informado");
+				erros.AppendLine("Conteúdo não informado");
 			}
-			if (stb.Length > 0)
+			if (erros.Length > 0)
 			{
-				throw new Exception(stb.ToString());
+				throw new Exception(erros.ToString());
 			}
 		}
 	}

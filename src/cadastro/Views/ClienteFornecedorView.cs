@@ -203,12 +203,12 @@ namespace IxsaVan.cadastro.Views {
       // Moves the caret to the end first, so that after Text is replaced below the user keeps
       // typing at the end of the number.
       campoDoForm.Select(campoDoForm.Text.Length, 0);
-      string textoFormatado = Regex.Replace(campoDoForm.Text, "[^\\d]", "");
+      string digitos = Regex.Replace(campoDoForm.Text, "[^\\d]", "");
       // Non-digits are stripped and anything past eleven digits is dropped, so pasted or
       // over-typed input never reaches the decimal conversion longer than eleven digits.
-      if (textoFormatado.Length > 10)
-        textoFormatado = textoFormatado.Substring(0, 11);
-      switch (textoFormatado.Length) {
+      if (digitos.Length > 10)
+        digitos = digitos.Substring(0, 11);
+      switch (digitos.Length) {
         // An empty field is set to an empty-mask placeholder. This also runs when the user clears
         // the field, so the bound property receives this placeholder text rather than an empty
         // string.
@@ -218,16 +218,16 @@ namespace IxsaVan.cadastro.Views {
         // Ten digits take the landline layout, e.g. "1133334444" becomes "(11) 3333-4444"; eleven
         // digits take the mobile layout, e.g. "11933334444" becomes "(11) 93333-4444".
         case 10:
-          campoDoForm.Text = Convert.ToDecimal(textoFormatado).ToString(@"(##) ####-####");
+          campoDoForm.Text = Convert.ToDecimal(digitos).ToString(@"(##) ####-####");
           break;
         case 11:
-          campoDoForm.Text = Convert.ToDecimal(textoFormatado).ToString(@"(##) #####-####");
+          campoDoForm.Text = Convert.ToDecimal(digitos).ToString(@"(##) #####-####");
           break;
         // From one to nine digits the landline pattern is applied to an incomplete number. Because
         // '#' digits are filled from the right and leading zeros are dropped, "1234" is shown as
         // "() -1234".
         default:
-          campoDoForm.Text = Convert.ToDecimal(textoFormatado).ToString(@"(##) ####-####");
+          campoDoForm.Text = Convert.ToDecimal(digitos).ToString(@"(##) ####-####");
           break;
       }
     }
