@@ -747,8 +747,7 @@ namespace IxsaVan.components
         {
             if (e.PropertyName == "Valor")
             {
-                var service = new LancamentoContabilFacilities();
-                service.RecalculaPartidas(lancamento);
+                new LancamentoContabilFacilities().RecalculaPartidas(lancamento);
                 Partidas.ResetBindings();
                 notify("TotalDebitos");
                 notify("TotalCreditos");
@@ -763,15 +762,15 @@ namespace IxsaVan.components
         {
             private static readonly ExtratorDeCodigos extratorDeCodigos = new ExtratorDeCodigos();
 
-            private readonly PartidasContabeisControl viewModel;
+            private readonly PartidasContabeisControl controle;
             private ContaContabilDTO contaContabil;
             private CentroDeCustoDTO centroDeCusto;
             private UnidadeDeNegocioDTO unidadeDeNegocio;
             private ContratoDeServicosProxy contratoDeServicos;
 
-            public PartidaVM(LancamentoContabilDTO.Partida partida, PartidasContabeisControl viewModel)
+            public PartidaVM(LancamentoContabilDTO.Partida partida, PartidasContabeisControl controle)
             {
-                this.viewModel = viewModel;
+                this.controle = controle;
                 Partida = partida;
             }
 
@@ -838,7 +837,7 @@ namespace IxsaVan.components
                     Partida.NomeDaContaContabil = ContaContabil == null ? null : string.Format("{0} - {1}", ContaContabil.CodigoReduzido, ContaContabil.Nome);
                     Partida.ExigeCentroDeCustos = ContaContabil != null && ContaContabil.ExigeCentroDeCustos;
                     Partida.ExigeUnidadeDeNegocios = ContaContabil != null && ContaContabil.ExigeUnidadeDeNegocios;
-                    viewModel.notify("IsContemDespesasAReembolsar");
+                    controle.notify("IsContemDespesasAReembolsar");
                 }
             }
 
@@ -958,8 +957,8 @@ namespace IxsaVan.components
                         Partida.ValorCredito = null;
                         notify("ValorCredito");
                     }
-                    this.viewModel.notify("TotalDebitos");
-                    this.viewModel.notify("TotalCreditos");
+                    this.controle.notify("TotalDebitos");
+                    this.controle.notify("TotalCreditos");
                 }
             }
 
@@ -980,8 +979,8 @@ namespace IxsaVan.components
                         Partida.ValorDebito = null;
                         notify("ValorDebito");
                     }
-                    this.viewModel.notify("TotalDebitos");
-                    this.viewModel.notify("TotalCreditos");
+                    this.controle.notify("TotalDebitos");
+                    this.controle.notify("TotalCreditos");
                 }
             }
         }

@@ -99,7 +99,7 @@ namespace IxsaVan.controleAgricola
                 Ficha.IdLocalDeArmazenagem = value;
                 // Only warehouses in the permitted list can be set. Any other id makes First
                 // throw.
-                Ficha.NomeDoLocalDeArmazenagem = Cache.LocalDeArmazenagemCache.LocaisPermitidos.First(a => a.Id == Ficha.IdLocalDeArmazenagem).Nome;
+                Ficha.NomeDoLocalDeArmazenagem = Cache.LocalDeArmazenagemCache.LocaisPermitidos.First(local => local.Id == Ficha.IdLocalDeArmazenagem).Nome;
                 this.NotifyPropertyChanged("IdLocalDeArmazenagem");
             }
         }
@@ -174,7 +174,7 @@ namespace IxsaVan.controleAgricola
                 .Where(ano => ano.Ativo || ano.Id == this.Ficha.IdAnoAgricola)
                 .OrderBy(ano => ano.AnoFormatado).ToList();
 
-            this.cbFazenda.DataSource = (CacheLocal.Fazendas.Where(fazendas => fazendas.Ativa == 1 || fazendas.Id == this.Ficha.IdFazenda )).OrderBy(fazenda => fazenda.Nome).ToList();
+            this.cbFazenda.DataSource = (CacheLocal.Fazendas.Where(fazenda => fazenda.Ativa == 1 || fazenda.Id == this.Ficha.IdFazenda )).OrderBy(fazenda => fazenda.Nome).ToList();
 
             this.cbLocalDeArmazenagem.DataSource = 
                 Cache.LocalDeArmazenagemCache.LocaisPermitidos
@@ -549,8 +549,7 @@ namespace IxsaVan.controleAgricola
                 }
                 catch (Exception ex)
                 {
-                    string txt = string.Format("Aplicação {0} inválida:", i + 1);
-                    erros.AppendLine(txt);
+                    erros.AppendLine(string.Format("Aplicação {0} inválida:", i + 1));
                     erros.AppendLine(ex.Message);
                 }
             }
@@ -642,44 +641,44 @@ namespace IxsaVan.controleAgricola
                 if (column.DataPropertyName == nameof(vm.IdLavoura))
                 {
                     this.showWaitCursor();
-                    var lav = DataLinkProxy.DataLink.ConsultaLavouraProxy(vm.IdLavoura);
+                    var lavoura = DataLinkProxy.DataLink.ConsultaLavouraProxy(vm.IdLavoura);
                     this.showDefaultCursor();
 
                     // A field id that is not registered comes back with id zero. Its empty data is
                     // then copied into the row, which clears it.
-                    if (lav.Id == 0)
+                    if (lavoura.Id == 0)
                     {
                         this.showMessage("Lavoura não cadastrada!");
                     }
-                    else if (lav.IdAnoAgricola != this.Ficha.IdAnoAgricola)
+                    else if (lavoura.IdAnoAgricola != this.Ficha.IdAnoAgricola)
                     {
                         this.showMessage("Lavoura pertence a outro ano!");
                         // Replacing the field with an empty one clears the row's field data below,
                         // instead of keeping a field from another year or farm.
-                        lav = new LavouraProxy();
+                        lavoura = new LavouraProxy();
                     }
-                    else if (lav.IdFazenda != this.Ficha.IdFazenda)
+                    else if (lavoura.IdFazenda != this.Ficha.IdFazenda)
                     {
                         this.showMessage("Lavoura pertence a outra fazenda!");
-                        lav = new LavouraProxy();
+                        lavoura = new LavouraProxy();
                     }
 
                     // Quantity is recalculated only when the field's area changes, keeping the
                     // dose fixed. When the field is rejected, the row is reset to an empty field
                     // with zero area, so the quantity drops to zero too.
-                    if (lav.Area != vm.Area)
+                    if (lavoura.Area != vm.Area)
                     {
-                        vm.QuantidadeTotal = Math.Round(vm.Dose * lav.Area, 2);
+                        vm.QuantidadeTotal = Math.Round(vm.Dose * lavoura.Area, 2);
                     }
 
-                    vm.Area = lav.Area;
+                    vm.Area = lavoura.Area;
 
-                    vm.Aplicacao.CodigoDoTalhao = lav.CodigoDoTalhao;
-                    vm.Aplicacao.DescricaoDaLavoura = lav.CodigoDoTalhao + " " + lav.NomeDaCultura + " " + lav.NomeDaVariedade;
-                    vm.Aplicacao.IdCentroDeCusto = lav.IdCentroDeCusto;
-                    vm.Aplicacao.IdUnidadeDeNegocio = lav.IdUnidadeDeNegocio;
-                    vm.Aplicacao.IdEmpresa = lav.IdEmpresa;
-                    vm.Aplicacao.IdLavoura = lav.Id;
+                    vm.Aplicacao.CodigoDoTalhao = lavoura.CodigoDoTalhao;
+                    vm.Aplicacao.DescricaoDaLavoura = lavoura.CodigoDoTalhao + " " + lavoura.NomeDaCultura + " " + lavoura.NomeDaVariedade;
+                    vm.Aplicacao.IdCentroDeCusto = lavoura.IdCentroDeCusto;
+                    vm.Aplicacao.IdUnidadeDeNegocio = lavoura.IdUnidadeDeNegocio;
+                    vm.Aplicacao.IdEmpresa = lavoura.IdEmpresa;
+                    vm.Aplicacao.IdLavoura = lavoura.Id;
                     this.Aplicacoes.ResetBindings();
                 }
                 else if (column.DataPropertyName == nameof(vm.IdItemDeEstoque))
