@@ -27,7 +27,7 @@ namespace IxsaVan.Views
 			// lose focus before the view model reads the name.
 			if (e.Key == Key.Return)
 			{
-				btExportar.Focus();
+				btAnexar.Focus();
 				btAnexar_Click(sender, e);
 			}
 		}

@@ -51,12 +51,11 @@ namespace IxsaVan.Views
 		private void dpDataDeValidade_OnSelectedDateChanged(object sender, SelectionChangedEventArgs e)
 		{
 			var dp = sender as DatePicker;
-			var tb = tbDataDeValidade;
 			// Clearing dp.Text below raises this event again with a null date; returning here
 			// stops that second pass.
 			if (dp.SelectedDate == null) return;
-			tb.Text = dp.SelectedDate.Value.ToString("dd/MM/yyyy");
-			var bindingExpr = tb.GetBindingExpression(TextBox.TextProperty);
+			tbDataDeValidade.Text = dp.SelectedDate.Value.ToString("dd/MM/yyyy");
+			var bindingExpr = tbDataDeValidade.GetBindingExpression(TextBox.TextProperty);
 			// Pushes the new text to the view model now instead of waiting for a key press.
 			bindingExpr.UpdateSource();
 			dp.Text = "";

@@ -61,10 +61,10 @@ namespace IxsaVan.facilities
         /// </summary>
         public decimal LePeso(BalancaDTO balanca)
         {
-            var tcpclnt = new TcpClient();
-            tcpclnt.Connect(balanca.EnderecoIP, balanca.NumeroDaPorta.Value);
+            var clienteTcp = new TcpClient();
+            clienteTcp.Connect(balanca.EnderecoIP, balanca.NumeroDaPorta.Value);
 
-            System.Net.Sockets.NetworkStream stream = tcpclnt.GetStream();
+            System.Net.Sockets.NetworkStream stream = clienteTcp.GetStream();
 
             BinaryReader reader = new BinaryReader(stream);
 
@@ -85,7 +85,7 @@ namespace IxsaVan.facilities
 
             reader.Close();
             stream.Close();
-            tcpclnt.Close();
+            clienteTcp.Close();
             return peso;
         }
 
@@ -99,8 +99,8 @@ namespace IxsaVan.facilities
             string leituraDoPeso = string.Empty;
             try
             {
-                char[] enderOfLine = new char[] { '\r', '\n' };
-                for (char ch = reader.ReadChar(); !enderOfLine.Contains(ch); ch = reader.ReadChar())
+                char[] finsDeLinha = new char[] { '\r', '\n' };
+                for (char ch = reader.ReadChar(); !finsDeLinha.Contains(ch); ch = reader.ReadChar())
                 {
                     leituraDoPeso += ch;
                 }

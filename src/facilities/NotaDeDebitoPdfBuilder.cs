@@ -74,7 +74,7 @@ namespace IxsaVan.facilities
             else
             {
                 // as proporções original do arquivo em Samples\reference\logomarca.bmp
-                logomarca.ScaleAbsolute(int.Parse("87"), int.Parse("39"));
+                logomarca.ScaleAbsolute(87, 39);
                 logoCell.AddElement(new Chunk(logomarca, 0f, 0f));
             }
 
@@ -135,13 +135,13 @@ namespace IxsaVan.facilities
             table.DefaultCell.PaddingBottom = 6f;
 
             // Unlike the receipt, one field holds either CNPJ or CPF, and it is formatted as is.
-            var cnpjFormatado = nota.CnpjCpfDoCliente.FormataCnpjCpf();
+            var cnpjCpfFormatado = nota.CnpjCpfDoCliente.FormataCnpjCpf();
             // The CEP is masked here, so "01234567" becomes "01234-567".
             var cepFormatado = nota.EnderecoDoClienteCep.Format("#####-###");
 
             var cells = new System.Collections.Generic.List<string>();
             cells.Add("Destinatário: " + nota.NomeDoCliente);
-            cells.Add("CNPJ/CPF: " + cnpjFormatado);
+            cells.Add("CNPJ/CPF: " + cnpjCpfFormatado);
             cells.Add("Endereço: " + nota.EnderecoDoClienteLogradouro
                     + " " + nota.EnderecoDoClienteNumero
                     + " " + nota.EnderecoDoClienteComplemento

@@ -72,7 +72,7 @@ namespace IxsaVan.facilities
             else
             {
                 // as proporções original do arquivo em Samples\reference\logomarca.bmp
-                logomarca.ScaleAbsolute(int.Parse("87"), int.Parse("39"));
+                logomarca.ScaleAbsolute(87, 39);
                 // Zero offsets keep the scaled logo at the cell's top-left origin.
                 logoCell.AddElement(new Chunk(logomarca, 0f, 0f));
             }

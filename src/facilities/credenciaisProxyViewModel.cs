@@ -68,14 +68,14 @@ namespace IxsaVan.facilities
         {
             // Messages are gathered first so that one exception reports every missing field, one
             // per line.
-            var errors = new StringBuilder();
+            var erros = new StringBuilder();
             // IsNullOrEmpty counts a value made only of spaces as filled.
             if (string.IsNullOrEmpty(Nome))
-                errors.AppendLine("Nome não informado!");
+                erros.AppendLine("Nome não informado!");
             if (string.IsNullOrEmpty(Senha))
-                errors.AppendLine("Senha não informada!");
-            if (errors.Length > 0)
-                throw new Exception(errors.ToString());
+                erros.AppendLine("Senha não informada!");
+            if (erros.Length > 0)
+                throw new Exception(erros.ToString());
         }
     }
 }

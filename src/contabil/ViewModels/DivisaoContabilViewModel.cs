@@ -302,27 +302,27 @@ namespace IxsaVan.contabil.ViewModels
                     // No id gives an empty string. An id not found in the cache gives null.
                     // DescricaoDoObjeto treats both as absent.
                     if (!IdCentroDeCustos.HasValue) return string.Empty;
-                    var cc = CacheLocal.CentrosDeCustos.FirstOrDefault(c => c.Id == IdCentroDeCustos.Value);
-                    return cc == null ? null : string.Format("{0} - {1}", cc.Id, cc.Nome);
+                    var centroDeCusto = CacheLocal.CentrosDeCustos.FirstOrDefault(c => c.Id == IdCentroDeCustos.Value);
+                    return centroDeCusto == null ? null : string.Format("{0} - {1}", centroDeCusto.Id, centroDeCusto.Nome);
                 }
             }
             public string DescricaoDaUnidadeDeNegocio
             {
                 get
                 {
-                    var un = Cache.UnidadeDeNegocioCache.Consulta(IdUnidadeDeNegocio);
-                    return un == null ? null : string.Format("{0} - {1}", un.Id, un.Nome);
+                    var unidade = Cache.UnidadeDeNegocioCache.Consulta(IdUnidadeDeNegocio);
+                    return unidade == null ? null : string.Format("{0} - {1}", unidade.Id, unidade.Nome);
                 }
             }
             public string DescricaoDoImovelRural
             {
                 get
                 {
-                    var iRural = !Item.IdImovelRural.HasValue ?
+                    var imovelRural = !Item.IdImovelRural.HasValue ?
                         null :
                         Facilities.Caches.CacheLocal.ImoveisRurais.Itens
                                     .FirstOrDefault(c => c.Id == Item.IdImovelRural.Value);
-                    return iRural == null ? null : string.Format("{0} - {1}", iRural.Id, iRural.Nome);
+                    return imovelRural == null ? null : string.Format("{0} - {1}", imovelRural.Id, imovelRural.Nome);
                 }
             }
             public string DescricaoDoClienteFornecedor

@@ -405,9 +405,9 @@ namespace IxsaVan.contabil.ViewModels
                 
                 // The property list is fetched from the service on each call, filtered to the
                 // given company and to properties enabled for postings.
-                var itensDTO = WebserviceClients.Services.Imobilizado.ListaImoveisHabilitadosParaLancamentos(Login.SessionId, idEmpresa);
-                var selectableList = new ExtendedSelectableListFactory().Create(itensDTO.Itens, null);
-                var novoImovelRural = view.SelecionaItem("Selecione o imóvel", selectableList);
+                var imoveisRurais = WebserviceClients.Services.Imobilizado.ListaImoveisHabilitadosParaLancamentos(Login.SessionId, idEmpresa);
+                var imoveisRuraisSelecionaveis = new ExtendedSelectableListFactory().Create(imoveisRurais.Itens, null);
+                var novoImovelRural = view.SelecionaItem("Selecione o imóvel", imoveisRuraisSelecionaveis);
 
                 // A cancelled selection leaves the current property linked.
                 if (novoImovelRural == null)

@@ -728,10 +728,10 @@ namespace IxsaVan.contabil.ViewModels
 
                 view.showWaitCursor();
                 ValidadorDeIndices.Valida(indices, canBeEmpty: true);
-                var detailVM = Itens[indices.First()].Item;
+                var detalhe = Itens[indices.First()].Item;
                 // The search runs over all rows of the ledger, not only the rows the grid
                 // currently shows.
-                var numeroDeLancamentosConciliados = verificador.VerificaSoma(razao.Detalhes, detailVM);
+                var numeroDeLancamentosConciliados = verificador.VerificaSoma(razao.Detalhes, detalhe);
                 Itens.ResetBindings();
                 view.showInfo($"Número de lançamentos conciliados: {numeroDeLancamentosConciliados}");
             }

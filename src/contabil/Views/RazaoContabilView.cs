@@ -305,16 +305,16 @@ namespace IxsaVan.contabil.Views
 
         void miMarcarComoConciliados_Click(object sender, EventArgs e)
         {
-            var idx = grid.FirstDisplayedScrollingRowIndex;
+            var indiceDaLinha = grid.FirstDisplayedScrollingRowIndex;
             viewModel.MarcaComoConciliados(DataGridFacilities.SelectedIndexes(grid));
-            restauraPrimeiraLinhaVisivel(idx);
+            restauraPrimeiraLinhaVisivel(indiceDaLinha);
         }
 
         void miMarcarComoNaoConciliados_Click(object sender, EventArgs e)
         {
-            var idx = grid.FirstDisplayedScrollingRowIndex;
+            var indiceDaLinha = grid.FirstDisplayedScrollingRowIndex;
             viewModel.MarcaComoNaoConciliados(DataGridFacilities.SelectedIndexes(grid));
-            restauraPrimeiraLinhaVisivel(idx);
+            restauraPrimeiraLinhaVisivel(indiceDaLinha);
         }
 
         #endregion
