@@ -30,18 +30,18 @@ namespace IxsaVan.faturamento
         private readonly BindingList<SolicitacaoDeEnvioDeFaturaDeServicosPorEmailDTO> solicitacoes = new BindingList<SolicitacaoDeEnvioDeFaturaDeServicosPorEmailDTO>();
         private BindingList<FaturaDTO> faturas;
         private ContaCorrenteDTO[] contasCorrentes;
-        private int act;
+        private int idContaCorrente;
 
         public int IdContaCorrente
         {
-            get => act;
+            get => idContaCorrente;
             set
             {
                 // Assigning the same value does not raise a change notification, which keeps the
                 // combo binding from looping.
-                if (act.Equals(value))
+                if (idContaCorrente.Equals(value))
                     return;
-                act = value;
+                idContaCorrente = value;
                 NotifyPropertyChanged("IdContaCorrente");
             }
         }
@@ -63,13 +63,13 @@ namespace IxsaVan.faturamento
 
         private void valida()
         {
-            var e = new StringBuilder();
+            var erros = new StringBuilder();
 
             foreach (var solicitacao in solicitacoes)
             {
                 if (!ValidadorDeEmail.Valida(solicitacao.Destinatarios))
                 {
-                    e.AppendLine($"O destinatário da fatura {solicitacao.IdFatura} é inválido!");
+                    erros.AppendLine($"O destinatário da fatura {solicitacao.IdFatura} é inválido!");
                 }
             }
 
@@ -79,26 +79,26 @@ namespace IxsaVan.faturamento
 
             if (solicitacoesComBoleto.Any() && IdContaCorrente == 0)
             {
-                e.AppendLine("Conta corrente não informada!");
+                erros.AppendLine("Conta corrente não informada!");
             }
 
             // When the chosen account has registered collection, slips must be issued from the
             // collection screen instead of here.
             if (solicitacoesComBoleto.Any() && IdContaCorrente > 0)
             {
-                var cc = contasCorrentes.Where(c => c.Id == IdContaCorrente).FirstOrDefault();
+                var contaCorrente = contasCorrentes.Where(c => c.Id == IdContaCorrente).FirstOrDefault();
 
-                if (cc != null && cc.CobrancaRegistrada)
+                if (contaCorrente != null && contaCorrente.CobrancaRegistrada)
                 {
-                    e.AppendLine("A conta corrente escolhida possui contrato de cobrança registrada. Utilize a tela de ocorrências de cobrança para emissão dos boletos!");
+                    erros.AppendLine("A conta corrente escolhida possui contrato de cobrança registrada. Utilize a tela de ocorrências de cobrança para emissão dos boletos!");
                 }
             }
 
             // All problems are collected first, so the user sees every invalid recipient and
             // account issue in one message.
-            if (e.Length > 0)
+            if (erros.Length > 0)
             {
-                throw new Exception(e.ToString());
+                throw new Exception(erros.ToString());
             }
         }
 
@@ -347,9 +347,9 @@ namespace IxsaVan.faturamento
                     }
                 }
             }
-            catch (Exception ase)
+            catch (Exception ex)
             {
-                return ase.Message;
+                return ex.Message;
             }
 
             return string.Empty;
@@ -387,9 +387,9 @@ namespace IxsaVan.faturamento
                     }
                 }
             }
-            catch (Exception ase)
+            catch (Exception ex)
             {
-                return ase.Message;
+                return ex.Message;
             }
 
             return string.Empty;
@@ -435,9 +435,9 @@ namespace IxsaVan.faturamento
                         .GeraBoletoEmPdf(empresa, conta, boleto, percJurosMoratorio, percMulta, emiteBoletoPeloBanco, nomePasta, nomeArquivo);
                 }
             }
-            catch (Exception ase)
+            catch (Exception ex)
             {
-                return ase.Message;
+                return ex.Message;
             }
 
             return string.Empty;
@@ -539,12 +539,12 @@ namespace IxsaVan.faturamento
                 // the client's address.
                 if (solicitacao.AtualizarCadastroDoCliente)
                 {
-                    var c = Cache.ClienteFornecedorCache.Consulta(solicitacao.IdCliente);
-                    if (c != null)
+                    var cliente = Cache.ClienteFornecedorCache.Consulta(solicitacao.IdCliente);
+                    if (cliente != null)
                     {
                         // The address is truncated to 255 characters before being stored on the
                         // cached client.
-                        c.Email = solicitacao.Destinatarios.LimitLength(255);
+                        cliente.Email = solicitacao.Destinatarios.LimitLength(255);
                     }
                 }
             }
@@ -552,9 +552,7 @@ namespace IxsaVan.faturamento
 
         private void registraEnvioNoLog()
         {
-            var solicitacoes = this.solicitacoes.Select(s => s).ToArray();
-
-            Vendas.RegistraEnvioDeFaturasPorEmail(Login.SessionId, solicitacoes, idEmpresa);
+            Vendas.RegistraEnvioDeFaturasPorEmail(Login.SessionId, this.solicitacoes.ToArray(), idEmpresa);
         }
 
         private void FEnviaNFePorEmail_Load(object sender, EventArgs e)

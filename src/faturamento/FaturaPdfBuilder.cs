@@ -113,14 +113,14 @@ namespace IxsaVan.faturamento
 			table.DefaultCell.VerticalAlignment = VERTICAL_ALIGN_CENTER;
 			currentFont = ARIAL_8_NORMAL;
 
-			foreach (var fatura in faturaDTO.Itens)
+			foreach (var item in faturaDTO.Itens)
 			{
 				table.DefaultCell.HorizontalAlignment = HORIZONTAL_ALIGN_LEFT;
-				AddCell(fatura.Especificacao ?? "");
+				AddCell(item.Especificacao ?? "");
 
 				table.DefaultCell.HorizontalAlignment = HORIZONTAL_ALIGN_RIGHT;
 				currentDataFormat = NUMERIC_2_DIGITS_CELL_FORMAT;
-				AddCell(fatura.ValorLiquido.Formatted("#,##0.00"));
+				AddCell(item.ValorLiquido.Formatted("#,##0.00"));
 			}
 
 			// Total
@@ -175,18 +175,18 @@ namespace IxsaVan.faturamento
 			table.DefaultCell.VerticalAlignment = VERTICAL_ALIGN_CENTER;
 			currentFont = ARIAL_8_NORMAL;
 
-			foreach (var fatura in faturaDTO.Duplicatas)
+			foreach (var duplicata in faturaDTO.Duplicatas)
 			{
 				table.DefaultCell.HorizontalAlignment = HORIZONTAL_ALIGN_CENTER;
-				AddCell(fatura.IdContaAReceber.ToString());
-				AddCell(fatura.NumeroParcela ?? "");
-				AddCell(fatura.DataVencimento.ToString("dd/MM/yyyy"));
+				AddCell(duplicata.IdContaAReceber.ToString());
+				AddCell(duplicata.NumeroParcela ?? "");
+				AddCell(duplicata.DataVencimento.ToString("dd/MM/yyyy"));
 
 				table.DefaultCell.HorizontalAlignment = HORIZONTAL_ALIGN_RIGHT;
 				currentDataFormat = NUMERIC_2_DIGITS_CELL_FORMAT;
-				AddCell(fatura.Valor.Formatted("#,##0.00"));
+				AddCell(duplicata.Valor.Formatted("#,##0.00"));
 				// ValorRecebido is formatted with ToString rather than Formatted, unlike Valor.
-				AddCell(fatura.ValorRecebido.ToString("#,##0.00"));
+				AddCell(duplicata.ValorRecebido.ToString("#,##0.00"));
 			}
 
 			// Total

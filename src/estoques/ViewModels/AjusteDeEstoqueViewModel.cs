@@ -497,50 +497,50 @@ namespace IxsaVan.estoques.ViewModels
         /// </summary>
         private void valida()
         {
-            var e = new StringBuilder();
+            var erros = new StringBuilder();
 
             if (ajuste.Local.Id == 0)
-                e.AppendLine("Local de armazenagem inválido!");
+                erros.AppendLine("Local de armazenagem inválido!");
 
             if (ajuste.Item.Id == 0)
-                e.AppendLine("Item inválido!");
+                erros.AppendLine("Item inválido!");
 
             if (ajuste.Item.ControlarEstoquePorLote && ajuste.Lote is null)
-                e.AppendLine("Lote não informado!");
+                erros.AppendLine("Lote não informado!");
 
             if (ajuste.DataReferencia == DateTime.MinValue)
-                e.AppendLine("Data inválida!");
+                erros.AppendLine("Data inválida!");
 
             // Dates after today are rejected, while today itself is allowed.
             if (ajuste.DataReferencia > DateTime.Today)
-                e.AppendLine("A data está no futuro!");
+                erros.AppendLine("A data está no futuro!");
 
             if (string.IsNullOrWhiteSpace(ajuste.Natureza))
-                e.AppendLine("Natureza não informada!");
+                erros.AppendLine("Natureza não informada!");
 
             if (string.IsNullOrWhiteSpace(ajuste.Historico))
-                e.AppendLine("Histórico não informado!");
+                erros.AppendLine("Histórico não informado!");
 
             // Only the case where both are zero is rejected. A zero quantity with a non-zero value
             // is accepted.
             if (ajuste.Quantidade == decimal.Zero && ajuste.Valor == decimal.Zero)
-                e.AppendLine("Quantidade e valor zerados!");
+                erros.AppendLine("Quantidade e valor zerados!");
 
             if (ajuste.Quantidade < decimal.Zero)
-                e.AppendLine("Quantidade negativa!");
+                erros.AppendLine("Quantidade negativa!");
 
             if (ajuste.Valor < decimal.Zero)
-                e.AppendLine("Valor negativo!");
+                erros.AppendLine("Valor negativo!");
 
             if (ajuste.CustoMedio < decimal.Zero)
-                e.AppendLine("Custo médio negativo!");
+                erros.AppendLine("Custo médio negativo!");
 
             if (ajuste.IdAnoAgricola == 0)
-                e.AppendLine("Ano não informado!");
+                erros.AppendLine("Ano não informado!");
 
 
-            if (e.Length > 0)
-                throw new Exception(e.ToString());
+            if (erros.Length > 0)
+                throw new Exception(erros.ToString());
         }
 
         private AprovacaoDTO geraSolicitacaoDeAjusteDeEstoque()

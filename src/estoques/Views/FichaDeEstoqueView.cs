@@ -500,10 +500,10 @@ namespace IxsaVan.estoques.Views
             {
                 // The keys are the labels printed in the PDF header. Their spacing is part of the
                 // output, and Dictionary.Add throws if two keys are equal.
-                Dictionary<string, string> paraAdicionar = new Dictionary<string, string>();
-                paraAdicionar.Add("Local: ", viewModel.NomeDoLocalDeArmazenagem);
-                paraAdicionar.Add("Item: ", viewModel.NomeDoItemDeEstoque);
-                paraAdicionar.Add("Período:   ", viewModel.DescricaoDoPeriodo);
+                Dictionary<string, string> filtros = new Dictionary<string, string>();
+                filtros.Add("Local: ", viewModel.NomeDoLocalDeArmazenagem);
+                filtros.Add("Item: ", viewModel.NomeDoItemDeEstoque);
+                filtros.Add("Período:   ", viewModel.DescricaoDoPeriodo);
 
                 FConfiguraImpressao dialog = new FConfiguraImpressao();
                 if(dialog.ShowDialog() !=DialogResult.OK)
@@ -514,11 +514,11 @@ namespace IxsaVan.estoques.Views
                 // not shown with a busy cursor.
                 showWaitCursor();
 
-                int papel = (int)dialog.cbPapel.SelectedIndex;
+                int papel = dialog.cbPapel.SelectedIndex;
                 // Landscape depends on the combo's displayed text matching "Paisagem" exactly.
                 bool paisagem = dialog.cbOrientacao.Text == "Paisagem";
 
-                PdfUtility.PdfViewer.View(FileWriter.Write(PdfUtility.PdfBuilder.Build(papel, grid, Text, paraAdicionar, Context.NomeDoAplicativo, paisagem)));
+                PdfUtility.PdfViewer.View(FileWriter.Write(PdfUtility.PdfBuilder.Build(papel, grid, Text, filtros, Context.NomeDoAplicativo, paisagem)));
             }
             catch (Exception ex)
             {

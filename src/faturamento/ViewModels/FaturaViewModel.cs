@@ -74,14 +74,14 @@ namespace IxsaVan.faturamento.ViewModels
             //
             foreach (var duplicata in this.Fatura.Duplicatas)
             {
-                var duplicp = new AlteracaoDeDuplicatasDTO.DuplicataDTO
+                var duplicataOriginal = new AlteracaoDeDuplicatasDTO.DuplicataDTO
                 {
                     DataVencimento = duplicata.DataVencimento,
                     Id = duplicata.IdContaAReceber,
                     NumeroParcela = duplicata.NumeroParcela,
                     Valor = duplicata.Valor
                 };
-                this.Fatura.AlteracaoDeDuplicatas.DuplicatasOriginais.Add(duplicp);
+                this.Fatura.AlteracaoDeDuplicatas.DuplicatasOriginais.Add(duplicataOriginal);
             }
         }
         #endregion
@@ -280,20 +280,20 @@ namespace IxsaVan.faturamento.ViewModels
                     return;
                 this.Fatura.IdFaturaPadrao = value;
                 //
-                var fpa = CacheLocal.FaturasPadrao.FirstOrDefault(f => f.Id == this.Fatura.IdFaturaPadrao);
-                this.Fatura.NomeDaFaturaPadrao = fpa == null ? string.Empty : fpa.Nome;
+                var faturaPadrao = CacheLocal.FaturasPadrao.FirstOrDefault(f => f.Id == this.Fatura.IdFaturaPadrao);
+                this.Fatura.NomeDaFaturaPadrao = faturaPadrao == null ? string.Empty : faturaPadrao.Nome;
                 this.notify(nameof(this.NomeDaFaturaPadrao));
                 //
                 this.Fatura.Descontos.Clear();
                 this.view.showWaitCursor();
-                if (fpa != null)
+                if (faturaPadrao != null)
                 {
                     // The cached entry only confirms the id exists; the full record with its
                     // discounts is fetched from the service.
-                    fpa = Services.Vendas.ConsultaFaturaPadrao(Login.SessionId, this.Fatura.IdFaturaPadrao.Value);
+                    faturaPadrao = Services.Vendas.ConsultaFaturaPadrao(Login.SessionId, this.Fatura.IdFaturaPadrao.Value);
                     this.view.showDefaultCursor();
                     //
-                    foreach (var desconto in fpa.Descontos)
+                    foreach (var desconto in faturaPadrao.Descontos)
                     {
                         var descontoFat = new FaturaDTO.Desconto();
                         // Each discount is added to the invoice before its fields are filled in.
@@ -720,9 +720,9 @@ namespace IxsaVan.faturamento.ViewModels
                 this.view.showWaitCursor();
 
                 var imoveis = Services.Imobilizado.ListaImoveisHabilitadosParaLancamentos(Login.SessionId, this.Fatura.IdEmpresa);
-                var slist = new ExtendedSelectableListFactory().Create(imoveis.Itens, null);
+                var selecionaveis = new ExtendedSelectableListFactory().Create(imoveis.Itens, null);
 
-                var item = this.view.SelecionaItem("Selecione o imóvel", slist);
+                var item = this.view.SelecionaItem("Selecione o imóvel", selecionaveis);
                 if (item == null)
                     return;
 
@@ -984,14 +984,14 @@ namespace IxsaVan.faturamento.ViewModels
 
             foreach (var duplicata in this.Fatura.Duplicatas)
             {
-                var duplicp = this.Fatura.AlteracaoDeDuplicatas.DuplicatasOriginais.FirstOrDefault(d => d.Id == duplicata.IdContaAReceber);
-                if (duplicp == null)
+                var duplicataOriginal = this.Fatura.AlteracaoDeDuplicatas.DuplicatasOriginais.FirstOrDefault(d => d.Id == duplicata.IdContaAReceber);
+                if (duplicataOriginal == null)
                     return true;
 
-                if (duplicata.DataVencimento != duplicp.DataVencimento)
+                if (duplicata.DataVencimento != duplicataOriginal.DataVencimento)
                     return true;
 
-                if (duplicata.Valor != duplicp.Valor)
+                if (duplicata.Valor != duplicataOriginal.Valor)
                     return true;
             }
 
@@ -1041,14 +1041,14 @@ namespace IxsaVan.faturamento.ViewModels
             this.Fatura.AlteracaoDeDuplicatas.DuplicatasPropostas.Clear();
             foreach (var duplicata in this.Fatura.Duplicatas)
             {
-                var duplicp = new AlteracaoDeDuplicatasDTO.DuplicataDTO
+                var duplicataProposta = new AlteracaoDeDuplicatasDTO.DuplicataDTO
                 {
                     DataVencimento = duplicata.DataVencimento,
                     Id = duplicata.IdContaAReceber,
                     NumeroParcela = duplicata.NumeroParcela,
                     Valor = duplicata.Valor
                 };
-                this.Fatura.AlteracaoDeDuplicatas.DuplicatasPropostas.Add(duplicp);
+                this.Fatura.AlteracaoDeDuplicatas.DuplicatasPropostas.Add(duplicataProposta);
             }
 
             return true;

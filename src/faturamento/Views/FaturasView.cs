@@ -59,20 +59,20 @@ namespace IxsaVan.faturamento.Views
 		public void CarregaArvore() {
 			treeView.Nodes.Clear();
 
-			var p = treeView.Nodes.Add( "Faturas emitidas" );
+			var raiz = treeView.Nodes.Add( "Faturas emitidas" );
 
 			foreach( var itAno in viewModel.ArvoreDeMeses.Anos ) {
-				var a = p.Nodes.Add( itAno.Value.Ano.ToString( "0000" ) );
-				a.Tag = itAno.Value.Ano;
+				var ano = raiz.Nodes.Add( itAno.Value.Ano.ToString( "0000" ) );
+				ano.Tag = itAno.Value.Ano;
 				foreach( var itMes in itAno.Value.Meses ) {
-					var m = a.Nodes.Add( Constants.VO.MesVO.Mes( itMes.Value ).Nome );
-					m.Tag = itMes.Value;
-					m.ImageIndex = 1;
-					m.SelectedImageIndex = 1;
+					var mes = ano.Nodes.Add( Constants.VO.MesVO.Mes( itMes.Value ).Nome );
+					mes.Tag = itMes.Value;
+					mes.ImageIndex = 1;
+					mes.SelectedImageIndex = 1;
 				}
 			}
 
-			p.Expand();
+			raiz.Expand();
 		}
 
 		public bool EditaFatura(FaturaDTO faturaDTO,bool isModoConsulta) {
@@ -109,11 +109,11 @@ namespace IxsaVan.faturamento.Views
 
 			f.ShowDialog();
 
-			List<ServicoAFaturarDTO> d = f.DialogResult == DialogResult.OK ? f.ServicosSelecionados : null;
+			List<ServicoAFaturarDTO> resultado = f.DialogResult == DialogResult.OK ? f.ServicosSelecionados : null;
 
 			f.Dispose();
 
-			return d;
+			return resultado;
 		}
 
 		public void SelecionaMes(DateTime dataDeEmissao) {
@@ -149,9 +149,9 @@ namespace IxsaVan.faturamento.Views
 		/// name; the first match wins, and a new node is appended when none matches.
 		/// </summary>
 		TreeNode buscaOuCriaNode(TreeNode parentNode, string texto) {
-			foreach( TreeNode f in parentNode.Nodes ) {
-				if ( f.Text == texto ) {
-					return f;
+			foreach( TreeNode node in parentNode.Nodes ) {
+				if ( node.Text == texto ) {
+					return node;
 				}
 			}
 
@@ -239,22 +239,22 @@ namespace IxsaVan.faturamento.Views
 			try {
 				showWaitCursor();
 
-				var n = treeView.SelectedNode;
+				var node = treeView.SelectedNode;
 
 				// Level 0 passes (0, 0) for every issued invoice, level 1 passes month 0 with the
 				// year from the Tag, and level 2 passes the month Tag with the parent year Tag. A
 				// missing or non-int Tag throws here and is shown by the catch.
-				switch ( n.Level ) {
+				switch ( node.Level ) {
 					case 0: {
 						viewModel.AtribuiMesEAno( 0 , 0 );
 						break;
 					}
 					case 1: {
-						viewModel.AtribuiMesEAno( 0 , (int)n.Tag );
+						viewModel.AtribuiMesEAno( 0 , (int)node.Tag );
 						break;
 					}
 					case 2: {
-						viewModel.AtribuiMesEAno( (int)n.Tag , (int)n.Parent.Tag );
+						viewModel.AtribuiMesEAno( (int)node.Tag , (int)node.Parent.Tag );
 						break;
 					}
 				}
@@ -288,12 +288,12 @@ namespace IxsaVan.faturamento.Views
 		void btExcluir_Click(object sender, EventArgs e) {
 			// The scroll position is captured before the delete and restored afterward, so the
 			// list stays near the removed row instead of jumping to the top.
-			int r = grid.FirstDisplayedScrollingRowIndex;
+			int scrollingRowIndex = grid.FirstDisplayedScrollingRowIndex;
 
 			viewModel.ExcluiFatura( DataGridFacilities.SelectedIndexes( grid ) );
 
-			if ( r >= 0 && grid.RowCount > 0 ) {
-				grid.FirstDisplayedScrollingRowIndex = Math.Min( r , grid.RowCount - 1 );
+			if ( scrollingRowIndex >= 0 && grid.RowCount > 0 ) {
+				grid.FirstDisplayedScrollingRowIndex = Math.Min( scrollingRowIndex , grid.RowCount - 1 );
 			}
 		}
 
