@@ -82,14 +82,14 @@ namespace IxsaVan.viewModel
         {
             RemoveErrors(nameof(Texto));
             // Whitespace-only text counts as not filled, so the optional rules are skipped for it.
-            var isParenteseenchido = !string.IsNullOrWhiteSpace(justificativa.Texto);
-            if (justificativa.IsTextoObrigatorio && !isParenteseenchido)
+            var isTextoPreenchido = !string.IsNullOrWhiteSpace(justificativa.Texto);
+            if (justificativa.IsTextoObrigatorio && !isTextoPreenchido)
             {
                 AddError(nameof(Texto), "Informação obrigatória");
                 RaiseErrorsChanged(nameof(Texto));
                 return;
             }
-            if (isParenteseenchido &&
+            if (isTextoPreenchido &&
                 justificativa.IsValidarAsciiReceitaFederal &&
                 !justificativa.Texto.IsAsciiReceitaFederal())
             {
@@ -97,13 +97,13 @@ namespace IxsaVan.viewModel
                 RaiseErrorsChanged(nameof(Texto));
                 return;
             }
-            if (isParenteseenchido && justificativa.ComprimentoMinimo != null && justificativa.Texto.Length < justificativa.ComprimentoMinimo)
+            if (isTextoPreenchido && justificativa.ComprimentoMinimo != null && justificativa.Texto.Length < justificativa.ComprimentoMinimo)
             {
                 AddError(nameof(Texto), $"Texto menor que {justificativa.ComprimentoMinimo} caracteres");
                 RaiseErrorsChanged(nameof(Texto));
                 return;
             }
-            if (isParenteseenchido && justificativa.ComprimentoMaximo != null && justificativa.Texto.Length > justificativa.ComprimentoMaximo)
+            if (isTextoPreenchido && justificativa.ComprimentoMaximo != null && justificativa.Texto.Length > justificativa.ComprimentoMaximo)
             {
                 AddError(nameof(Texto), $"Texto maior que {justificativa.ComprimentoMaximo} caracteres");
                 RaiseErrorsChanged(nameof(Texto));

@@ -68,7 +68,7 @@ namespace IxsaVan.viewModel
 
                 textoBusca1 = value;
                 notify(nameof(TextoBusca1));
-                buscaItens1();
+                buscaItensSelecionados();
             }
         }
         
@@ -301,7 +301,7 @@ namespace IxsaVan.viewModel
         /// <summary>
         /// Same as buscaItens, but on the chosen list with TextoBusca1.
         /// </summary>
-        private void buscaItens1()
+        private void buscaItensSelecionados()
         {
             try
             {

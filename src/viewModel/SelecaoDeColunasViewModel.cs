@@ -60,10 +60,10 @@ namespace IxsaVan.viewModel
 			try
 			{
 				// Ticks all unless all are ticked; an empty list gives false.
-				var b = ColunasVM.Count(p => p.IsChecked) < ColunasVM.Count;
+				var marcar = ColunasVM.Count(p => p.IsChecked) < ColunasVM.Count;
 				foreach (var coluna in ColunasVM)
 				{
-					coluna.IsChecked = b;
+					coluna.IsChecked = marcar;
 				}
 			}
 			catch

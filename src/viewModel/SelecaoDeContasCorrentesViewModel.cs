@@ -88,7 +88,7 @@ namespace IxsaVan.viewModel
         {
             get 
             {
-                var nomes = (from empresa in ContasCorrentesVM where empresa.IsChecked orderby empresa.NomeDaContaCorrente select empresa.NomeDaContaCorrente).ToList();
+                var nomes = (from contaCorrente in ContasCorrentesVM where contaCorrente.IsChecked orderby contaCorrente.NomeDaContaCorrente select contaCorrente.NomeDaContaCorrente).ToList();
                 // No selection shows "Qualquer", one shows its name, more show a count, e.g. "3 de
                 // 10".
                 return nomes.Any() == false ? "Qualquer" : (nomes.Count != 1 ? $"{nomes.Count} de {ContasCorrentesVM.Count}" : nomes.First());

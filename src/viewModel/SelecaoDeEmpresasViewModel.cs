@@ -112,10 +112,10 @@ namespace IxsaVan.viewModel
             try
             {
                 // Ticks all unless all are already ticked.
-                var b = EmpresasVM.Count(p => p.IsChecked) < EmpresasVM.Count;
+                var marcar = EmpresasVM.Count(p => p.IsChecked) < EmpresasVM.Count;
                 foreach (EmpresaVM e in EmpresasVM)
                 {
-                    e.IsChecked = b;
+                    e.IsChecked = marcar;
                 }
                 Notify(nameof(IdsSelecionados));
                 Notify(nameof(NomesSelecionados));

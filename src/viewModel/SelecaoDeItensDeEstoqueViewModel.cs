@@ -60,7 +60,7 @@ namespace IxsaVan.viewModel
                 if (string.Equals(textoBusca1, value, StringComparison.Ordinal)) return;
                 textoBusca1 = value;
                 Notify(nameof(TextoBusca1));
-                buscaItens1();
+                buscaItensSelecionados();
             }
         }
 
@@ -134,10 +134,10 @@ namespace IxsaVan.viewModel
                 ItensSelecionados.RaiseListChangedEvents = false;
                 // The same row object moves between lists, so its identity is kept and RemoveItem
                 // can find it.
-                foreach (ItemVM f in itensAMover)
+                foreach (ItemVM item in itensAMover)
                 {
-                    ItensSelecionados.AddItem(f);
-                    ItensParaSelecao.RemoveItem(f);
+                    ItensSelecionados.AddItem(item);
+                    ItensParaSelecao.RemoveItem(item);
                 }
                 ItensParaSelecao.RaiseListChangedEvents = true;
                 ItensSelecionados.RaiseListChangedEvents = true;
@@ -162,10 +162,10 @@ namespace IxsaVan.viewModel
                 ItensParaSelecao.RaiseListChangedEvents = false;
                 ItensSelecionados.RaiseListChangedEvents = false;
 
-                foreach (var iten in itensARemover)
+                foreach (var item in itensARemover)
                 {
-                    ItensParaSelecao.AddItem(iten);
-                    ItensSelecionados.RemoveItem(iten);
+                    ItensParaSelecao.AddItem(item);
+                    ItensSelecionados.RemoveItem(item);
                 }
 
                 ItensParaSelecao.RaiseListChangedEvents = true;
@@ -250,7 +250,7 @@ namespace IxsaVan.viewModel
             }
         }
 
-        private void buscaItens1()
+        private void buscaItensSelecionados()
         {
             try
             {

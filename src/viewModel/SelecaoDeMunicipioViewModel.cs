@@ -19,12 +19,12 @@ namespace IxsaVan.viewModel
 		{
 			get
 			{
-				return selectedMunicipios;
+				return municipiosSelecionados;
 			}
 			set
 			{
-				if (Equals(selectedMunicipios, value)) return;
-				selectedMunicipios = value;
+				if (Equals(municipiosSelecionados, value)) return;
+				municipiosSelecionados = value;
 				// Both are raised because MunicipioSelecionado is derived from this list.
 				Notify(nameof(MunicipioSelecionado));
 				Notify(nameof(MunicipiosSelecionados));
@@ -35,8 +35,7 @@ namespace IxsaVan.viewModel
 		{
 			get
 			{
-				var municipiosSelecionados = MunicipiosSelecionados;
-				return municipiosSelecionados?.FirstOrDefault();
+				return MunicipiosSelecionados?.FirstOrDefault();
 			}
 		}
 
@@ -44,7 +43,7 @@ namespace IxsaVan.viewModel
 
 		private readonly ViewServices view = new ViewServices();
 
-		private List<MunicipioVM> selectedMunicipios;
+		private List<MunicipioVM> municipiosSelecionados;
 
 		public SelecaoDeMunicipioViewModel()
 		{

@@ -94,11 +94,11 @@ namespace IxsaVan.viewModel
         {
             get
             {
-                List<string> idsSelecionados = OpcoesVM.Where(o => o.IsChecked).OrderBy(o => o.Opcao).Select(o => o.Opcao).ToList();
-                if (!idsSelecionados.Any()) return "Qualquer";
+                List<string> opcoesMarcadas = OpcoesVM.Where(o => o.IsChecked).OrderBy(o => o.Opcao).Select(o => o.Opcao).ToList();
+                if (!opcoesMarcadas.Any()) return "Qualquer";
                 // For example, 3 ticked out of 10 options gives "3 de 10".
-                if (idsSelecionados.Count != 1) return $"{idsSelecionados.Count} de {OpcoesVM.Count}";
-                return idsSelecionados.First();
+                if (opcoesMarcadas.Count != 1) return $"{opcoesMarcadas.Count} de {OpcoesVM.Count}";
+                return opcoesMarcadas.First();
             }
         }
 

@@ -54,7 +54,7 @@ namespace IxsaVan.viewModel
         {
             get
             {
-                return (from e in UnidadesVM where e.IsChecked select e.IdUnidade).ToList();
+                return (from u in UnidadesVM where u.IsChecked select u.IdUnidade).ToList();
             }
             set
             {
@@ -63,9 +63,9 @@ namespace IxsaVan.viewModel
                 if (Equals(IdsSelecionados, value))
                     return;
                 idsUnidadesSelecionadas = value;
-                foreach (UnidadeVM e in UnidadesVM)
+                foreach (UnidadeVM unidade in UnidadesVM)
                 {
-                    e.IsChecked = idsUnidadesSelecionadas != null && idsUnidadesSelecionadas.Contains(e.IdUnidade);
+                    unidade.IsChecked = idsUnidadesSelecionadas != null && idsUnidadesSelecionadas.Contains(unidade.IdUnidade);
                 }
                 Notify(nameof(IdsSelecionados));
             }
@@ -75,7 +75,7 @@ namespace IxsaVan.viewModel
         {
             get
             {
-                var nomes = (from e in UnidadesVM where e.IsChecked orderby e.Nome select e.Nome).ToList();
+                var nomes = (from u in UnidadesVM where u.IsChecked orderby u.Nome select u.Nome).ToList();
                 // Nothing ticked and everything ticked both read as "(QUALQUER)"; with three of 27
                 // ticked, the result is the first name alphabetically + 2.
                 if (!nomes.Any() || nomes.Count == Unidades.Count())
@@ -90,7 +90,7 @@ namespace IxsaVan.viewModel
         {
             get
             {
-                return (from e in UnidadesVM where e.IsChecked orderby e.Sigla select e.Sigla).ToList().FromList(" ");
+                return (from u in UnidadesVM where u.IsChecked orderby u.Sigla select u.Sigla).ToList().FromList(" ");
             }
             set
             {
@@ -98,11 +98,11 @@ namespace IxsaVan.viewModel
                     return;
                 siglasSelecionadas = value;
                 Notify(nameof(SiglasSelecionadas));
-                foreach (UnidadeVM e in UnidadesVM)
+                foreach (UnidadeVM unidade in UnidadesVM)
                 {
                     // Substring match, so an abbreviation is ticked whenever its letters appear
                     // anywhere in the string, not only as a whole word.
-                    e.IsChecked = siglasSelecionadas != null && siglasSelecionadas.Contains(e.Sigla);
+                    unidade.IsChecked = siglasSelecionadas != null && siglasSelecionadas.Contains(unidade.Sigla);
                 }
             }
         }
@@ -141,10 +141,10 @@ namespace IxsaVan.viewModel
 			{
 				// Ticks all unless every row is already ticked, in which case it unticks all; an
 				// empty list gives false.
-				var b = UnidadesVM.Count(p => p.IsChecked) < UnidadesVM.Count;
-				foreach (UnidadeVM e in UnidadesVM)
+				var marcar = UnidadesVM.Count(p => p.IsChecked) < UnidadesVM.Count;
+				foreach (UnidadeVM unidade in UnidadesVM)
 				{
-					e.IsChecked = b;
+					unidade.IsChecked = marcar;
 				}
 				Notify(nameof(IdsSelecionados));
 				Notify(nameof(NomesSelecionados));

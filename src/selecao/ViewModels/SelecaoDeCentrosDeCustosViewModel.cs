@@ -52,10 +52,10 @@ namespace IxsaVan.selecao.ViewModels
                 // preference, the default includes active and non-productive centres only.
                 if (filtro != null) return filtro;
 
-                var filtroSelecaoDeCentrosDeCustosDTO = Login.GetPreferencia("FiltroSelecaoDeCentrosDeCustos", null);
+                var filtroSerializado = Login.GetPreferencia("FiltroSelecaoDeCentrosDeCustos", null);
 
-                filtro = filtroSelecaoDeCentrosDeCustosDTO != null ?
-                    JsonConvert.DeserializeObject<FiltroSelecaoDeCentrosDeCustosDTO>(filtroSelecaoDeCentrosDeCustosDTO) :
+                filtro = filtroSerializado != null ?
+                    JsonConvert.DeserializeObject<FiltroSelecaoDeCentrosDeCustosDTO>(filtroSerializado) :
                     new FiltroSelecaoDeCentrosDeCustosDTO { IsIncluirAtivos = true, IsIncluirNaoProdutivos = true };
 
                 return filtro;
@@ -240,12 +240,12 @@ namespace IxsaVan.selecao.ViewModels
         {
             try
             {
-                var itensSelecionados = ItensParaSelecao.ToList();
+                var itensAMover = ItensParaSelecao.ToList();
 
                 ItensParaSelecao.RaiseListChangedEvents = false;
                 ItensSelecionados.RaiseListChangedEvents = false;
 
-                foreach (var item in itensSelecionados)
+                foreach (var item in itensAMover)
                 {
                     ItensSelecionados.AddItem(item);
                     ItensParaSelecao.RemoveItem(item);

@@ -58,7 +58,7 @@ namespace IxsaVan.selecao.ViewModels
                 OnPropertyChanged(nameof(TextoBusca1));
 
                 // This text searches only the chosen list, independently of TextoBusca.
-                buscaItens1();
+                buscaItensSelecionados();
             }
         }
 
@@ -442,7 +442,7 @@ namespace IxsaVan.selecao.ViewModels
         /// <summary>
         /// Busca itens selecionados.
         /// </summary>
-        private void buscaItens1()
+        private void buscaItensSelecionados()
         {
             try
             {

@@ -155,12 +155,12 @@ namespace IxsaVan.selecao.ViewModels
             try
             {
                 view.ShowWaitCursor();
-                var dt = CacheLocal.GranjasAtivasPermitidas;
+                var listaDeGranjas = CacheLocal.GranjasAtivasPermitidas;
                 // Writes the sorted list back into the cached object, so later readers of the
                 // cache also see it sorted by name.
-                dt.Granjas = dt.Granjas.OrderBy(g => g.Nome).ToList();
+                listaDeGranjas.Granjas = listaDeGranjas.Granjas.OrderBy(g => g.Nome).ToList();
                 var idsSelecionados = IdsSelecionados;
-                ItensParaSelecao.Replace(dt.Granjas.Where(g => !idsSelecionados.Contains(g.Id)).ToList());
+                ItensParaSelecao.Replace(listaDeGranjas.Granjas.Where(g => !idsSelecionados.Contains(g.Id)).ToList());
 
             }
             catch (Exception erro)

@@ -293,15 +293,15 @@ namespace IxsaVan.selecao.ViewModels
 
         private void valida()
         {
-            StringBuilder ret = new StringBuilder();
+            StringBuilder erros = new StringBuilder();
 
-            if (!IdsSelecionados.Any()) ret.AppendLine("Nenhum item selecionado!");
+            if (!IdsSelecionados.Any()) erros.AppendLine("Nenhum item selecionado!");
             // Over 100 is allowed only when the selection covers every invoice (count not below
             // the total). For example, 150 of 150 passes, but 150 of 200 fails. Both messages can
             // be reported together.
-            if (IdsSelecionados.Count > 100 && IdsSelecionados.Count < notas.Notas.Count) ret.AppendLine("Seleção ultrapassou o limite de 100 itens!");
+            if (IdsSelecionados.Count > 100 && IdsSelecionados.Count < notas.Notas.Count) erros.AppendLine("Seleção ultrapassou o limite de 100 itens!");
 
-            if (ret.Length > 0) throw new Exception(ret.ToString());
+            if (erros.Length > 0) throw new Exception(erros.ToString());
         }
 
         /// <summary>

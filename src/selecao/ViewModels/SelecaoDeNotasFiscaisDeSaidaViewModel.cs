@@ -122,16 +122,16 @@ namespace IxsaVan.selecao.ViewModels
                 // so indices must refer to the list as it stands before any item is moved; the
                 // list is materialized first because removing items while enumerating would shift
                 // those positions.
-                var source = this.ItensParaSelecao.Where(d => indices.Contains(ItensParaSelecao.IndexOf(d))).ToList();
+                var itensParaMover = this.ItensParaSelecao.Where(d => indices.Contains(ItensParaSelecao.IndexOf(d))).ToList();
                 // Notifications stay off during the moves so a bound grid does not redraw once per
                 // item; they must be turned back on before ResetBindings, or the view is not
                 // refreshed.
                 this.ItensParaSelecao.RaiseListChangedEvents = false;
                 this.ItensSelecionados.RaiseListChangedEvents = false;
-                foreach (var VM in source)
+                foreach (var item in itensParaMover)
                 {
-                    this.ItensSelecionados.AddItem(VM);
-                    this.ItensParaSelecao.RemoveItem(VM);
+                    this.ItensSelecionados.AddItem(item);
+                    this.ItensParaSelecao.RemoveItem(item);
                 }
                 this.ItensParaSelecao.RaiseListChangedEvents = true;
                 this.ItensSelecionados.RaiseListChangedEvents = true;
@@ -156,13 +156,13 @@ namespace IxsaVan.selecao.ViewModels
         {
             try
             {
-                var source = this.ItensParaSelecao.ToList();
+                var itensParaMover = this.ItensParaSelecao.ToList();
                 this.ItensParaSelecao.RaiseListChangedEvents = false;
                 this.ItensSelecionados.RaiseListChangedEvents = false;
-                foreach (var VM in source)
+                foreach (var item in itensParaMover)
                 {
-                    this.ItensSelecionados.AddItem(VM);
-                    this.ItensParaSelecao.RemoveItem(VM);
+                    this.ItensSelecionados.AddItem(item);
+                    this.ItensParaSelecao.RemoveItem(item);
                 }
                 this.ItensParaSelecao.RaiseListChangedEvents = true;
                 this.ItensSelecionados.RaiseListChangedEvents = true;
@@ -181,13 +181,13 @@ namespace IxsaVan.selecao.ViewModels
             try
             {
                 ValidadorDeIndices.Valida(indices);
-                var source = this.ItensSelecionados.Where(d => indices.Contains(ItensSelecionados.IndexOf(d))).ToList();
+                var itensParaMover = this.ItensSelecionados.Where(d => indices.Contains(ItensSelecionados.IndexOf(d))).ToList();
                 this.ItensParaSelecao.RaiseListChangedEvents = false;
                 this.ItensSelecionados.RaiseListChangedEvents = false;
-                foreach (var VM in source)
+                foreach (var item in itensParaMover)
                 {
-                    this.ItensParaSelecao.AddItem(VM);
-                    this.ItensSelecionados.RemoveItem(VM);
+                    this.ItensParaSelecao.AddItem(item);
+                    this.ItensSelecionados.RemoveItem(item);
                 }
                 this.ItensParaSelecao.RaiseListChangedEvents = true;
                 this.ItensSelecionados.RaiseListChangedEvents = true;
@@ -208,13 +208,13 @@ namespace IxsaVan.selecao.ViewModels
         {
             try
             {
-                var source = this.ItensSelecionados.ToList();
+                var itensParaMover = this.ItensSelecionados.ToList();
                 this.ItensParaSelecao.RaiseListChangedEvents = false;
                 this.ItensSelecionados.RaiseListChangedEvents = false;
-                foreach (var VM in source)
+                foreach (var item in itensParaMover)
                 {
-                    this.ItensParaSelecao.AddItem(VM);
-                    this.ItensSelecionados.RemoveItem(VM);
+                    this.ItensParaSelecao.AddItem(item);
+                    this.ItensSelecionados.RemoveItem(item);
                 }
                 this.ItensParaSelecao.RaiseListChangedEvents = true;
                 this.ItensSelecionados.RaiseListChangedEvents = true;
@@ -254,13 +254,13 @@ namespace IxsaVan.selecao.ViewModels
             {
                 // Ids that match no listed invoice are ignored without error, and an empty match
                 // moves nothing.
-                var source = this.ItensParaSelecao.Where(d => idsSelecionados.Contains(d.Nota.Id)).ToList();
+                var itensParaMover = this.ItensParaSelecao.Where(d => idsSelecionados.Contains(d.Nota.Id)).ToList();
                 this.ItensParaSelecao.RaiseListChangedEvents = false;
                 this.ItensSelecionados.RaiseListChangedEvents = false;
-                foreach (var VM in source)
+                foreach (var item in itensParaMover)
                 {
-                    this.ItensSelecionados.AddItem(VM);
-                    this.ItensParaSelecao.RemoveItem(VM);
+                    this.ItensSelecionados.AddItem(item);
+                    this.ItensParaSelecao.RemoveItem(item);
                 }
                 this.ItensParaSelecao.RaiseListChangedEvents = true;
                 this.ItensSelecionados.RaiseListChangedEvents = true;

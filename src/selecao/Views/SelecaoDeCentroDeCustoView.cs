@@ -130,7 +130,7 @@ namespace IxsaVan.selecao.Views
         viewModel.CentrosDeCustos.Search(tbLocalizar.Text);
         return;
       }
-      catch (Exception E) { showMessage(E); }
+      catch (Exception ex) { showMessage(ex); }
       finally { showDefaultCursor(); }
     }
 
