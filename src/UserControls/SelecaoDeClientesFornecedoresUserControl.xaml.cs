@@ -17,11 +17,11 @@ namespace IxsaVan.UserControls
 
         /// <summary>
         /// Debounce: each keystroke restarts this 600 ms timer, so the search runs only once typing
-        /// has paused for 600 ms. timer1 serves the left search box and timer2 the right one, so
-        /// each list filters on its own.
+        /// has paused for 600 ms. timerDaBuscaParaSelecao serves the left search box and
+        /// timerDaBuscaDosSelecionados the right one, so each list filters on its own.
         /// </summary>
-        private readonly DispatcherTimer timer1 = new DispatcherTimer { Interval = new TimeSpan(days: 0, hours: 0, minutes: 0, seconds: 0, milliseconds: 600) };
-        private readonly DispatcherTimer timer2 = new DispatcherTimer { Interval = new TimeSpan(days: 0, hours: 0, minutes: 0, seconds: 0, milliseconds: 600) };
+        private readonly DispatcherTimer timerDaBuscaParaSelecao = new DispatcherTimer { Interval = new TimeSpan(days: 0, hours: 0, minutes: 0, seconds: 0, milliseconds: 600) };
+        private readonly DispatcherTimer timerDaBuscaDosSelecionados = new DispatcherTimer { Interval = new TimeSpan(days: 0, hours: 0, minutes: 0, seconds: 0, milliseconds: 600) };
 
         public SelecaoDeClientesFornecedoresUserControl()
         {
@@ -34,19 +34,19 @@ namespace IxsaVan.UserControls
             gridClientesFornecedores.ItemsSource = ViewModel.ItensParaSelecao;
             gridClientesFornecedoresSelecionados.ItemsSource = ViewModel.ItensSelecionados;
 
-            timer1.Tick += timer1_Tick;
-            timer2.Tick += timer2_Tick;
+            timerDaBuscaParaSelecao.Tick += timerDaBuscaParaSelecao_Tick;
+            timerDaBuscaDosSelecionados.Tick += timerDaBuscaDosSelecionados_Tick;
 
         }
 
 
-        private void timer1_Tick(object sender, EventArgs e)
+        private void timerDaBuscaParaSelecao_Tick(object sender, EventArgs e)
         {
             try
             {
                 // Stop first so the search runs once per pause, not every 600 ms while the box
                 // sits idle.
-                timer1.Stop();
+                timerDaBuscaParaSelecao.Stop();
                 ViewModel.ItensParaSelecao.Search(tbLocalizarFornecedorParaSelecao.Text);
             }
             catch (Exception ex)
@@ -55,11 +55,11 @@ namespace IxsaVan.UserControls
             }
         }
 
-        private void timer2_Tick(object sender, EventArgs e)
+        private void timerDaBuscaDosSelecionados_Tick(object sender, EventArgs e)
         {
             try
             {
-                timer2.Stop();
+                timerDaBuscaDosSelecionados.Stop();
                 ViewModel.ItensSelecionados.Search(tbLocalizarFornecedorSelecionado.Text);
             }
             catch (Exception ex)
@@ -100,14 +100,14 @@ namespace IxsaVan.UserControls
         {
             // Stop before Start resets the countdown, so a key pressed within 600 ms of the last
             // one pushes the search back again.
-            timer1.Stop();
-            timer1.Start();
+            timerDaBuscaParaSelecao.Stop();
+            timerDaBuscaParaSelecao.Start();
         }
 
         private void tbLocalizarFornecedorSelecionado_OnTextChanged(object sender, TextChangedEventArgs e)
         {
-            timer2.Stop();
-            timer2.Start();
+            timerDaBuscaDosSelecionados.Stop();
+            timerDaBuscaDosSelecionados.Start();
         }
     }
 }

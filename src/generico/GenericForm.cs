@@ -32,7 +32,7 @@ namespace IxsaVan.generico
         /// <summary>
         /// Backing field for InterceptTabKey; ProcessTabKey reads and resets it.
         /// </summary>
-        private bool aai;
+        private bool interceptTabKey;
         public event PropertyChangedEventHandler PropertyChanged;
 
         public GenericForm()
@@ -54,11 +54,11 @@ namespace IxsaVan.generico
             {
                 // Setting the same value again raises no PropertyChanged event, so listeners only
                 // see real changes.
-                if (aai == value) return;
-                aai = value;
+                if (interceptTabKey == value) return;
+                interceptTabKey = value;
                 NotifyPropertyChanged("InterceptTabKey");
             }
-            get { return aai; }
+            get { return interceptTabKey; }
         }
 
         private string messages = "";
@@ -214,11 +214,11 @@ namespace IxsaVan.generico
         public void RefreshDataSouce(DataGridView grid, Object dataSource)
         {
             Point cell = new Point(grid.FirstDisplayedCell?.ColumnIndex ?? 0, grid.FirstDisplayedCell?.RowIndex ?? 0);
-            bool b = grid.FirstDisplayedCell != null;
+            bool haviaCelulaExibida = grid.FirstDisplayedCell != null;
             grid.DataSource = dataSource;
             // Restores the position only when a cell was displayed before, and only when that row
             // and column still exist in the new source, since filtering can shrink it.
-            if (!b) return;
+            if (!haviaCelulaExibida) return;
             if (cell.Y >= grid.Rows.Count) return;
             if (cell.X >= grid.Rows[cell.Y].Cells.Count) return;
             grid.FirstDisplayedCell = grid.CurrentCell = grid.Rows[cell.Y].Cells[cell.X];
@@ -328,13 +328,13 @@ namespace IxsaVan.generico
         /// Verifica qual coluna do grid está ordenado e recria a ordenação.
         /// Utilizado em casos onde um filtro é aplicado após a ordenação.
         /// </summary>
-        public void SortGrid<T>(DataGridView grid, int lastRowsToIgnone)
+        public void SortGrid<T>(DataGridView grid, int lastRowsToIgnore)
         {
             var column = grid.Columns.Cast<DataGridViewColumn>().Where(c => c.HeaderCell.SortGlyphDirection != SortOrder.None)
                 .FirstOrDefault();
             if (column == null)
                 column = grid.Columns[0];
-            SortGrid<T>(grid, column.DataPropertyName, lastRowsToIgnone);
+            SortGrid<T>(grid, column.DataPropertyName, lastRowsToIgnore);
         }
 
 
@@ -811,8 +811,8 @@ namespace IxsaVan.generico
                 showWaitCursor();
                 // The view opens read-only unless the user has access to the permission checked
                 // here.
-                bool editAllowedFunc = Login.PodeAcessar(252);
-                var view = new LancamentoContabilView(lancamento, !editAllowedFunc);
+                bool podeEditar = Login.PodeAcessar(252);
+                var view = new LancamentoContabilView(lancamento, !podeEditar);
                 view.ShowDialog();
                 return view.DialogResult == DialogResult.OK;
             }
@@ -960,10 +960,8 @@ namespace IxsaVan.generico
 
                 showWaitCursor();
                 var paperId = frm.cbPapel.SelectedIndex;
-                // The variable named retrato is true when the orientation is Paisagem, and it is
-                // passed as the rotate flag.
-                var retrato = frm.cbOrientacao.Text == "Paisagem";
-                PdfViewer.View(Facilities.classes.FileWriter.Write(PdfBuilder.Build(paperId, grid, reportTitle, filterDescriptions, textFooter, retrato)));
+                var paisagem = frm.cbOrientacao.Text == "Paisagem";
+                PdfViewer.View(Facilities.classes.FileWriter.Write(PdfBuilder.Build(paperId, grid, reportTitle, filterDescriptions, textFooter, paisagem)));
             }
             catch (Exception ex)
             {
@@ -997,8 +995,8 @@ namespace IxsaVan.generico
             var dataSource = (grid.DataSource as BindingList<T>);
 
             dataSource.Clear();
-            foreach (var index in l)
-                dataSource.Add(index);
+            foreach (var item in l)
+                dataSource.Add(item);
         }
 
         protected void applyBackColor(DataGridView grid, Color color)
@@ -1014,8 +1012,7 @@ namespace IxsaVan.generico
         /// </summary>
         protected string propertyName<T>(Expression<Func<T>> expression)
         {
-            var body2 = (MemberExpression)expression.Body;
-            return body2.Member.Name;
+            return ((MemberExpression)expression.Body).Member.Name;
         }
 
         protected void removeDataBinding(Control control, string propertyName)

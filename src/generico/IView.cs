@@ -107,12 +107,12 @@ namespace IxsaVan.generico{
         void ApresentaDocumentoExcel(string fileName);
         void EnviaDocumentoPorEmail(ContaDeEmailDTO conta, string remetente, string destinatario, string assunto, string corpo, string nomeDoArquivo);
 
-        bool EditaClassificacaoContabil(bool isModoConsulta, ClassificacaoContabilDTO distribuicaoContabil);
-        bool EditaClassificacaoContabil(string titulo, bool isModoConsulta, ClassificacaoContabilDTO distribuicaoContabil);
+        bool EditaClassificacaoContabil(bool isModoConsulta, ClassificacaoContabilDTO classificacao);
+        bool EditaClassificacaoContabil(string titulo, bool isModoConsulta, ClassificacaoContabilDTO classificacao);
         /// <summary>
         /// valorDeReferencia is the total that the accounting division spreads across its items.
         /// </summary>
-        bool EditaDivisaoContabil(bool isModoConsulta, ClassificacaoContabilDTO distribuicaoContabil, decimal valorDeReferencia);
+        bool EditaDivisaoContabil(bool isModoConsulta, ClassificacaoContabilDTO classificacao, decimal valorDeReferencia);
 
         void ConsultaDocumentosVinculados(string titulo, string origem, int idOrigem);
 

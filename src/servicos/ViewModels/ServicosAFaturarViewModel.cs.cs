@@ -128,8 +128,8 @@ namespace IxsaVan.servicos.ViewModels {
 
 				var filaDeFaturamento = RestClient.Post<FilaDeFaturamentoDTO>("ServicosAPI/ListaFilaDeFaturamento", filtro);
 				FilaDeFaturamentoNormalizer.Denormalize(filaDeFaturamento);
-				foreach (FilaDeFaturamentoDTO.Item i in filaDeFaturamento.Itens) {
-					Detalhes.AddItem(new Detalhe(i, this));
+				foreach (FilaDeFaturamentoDTO.Item item in filaDeFaturamento.Itens) {
+					Detalhes.AddItem(new Detalhe(item, this));
 				}
 
 				Detalhes.AddItem(new Rodape(this));
