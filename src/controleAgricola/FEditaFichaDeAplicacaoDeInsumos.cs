@@ -1300,7 +1300,7 @@ namespace IxsaVan.controleAgricola
                 {
                     if (this.IdLavoura == value) return;
                     Aplicacao.IdLavoura = value;
-                    lp(nameof(IdLavoura));
+                    notificaPropriedade(nameof(IdLavoura));
                 }
             }
 
@@ -1317,7 +1317,7 @@ namespace IxsaVan.controleAgricola
                 {
                     if (this.IdItemDeEstoque == value) return;
                     Aplicacao.IdItemDeEstoque = value;
-                    lp(nameof(IdItemDeEstoque));
+                    notificaPropriedade(nameof(IdItemDeEstoque));
                 }
             }
 
@@ -1332,7 +1332,7 @@ namespace IxsaVan.controleAgricola
                 {
                     if (decimal.Equals(this.Dose, value)) return;
                     Aplicacao.Dose = value;
-                    lp(nameof(Dose));
+                    notificaPropriedade(nameof(Dose));
                 }
             }
 
@@ -1343,7 +1343,7 @@ namespace IxsaVan.controleAgricola
                 {
                     if (decimal.Equals(this.Area, value)) return;
                     Aplicacao.Area = value;
-                    lp(nameof(Area));
+                    notificaPropriedade(nameof(Area));
                 }
             }
 
@@ -1354,7 +1354,7 @@ namespace IxsaVan.controleAgricola
                 {
                     if (decimal.Equals(this.QuantidadeTotal, value)) return;
                     Aplicacao.QuantidadeTotal = value;
-                    lp(nameof(QuantidadeTotal));
+                    notificaPropriedade(nameof(QuantidadeTotal));
                 }
             }
 

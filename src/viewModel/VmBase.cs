@@ -43,16 +43,6 @@ namespace IxsaVan.viewModel
             notify(NomeDaPropriedade(property));
         }
 
-        protected void lp(string propertyName)
-        {
-            notify(propertyName);
-        }
-
-        protected void lp<T>(Expression<Func<T>> property)
-        {
-            notify(NomeDaPropriedade(property));
-        }
-
         protected void OnPropertyChanged([CallerMemberName] string propertyName = null)
         {
             notify(propertyName);
@@ -76,6 +66,11 @@ namespace IxsaVan.viewModel
         protected void notificaPropriedade(string propertyName)
         {
             notify(propertyName);
+        }
+
+        protected void notificaPropriedade<T>(Expression<Func<T>> property)
+        {
+            notify(NomeDaPropriedade(property));
         }
 
         /// <summary>

@@ -33,7 +33,7 @@ namespace IxsaVan.cadastro.ViewModels
 				{
 					banco.Codigo = value;
 				}
-				lp(nameof(Codigo));
+				notificaPropriedade(nameof(Codigo));
 			}
 		}
 
@@ -47,7 +47,7 @@ namespace IxsaVan.cadastro.ViewModels
 					return;
 				}
 				banco.Nome = value;
-				lp(nameof(Nome));
+				notificaPropriedade(nameof(Nome));
 			}
 		}
 

@@ -147,7 +147,7 @@ namespace IxsaVan.cadastro.ViewModels
         if (Ativo == value)
           return;
         clifor.Ativo = value;
-        lp(() => Ativo);
+        notificaPropriedade(() => Ativo);
       }
     }
 
@@ -197,13 +197,13 @@ namespace IxsaVan.cadastro.ViewModels
         notify("IsEnvioAutomaticoNFSeVisivel");
         notify("IsGovernoVisivel");
         notify("IsTpEnteGovVisivel");
-        lp(() => IsContabilizacaoVisivel);
-        lp(() => IsContaContabilClienteVisivel);
-        lp(() => IsTaxaDeAdministracaoVisivel);
-        lp(() => IsContaDeReceitaVisivel);
-        lp(() => IsUnidadeDeNegocioVisivel);
-        lp(() => IsEmailNFeVisivel);
-        lp(() => IsCliente);
+        notificaPropriedade(() => IsContabilizacaoVisivel);
+        notificaPropriedade(() => IsContaContabilClienteVisivel);
+        notificaPropriedade(() => IsTaxaDeAdministracaoVisivel);
+        notificaPropriedade(() => IsContaDeReceitaVisivel);
+        notificaPropriedade(() => IsUnidadeDeNegocioVisivel);
+        notificaPropriedade(() => IsEmailNFeVisivel);
+        notificaPropriedade(() => IsCliente);
       }
     }
 
@@ -240,13 +240,13 @@ namespace IxsaVan.cadastro.ViewModels
         notify("IsPercentagensDeRebateVisiveis");
         notify("IsFormaDeCobrancaVisivel");
         notify("IsEmailNotificacaoPagamentosVisivel");
-        lp(() => IsRebateVisivel);
-        lp(() => IsPercentagensDeRebateVisiveis);
-        lp(() => IsContabilizacaoVisivel);
-        lp(() => IsContaContabilFornecedorVisivel);
-        lp(() => IsContasCorrentesVisiveis);
-        lp(() => IsEmailNotificacaoPagamentosVisivel);
-        lp(() => IsFornecedor);
+        notificaPropriedade(() => IsRebateVisivel);
+        notificaPropriedade(() => IsPercentagensDeRebateVisiveis);
+        notificaPropriedade(() => IsContabilizacaoVisivel);
+        notificaPropriedade(() => IsContaContabilFornecedorVisivel);
+        notificaPropriedade(() => IsContasCorrentesVisiveis);
+        notificaPropriedade(() => IsEmailNotificacaoPagamentosVisivel);
+        notificaPropriedade(() => IsFornecedor);
       }
     }
 
@@ -286,10 +286,10 @@ namespace IxsaVan.cadastro.ViewModels
         notify("IsContasCorrentesVisiveis");
         notify("IsContabilizacaoVisivel");
         notify("IsFormaDeCobrancaVisivel");
-        lp(() => IsContabilizacaoVisivel);
-        lp(() => IsContaContabilFuncionarioVisivel);
-        lp(() => IsContasCorrentesVisiveis);
-        lp(() => IsFuncionario);
+        notificaPropriedade(() => IsContabilizacaoVisivel);
+        notificaPropriedade(() => IsContaContabilFuncionarioVisivel);
+        notificaPropriedade(() => IsContasCorrentesVisiveis);
+        notificaPropriedade(() => IsFuncionario);
       }
     }
 
@@ -308,7 +308,7 @@ namespace IxsaVan.cadastro.ViewModels
           clifor.NomeFantasia = clifor.Nome;
           notify("NomeFantasia");
         }
-        lp(() => Nome);
+        notificaPropriedade(() => Nome);
       }
     }
 
@@ -320,7 +320,7 @@ namespace IxsaVan.cadastro.ViewModels
         if (string.Equals(NomeFantasia, value, StringComparison.Ordinal))
           return;
         clifor.NomeFantasia = string.IsNullOrWhiteSpace(value) ? string.Empty : value.Trim();
-        lp(() => NomeFantasia);
+        notificaPropriedade(() => NomeFantasia);
       }
     }
 
@@ -353,8 +353,8 @@ namespace IxsaVan.cadastro.ViewModels
         notify("IsRgVisivel");
         notify("IsGovernoVisivel");
         notify("IsTpEnteGovVisivel");
-        lp(() => IsRgVisivel);
-        lp(() => Juridica);
+        notificaPropriedade(() => IsRgVisivel);
+        notificaPropriedade(() => Juridica);
       }
     }
 
@@ -372,7 +372,7 @@ namespace IxsaVan.cadastro.ViewModels
           clifor.Cnpj = value;
         else
           clifor.Cpf = value;
-        lp(() => CpfCnpj);
+        notificaPropriedade(() => CpfCnpj);
       }
     }
 
@@ -384,7 +384,7 @@ namespace IxsaVan.cadastro.ViewModels
         if (string.Equals(Rg, value, StringComparison.Ordinal))
           return;
         clifor.Rg = value;
-        lp(() => Rg);
+        notificaPropriedade(() => Rg);
       }
     }
 
@@ -396,7 +396,7 @@ namespace IxsaVan.cadastro.ViewModels
         if (string.Equals(InscricaoEstadual, value, StringComparison.Ordinal))
           return;
         clifor.InscricaoEstadual = value;
-        lp(() => InscricaoEstadual);
+        notificaPropriedade(() => InscricaoEstadual);
       }
     }
 
@@ -408,7 +408,7 @@ namespace IxsaVan.cadastro.ViewModels
         if (string.Equals(InscricaoMunicipal, value, StringComparison.Ordinal))
           return;
         clifor.InscricaoMunicipal = value;
-        lp(() => InscricaoMunicipal);
+        notificaPropriedade(() => InscricaoMunicipal);
       }
     }
 
@@ -420,7 +420,7 @@ namespace IxsaVan.cadastro.ViewModels
         if (string.Equals(InscricaoSuframa, value, StringComparison.Ordinal))
           return;
         clifor.InscricaoSuframa = value;
-        lp(() => InscricaoSuframa);
+        notificaPropriedade(() => InscricaoSuframa);
       }
     }
 
@@ -432,7 +432,7 @@ namespace IxsaVan.cadastro.ViewModels
         if (string.Equals(Email, value, StringComparison.Ordinal))
           return;
         clifor.Email = string.IsNullOrWhiteSpace(value) ? string.Empty : value.Trim();
-        lp(() => Email);
+        notificaPropriedade(() => Email);
       }
     }
     
@@ -444,7 +444,7 @@ namespace IxsaVan.cadastro.ViewModels
         if (string.Equals(EmailNFe, value, StringComparison.Ordinal))
           return;
         clifor.EmailNFe = string.IsNullOrWhiteSpace(value) ? string.Empty : value.Trim();
-        lp(() => EmailNFe);
+        notificaPropriedade(() => EmailNFe);
       }
     }
 
@@ -455,7 +455,7 @@ namespace IxsaVan.cadastro.ViewModels
       {
         // Any value other than exactly "Sim" turns automatic sending off.
         clifor.IsEnvioAutomaticoNFSe = (value == "Sim");
-        lp(() => EnvioAutomaticoNFSe);
+        notificaPropriedade(() => EnvioAutomaticoNFSe);
       }
     }
 
@@ -467,7 +467,7 @@ namespace IxsaVan.cadastro.ViewModels
         if (string.Equals(EmailNotificacaoPagamentos, value, StringComparison.Ordinal))
           return;
         clifor.EmailNotificacaoPagamentos = string.IsNullOrWhiteSpace(value) ? string.Empty : value.Trim();
-        lp(() => EmailNotificacaoPagamentos);
+        notificaPropriedade(() => EmailNotificacaoPagamentos);
       }
     }
 
@@ -479,7 +479,7 @@ namespace IxsaVan.cadastro.ViewModels
         if (string.Equals(Logradouro, value, StringComparison.Ordinal))
           return;
         clifor.Logradouro = string.IsNullOrWhiteSpace(value) ? string.Empty : value.Trim();
-        lp(() => Logradouro);
+        notificaPropriedade(() => Logradouro);
       }
     }
 
@@ -491,7 +491,7 @@ namespace IxsaVan.cadastro.ViewModels
         if (string.Equals(Numero, value, StringComparison.Ordinal))
           return;
         clifor.Numero = string.IsNullOrWhiteSpace(value) ? string.Empty : value.Trim();
-        lp(() => Numero);
+        notificaPropriedade(() => Numero);
       }
     }
 
@@ -503,7 +503,7 @@ namespace IxsaVan.cadastro.ViewModels
         if (string.Equals(Complemento, value, StringComparison.Ordinal))
           return;
         clifor.Complemento = string.IsNullOrWhiteSpace(value) ? string.Empty : value.Trim();
-        lp(() => Complemento);
+        notificaPropriedade(() => Complemento);
       }
     }
 
@@ -515,7 +515,7 @@ namespace IxsaVan.cadastro.ViewModels
         if (string.Equals(Bairro, value, StringComparison.Ordinal))
           return;
         clifor.Bairro = string.IsNullOrWhiteSpace(value) ? string.Empty : value.Trim();
-        lp(() => Bairro);
+        notificaPropriedade(() => Bairro);
       }
     }
 
@@ -533,7 +533,7 @@ namespace IxsaVan.cadastro.ViewModels
         if (string.Equals(CodigoIsoDoPais, value, StringComparison.Ordinal))
           return;
         clifor.Pais.CodigoIso = value;
-        lp(() => CodigoIsoDoPais);
+        notificaPropriedade(() => CodigoIsoDoPais);
       }
     }
 
@@ -545,7 +545,7 @@ namespace IxsaVan.cadastro.ViewModels
         if (string.Equals(Cep, value, StringComparison.Ordinal))
           return;
         clifor.Cep = value;
-        lp(() => Cep);
+        notificaPropriedade(() => Cep);
       }
     }
 
@@ -557,7 +557,7 @@ namespace IxsaVan.cadastro.ViewModels
         if (string.Equals(Telefone, value, StringComparison.Ordinal))
           return;
         clifor.Telefone = value;
-        lp(() => Telefone);
+        notificaPropriedade(() => Telefone);
       }
     }
 
@@ -569,7 +569,7 @@ namespace IxsaVan.cadastro.ViewModels
         if (string.Equals(Telefone1, value, StringComparison.Ordinal))
           return;
         clifor.Telefone1 = value;
-        lp(() => Telefone1);
+        notificaPropriedade(() => Telefone1);
       }
     }
 
@@ -581,7 +581,7 @@ namespace IxsaVan.cadastro.ViewModels
         if (string.Equals(Telefone2, value, StringComparison.Ordinal))
           return;
         clifor.Telefone2 = value;
-        lp(() => Telefone2);
+        notificaPropriedade(() => Telefone2);
       }
     }
 
@@ -593,7 +593,7 @@ namespace IxsaVan.cadastro.ViewModels
         if (string.Equals(Fax, value, StringComparison.Ordinal))
           return;
         clifor.Fax = value;
-        lp(() => Fax);
+        notificaPropriedade(() => Fax);
       }
     }
 
@@ -633,8 +633,8 @@ namespace IxsaVan.cadastro.ViewModels
           PercentagemDeRebateServicos = 0;
         }
         notify("IsPercentagensDeRebateVisiveis");
-        lp(() => IsPercentagensDeRebateVisiveis);
-        lp(() => FormaDeLancamentoDosRebates);
+        notificaPropriedade(() => IsPercentagensDeRebateVisiveis);
+        notificaPropriedade(() => FormaDeLancamentoDosRebates);
       }
     }
 
@@ -646,7 +646,7 @@ namespace IxsaVan.cadastro.ViewModels
         if (decimal.Equals(PercentagemDeRebateMateriais, value))
           return;
         clifor.PercentagemDeRebateMateriais = value;
-        lp(() => PercentagemDeRebateMateriais);
+        notificaPropriedade(() => PercentagemDeRebateMateriais);
       }
     }
 
@@ -658,7 +658,7 @@ namespace IxsaVan.cadastro.ViewModels
         if (decimal.Equals(PercentagemDeRebateServicos, value))
           return;
         clifor.PercentagemDeRebateServicos = value;
-        lp(() => PercentagemDeRebateServicos);
+        notificaPropriedade(() => PercentagemDeRebateServicos);
       }
     }
 
@@ -670,7 +670,7 @@ namespace IxsaVan.cadastro.ViewModels
         if (decimal.Equals(TaxaDeAdministracao, value))
           return;
         clifor.TaxaDeAdministracao = value;
-        lp(() => TaxaDeAdministracao);
+        notificaPropriedade(() => TaxaDeAdministracao);
       }
     }
 
@@ -683,7 +683,7 @@ namespace IxsaVan.cadastro.ViewModels
           return;
         clifor.FormaDeCobranca = value;
         notify("IsContasCorrentesVisiveis");
-        lp(() => FormaDeCobranca);
+        notificaPropriedade(() => FormaDeCobranca);
       }
     }
 
@@ -700,7 +700,7 @@ namespace IxsaVan.cadastro.ViewModels
         clifor.DiasProtesto = clifor.IsProtestar ? PadraoDiasProtesto : 0;
         notify("IsDiasProtestoVisivel");
         notify("DiasProtesto");
-        lp(() => IsProtestar);
+        notificaPropriedade(() => IsProtestar);
       }
     }
 
@@ -712,7 +712,7 @@ namespace IxsaVan.cadastro.ViewModels
         if (DiasProtesto == value)
           return;
         clifor.DiasProtesto = value;
-        lp(() => DiasProtesto);
+        notificaPropriedade(() => DiasProtesto);
       }
     }
 
@@ -732,7 +732,7 @@ namespace IxsaVan.cadastro.ViewModels
         if (string.Equals(ChavePix, value, StringComparison.Ordinal))
           return;
         clifor.DadosPix.Chave = value;
-        lp(() => ChavePix);
+        notificaPropriedade(() => ChavePix);
       }
     }
 
@@ -744,7 +744,7 @@ namespace IxsaVan.cadastro.ViewModels
         if (string.Equals(TipoDeChavePix, value, StringComparison.Ordinal))
           return;
         clifor.DadosPix.TipoDeChave = value;
-        lp(() => TipoDeChavePix);
+        notificaPropriedade(() => TipoDeChavePix);
       }
     }
 
@@ -756,7 +756,7 @@ namespace IxsaVan.cadastro.ViewModels
         if (string.Equals(NomeDoFavorecidoPix, value, StringComparison.Ordinal))
           return;
         clifor.DadosPix.NomeDoFavorecido = value;
-        lp(() => NomeDoFavorecidoPix);
+        notificaPropriedade(() => NomeDoFavorecidoPix);
       }
     }
 
@@ -782,7 +782,7 @@ namespace IxsaVan.cadastro.ViewModels
           clifor.DadosPix.CodigoDoBanco = banco?.Codigo;
           clifor.DadosPix.NomeDoBanco = banco?.Nome;
         }
-        lp(() => IdBancoPix);
+        notificaPropriedade(() => IdBancoPix);
       }
     }
 
@@ -797,7 +797,7 @@ namespace IxsaVan.cadastro.ViewModels
           return;
         // Text that MyDate.ParseNull cannot parse clears the date.
         clifor.DataDaUltimaRevisao = MyDate.ParseNull(value);
-        lp(() => DataDaUltimaRevisao);
+        notificaPropriedade(() => DataDaUltimaRevisao);
       }
     }
 
@@ -812,7 +812,7 @@ namespace IxsaVan.cadastro.ViewModels
         clifor.TpEnteGov = !clifor.IsGoverno ? null : clifor.TpEnteGov;
         notify("IsTpEnteGovVisivel");
         notify("TpEnteGov");
-        lp(() => IsGoverno);
+        notificaPropriedade(() => IsGoverno);
       }
     }
     
@@ -824,7 +824,7 @@ namespace IxsaVan.cadastro.ViewModels
         if (Nullable.Equals(TpEnteGov, value))
           return;
         clifor.TpEnteGov = value;
-        lp(() => TpEnteGov);
+        notificaPropriedade(() => TpEnteGov);
       }
     }
 
@@ -836,7 +836,7 @@ namespace IxsaVan.cadastro.ViewModels
         if (Equals(detalhesContasCorrentes, value))
           return;
         detalhesContasCorrentes = value;
-        lp(() => DetalhesContasCorrentes);
+        notificaPropriedade(() => DetalhesContasCorrentes);
       }
     }
 
@@ -1297,7 +1297,7 @@ namespace IxsaVan.cadastro.ViewModels
           if (string.Equals(codigoDoBanco, value, StringComparison.Ordinal))
             return;
           codigoDoBanco = value;
-          lp(() => CodigoDoBanco);
+          notificaPropriedade(() => CodigoDoBanco);
         }
       }
 
@@ -1309,7 +1309,7 @@ namespace IxsaVan.cadastro.ViewModels
           if (string.Equals(nomeDoBanco, value, StringComparison.Ordinal))
             return;
           nomeDoBanco = value;
-          lp(() => NomeDoBanco);
+          notificaPropriedade(() => NomeDoBanco);
         }
       }
 
@@ -1321,7 +1321,7 @@ namespace IxsaVan.cadastro.ViewModels
           if (string.Equals(TipoDeConta, value, StringComparison.Ordinal))
             return;
           ContaCorrente.TipoDeConta = value;
-          lp(() => TipoDeConta);
+          notificaPropriedade(() => TipoDeConta);
         }
       }
 
@@ -1335,7 +1335,7 @@ namespace IxsaVan.cadastro.ViewModels
           if (string.Equals(CodigoDaAgencia, value, StringComparison.Ordinal))
             return;
           ContaCorrente.CodigoDaAgencia = value;
-          lp(() => CodigoDaAgencia);
+          notificaPropriedade(() => CodigoDaAgencia);
         }
       }
 
@@ -1347,7 +1347,7 @@ namespace IxsaVan.cadastro.ViewModels
           if (string.Equals(NomeDoFavorecido, value, StringComparison.Ordinal))
             return;
           ContaCorrente.NomeDoFavorecido = value;
-          lp(() => NomeDoFavorecido);
+          notificaPropriedade(() => NomeDoFavorecido);
         }
       }
 
@@ -1359,7 +1359,7 @@ namespace IxsaVan.cadastro.ViewModels
           if (string.Equals(NumeroDaConta, value, StringComparison.Ordinal))
             return;
           ContaCorrente.NumeroDaConta = value;
-          lp(() => NumeroDaConta);
+          notificaPropriedade(() => NumeroDaConta);
         }
       }
 
@@ -1371,7 +1371,7 @@ namespace IxsaVan.cadastro.ViewModels
           if (string.Equals(Operacao, value, StringComparison.Ordinal))
             return;
           ContaCorrente.Operacao = value;
-          lp(() => Operacao);
+          notificaPropriedade(() => Operacao);
         }
       }
 
@@ -1383,7 +1383,7 @@ namespace IxsaVan.cadastro.ViewModels
           if (string.Equals(Variacao, value, StringComparison.Ordinal))
             return;
           ContaCorrente.Variacao = value;
-          lp(() => Variacao);
+          notificaPropriedade(() => Variacao);
         }
       }
     }

@@ -47,7 +47,7 @@ namespace IxsaVan.cadastro.ViewModels
 					return;
 				}
 				Conta.CodigoReduzido = value;
-				lp(nameof(CodigoReduzido));
+				notificaPropriedade(nameof(CodigoReduzido));
 			}
 		}
 
@@ -83,9 +83,9 @@ namespace IxsaVan.cadastro.ViewModels
 				}
 				// Raised even when the parent is cleared, so the bound fields refresh; the copied
 				// parent data is left as it was.
-				lp(nameof(ContaMae));
-				lp(nameof(GrauDaConta));
-				lp(nameof(IdContaMae));
+				notificaPropriedade(nameof(ContaMae));
+				notificaPropriedade(nameof(GrauDaConta));
+				notificaPropriedade(nameof(IdContaMae));
 			}
 		}
 
@@ -101,7 +101,7 @@ namespace IxsaVan.cadastro.ViewModels
 					return;
 				}
 				Conta.Nome = value;
-				lp(nameof(Nome));
+				notificaPropriedade(nameof(Nome));
 			}
 		}
 
@@ -120,7 +120,7 @@ namespace IxsaVan.cadastro.ViewModels
 				// The full classification follows the sequence, so every sequence change rebuilds
 				// it.
 				Conta.Classificacao = montaClassificacao();
-				lp(nameof(SequenciaClassificacao));
+				notificaPropriedade(nameof(SequenciaClassificacao));
 			}
 		}
 
@@ -134,7 +134,7 @@ namespace IxsaVan.cadastro.ViewModels
 					return;
 				}
 				Conta.Natureza = value;
-				lp(nameof(Natureza));
+				notificaPropriedade(nameof(Natureza));
 			}
 		}
 
@@ -148,7 +148,7 @@ namespace IxsaVan.cadastro.ViewModels
 					return;
 				}
 				Conta.GrupoDoDRE = value;
-				lp(nameof(GrupoDoDRE));
+				notificaPropriedade(nameof(GrupoDoDRE));
 			}
 		}
 
@@ -162,7 +162,7 @@ namespace IxsaVan.cadastro.ViewModels
 					return;
 				}
 				Conta.ClassificacaoDestino = value;
-				lp(nameof(ClassificacaoDestino));
+				notificaPropriedade(nameof(ClassificacaoDestino));
 			}
 		}
 

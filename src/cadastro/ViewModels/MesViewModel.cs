@@ -23,7 +23,7 @@ namespace IxsaVan.cadastro.ViewModels
 					return;
 				}
 				mes = new DateTime(value.Year, value.Month, 1);
-				lp(nameof(Mes));
+				notificaPropriedade(nameof(Mes));
 			}
 		}
 

@@ -37,7 +37,7 @@ namespace IxsaVan.cadastro.ViewModels
 					return;
 				}
 				modelo.IdConta = value;
-				lp(nameof(IdConta));
+				notificaPropriedade(nameof(IdConta));
 			}
 		}
 
@@ -51,7 +51,7 @@ namespace IxsaVan.cadastro.ViewModels
 					return;
 				}
 				modelo.Assunto = value;
-				lp(nameof(Assunto));
+				notificaPropriedade(nameof(Assunto));
 			}
 		}
 
@@ -65,7 +65,7 @@ namespace IxsaVan.cadastro.ViewModels
 					return;
 				}
 				modelo.Texto = value;
-				lp(nameof(Texto));
+				notificaPropriedade(nameof(Texto));
 			}
 		}
 

@@ -24,7 +24,7 @@ namespace IxsaVan.cadastro.ViewModels
 					return;
 				}
 				dataInicial = new DateTime(value.Year, value.Month, 1);
-				lp(nameof(DataInicial));
+				notificaPropriedade(nameof(DataInicial));
 				NumeroDeMeses = MyDate.DiferencaEmMeses(dataInicial, dataFinal);
 			}
 		}
@@ -41,7 +41,7 @@ namespace IxsaVan.cadastro.ViewModels
 				// The end is stored as the last day of its month, while the getter shows the first
 				// day.
 				dataFinal = MyDate.UltimoDiaDoMes(value.Month, value.Year);
-				lp(nameof(DataFinal));
+				notificaPropriedade(nameof(DataFinal));
 				NumeroDeMeses = MyDate.DiferencaEmMeses(dataInicial, dataFinal);
 			}
 		}
@@ -56,7 +56,7 @@ namespace IxsaVan.cadastro.ViewModels
 					return;
 				}
 				numeroDeMeses = value;
-				lp(nameof(NumeroDeMeses));
+				notificaPropriedade(nameof(NumeroDeMeses));
 			}
 		}
 	}

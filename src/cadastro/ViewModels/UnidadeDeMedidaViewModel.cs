@@ -40,7 +40,7 @@ namespace IxsaVan.cadastro.ViewModels
 				notify("RotuloConteudo");
 				notify("DescricaoConteudo");
 				notify("IsMultiploVisivel");
-				lp(nameof(UnidadeBasica));
+				notificaPropriedade(nameof(UnidadeBasica));
 			}
 		}
 
@@ -54,7 +54,7 @@ namespace IxsaVan.cadastro.ViewModels
 					return;
 				}
 				unidade.IsAtiva = value;
-				lp(nameof(IsAtiva));
+				notificaPropriedade(nameof(IsAtiva));
 			}
 		}
 
@@ -79,7 +79,7 @@ namespace IxsaVan.cadastro.ViewModels
 				{
 					unidade.AbreviaturaNF = unidade.Abreviatura; notify("AbreviaturaNF");
 				}
-				lp(nameof(Abreviatura));
+				notificaPropriedade(nameof(Abreviatura));
 			}
 		}
 
@@ -93,7 +93,7 @@ namespace IxsaVan.cadastro.ViewModels
 					return;
 				}
 				unidade.AbreviaturaNF = value;
-				lp(nameof(AbreviaturaNF));
+				notificaPropriedade(nameof(AbreviaturaNF));
 			}
 		}
 
@@ -119,7 +119,7 @@ namespace IxsaVan.cadastro.ViewModels
 					}
 				}
 				notify("DescricaoConteudo");
-				lp(nameof(Multiplo));
+				notificaPropriedade(nameof(Multiplo));
 			}
 		}
 
@@ -133,7 +133,7 @@ namespace IxsaVan.cadastro.ViewModels
 					return;
 				}
 				unidade.FatorDeConversaoParaKg = value;
-				lp(nameof(FatorDeConversaoParaKg));
+				notificaPropriedade(nameof(FatorDeConversaoParaKg));
 			}
 		}
 

@@ -48,14 +48,14 @@ namespace IxsaVan.contabil.ViewModels {
                 if (ContaContabil == null || !ContaContabil.ExigeUnidadeDeNegocios)
                     IdUnidadeDeNegocio = null;
 
-                lp(() => ContaContabil);
-                lp(() => NomeDaContaContabil);
-                lp(() => DescricaoDaContaContabil);
+                notificaPropriedade(() => ContaContabil);
+                notificaPropriedade(() => NomeDaContaContabil);
+                notificaPropriedade(() => DescricaoDaContaContabil);
 
-                lp(() => IsCentroDeCustosVisivel);
-                lp(() => IsUnidadeDeNegocioVisivel);
+                notificaPropriedade(() => IsCentroDeCustosVisivel);
+                notificaPropriedade(() => IsUnidadeDeNegocioVisivel);
 
-                lp(() => IdContaContabil);
+                notificaPropriedade(() => IdContaContabil);
             }
         }
 
@@ -79,10 +79,10 @@ namespace IxsaVan.contabil.ViewModels {
                 notify("DescricaoDoCentroDeCustos");
                 notify("DescricaoDaUnidadeDeNegocio");
 
-                lp(() => CentroDeCusto);
-                lp(() => DescricaoDoCentroDeCustos);
+                notificaPropriedade(() => CentroDeCusto);
+                notificaPropriedade(() => DescricaoDoCentroDeCustos);
 
-                lp(() => IdCentroDeCustos);
+                notificaPropriedade(() => IdCentroDeCustos);
             }
         }
 
@@ -98,10 +98,10 @@ namespace IxsaVan.contabil.ViewModels {
 
                 notify("DescricaoDaUnidadeDeNegocio");
 
-                lp(() => UnidadeDeNegocio);
-                lp(() => DescricaoDaUnidadeDeNegocio);
+                notificaPropriedade(() => UnidadeDeNegocio);
+                notificaPropriedade(() => DescricaoDaUnidadeDeNegocio);
 
-                lp(() => IdUnidadeDeNegocio);
+                notificaPropriedade(() => IdUnidadeDeNegocio);
             }
         }
 
@@ -117,10 +117,10 @@ namespace IxsaVan.contabil.ViewModels {
 
                 notify("DescricaoDoClienteFornecedor");
 
-                lp(() => ClienteFornecedor);
-                lp(() => DescricaoDoClienteFornecedor);
+                notificaPropriedade(() => ClienteFornecedor);
+                notificaPropriedade(() => DescricaoDoClienteFornecedor);
 
-                lp(() => IdClienteFornecedor);
+                notificaPropriedade(() => IdClienteFornecedor);
             }
         }
 
@@ -136,10 +136,10 @@ namespace IxsaVan.contabil.ViewModels {
 
                 notify("DescricaoDoImovelRural");
 
-                lp(() => ImovelRural);
-                lp(() => DescricaoDoImovelRural);
+                notificaPropriedade(() => ImovelRural);
+                notificaPropriedade(() => DescricaoDoImovelRural);
 
-                lp(() => IdImovelRural);
+                notificaPropriedade(() => IdImovelRural);
             }
         }
 
@@ -227,7 +227,7 @@ namespace IxsaVan.contabil.ViewModels {
                     classificacao.CorrigeDiferencaDeArredondamento(value);
                 }
 
-                lp(() => Valor);
+                notificaPropriedade(() => Valor);
             }
         }
 

@@ -224,11 +224,11 @@ namespace IxsaVan.contabil.ViewModels
                     Item.IdContaContabil = value;
                     // The account decides the name, the description and which of cost centre or
                     // business unit is required, so all of these are refreshed with it.
-                    lp(() => NomeDaContaContabil);
-                    lp(() => DescricaoDaContaContabil);
-                    lp(() => IsCentroDeCustosVisivel);
-                    lp(() => IsUnidadeDeNegocioVisivel);
-                    lp(() => IdContaContabil);
+                    notificaPropriedade(() => NomeDaContaContabil);
+                    notificaPropriedade(() => DescricaoDaContaContabil);
+                    notificaPropriedade(() => IsCentroDeCustosVisivel);
+                    notificaPropriedade(() => IsUnidadeDeNegocioVisivel);
+                    notificaPropriedade(() => IdContaContabil);
                 }
             }
             public int? IdCentroDeCustos
@@ -238,10 +238,10 @@ namespace IxsaVan.contabil.ViewModels
                 {
                     if (Object.Equals(IdCentroDeCustos, value)) return;
                     Item.IdCentroDeCustos = value;
-                    lp(() => DescricaoDoCentroDeCustos);
+                    notificaPropriedade(() => DescricaoDoCentroDeCustos);
                     // DescricaoDoObjeto depends on this id, so it is refreshed too.
-                    lp(() => DescricaoDoObjeto);
-                    lp(() => IdCentroDeCustos);
+                    notificaPropriedade(() => DescricaoDoObjeto);
+                    notificaPropriedade(() => IdCentroDeCustos);
                 }
             }
             public int? IdUnidadeDeNegocio
@@ -251,9 +251,9 @@ namespace IxsaVan.contabil.ViewModels
                 {
                     if (Object.Equals(IdUnidadeDeNegocio, value)) return;
                     Item.IdUnidadeDeNegocio = value;
-                    lp(() => DescricaoDaUnidadeDeNegocio);
-                    lp(() => DescricaoDoObjeto);
-                    lp(() => IdUnidadeDeNegocio);
+                    notificaPropriedade(() => DescricaoDaUnidadeDeNegocio);
+                    notificaPropriedade(() => DescricaoDoObjeto);
+                    notificaPropriedade(() => IdUnidadeDeNegocio);
                 }
             }
             public int? IdImovelRural
@@ -263,7 +263,7 @@ namespace IxsaVan.contabil.ViewModels
                 {
                     if (Object.Equals(IdImovelRural, value)) return;
                     Item.IdImovelRural = value;
-                    lp(() => IdImovelRural);
+                    notificaPropriedade(() => IdImovelRural);
                 }
             }
             public int? IdClienteFornecedor
@@ -273,9 +273,9 @@ namespace IxsaVan.contabil.ViewModels
                 {
                     if (Object.Equals(IdClienteFornecedor, value)) return;
                     Item.IdClienteFornecedor = value;
-                    lp(() => DescricaoDoClienteFornecedor);
-                    lp(() => DescricaoDoObjeto);
-                    lp(() => IdClienteFornecedor);
+                    notificaPropriedade(() => DescricaoDoClienteFornecedor);
+                    notificaPropriedade(() => DescricaoDoObjeto);
+                    notificaPropriedade(() => IdClienteFornecedor);
                 }
             }
 
@@ -377,7 +377,7 @@ namespace IxsaVan.contabil.ViewModels
                 {
                     if (Object.Equals(Valor, value)) return;
                     this.Item.Valor = value;
-                    lp(() => Valor);
+                    notificaPropriedade(() => Valor);
                 }
             }
 

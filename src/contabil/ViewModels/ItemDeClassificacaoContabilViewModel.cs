@@ -70,12 +70,12 @@ namespace IxsaVan.contabil.ViewModels
                 if (ContaContabil is not { ExigeUnidadeDeNegocios: true } || ContaContabil.ExigeCentroDeCustos)
                     IdUnidadeDeNegocio = null;
 
-                lp(() => ContaContabil);
-                lp(() => NomeDaContaContabil);
-                lp(() => DescricaoDaContaContabil);
-                lp(() => IsCentroDeCustosVisivel);
-                lp(() => IsUnidadeDeNegocioVisivel);
-                lp(() => IdContaContabil);
+                notificaPropriedade(() => ContaContabil);
+                notificaPropriedade(() => NomeDaContaContabil);
+                notificaPropriedade(() => DescricaoDaContaContabil);
+                notificaPropriedade(() => IsCentroDeCustosVisivel);
+                notificaPropriedade(() => IsUnidadeDeNegocioVisivel);
+                notificaPropriedade(() => IdContaContabil);
             }
         }
         public int? IdCentroDeCustos
@@ -97,9 +97,9 @@ namespace IxsaVan.contabil.ViewModels
                 notify(nameof(DescricaoDoCentroDeCustos));
                 notify(nameof(DescricaoDaUnidadeDeNegocio));
 
-                lp(() => CentroDeCusto);
-                lp(() => DescricaoDoCentroDeCustos);
-                lp(() => IdCentroDeCustos);
+                notificaPropriedade(() => CentroDeCusto);
+                notificaPropriedade(() => DescricaoDoCentroDeCustos);
+                notificaPropriedade(() => IdCentroDeCustos);
             }
         }
         public int? IdUnidadeDeNegocio
@@ -116,9 +116,9 @@ namespace IxsaVan.contabil.ViewModels
 
                 notify(nameof(DescricaoDaUnidadeDeNegocio));
 
-                lp(() => UnidadeDeNegocio);
-                lp(() => DescricaoDaUnidadeDeNegocio);
-                lp(() => IdUnidadeDeNegocio);
+                notificaPropriedade(() => UnidadeDeNegocio);
+                notificaPropriedade(() => DescricaoDaUnidadeDeNegocio);
+                notificaPropriedade(() => IdUnidadeDeNegocio);
             }
         }
         public int? IdClienteFornecedor
@@ -135,9 +135,9 @@ namespace IxsaVan.contabil.ViewModels
 
                 notify(nameof(DescricaoDoClienteFornecedor));
 
-                lp(() => ClienteFornecedor);
-                lp(() => DescricaoDoClienteFornecedor);
-                lp(() => IdClienteFornecedor);
+                notificaPropriedade(() => ClienteFornecedor);
+                notificaPropriedade(() => DescricaoDoClienteFornecedor);
+                notificaPropriedade(() => IdClienteFornecedor);
             }
         }
         public int? IdImovelRural
@@ -154,9 +154,9 @@ namespace IxsaVan.contabil.ViewModels
 
                 notify(nameof(DescricaoDoImovelRural));
 
-                lp(() => ImovelRural);
-                lp(() => DescricaoDoImovelRural);
-                lp(() => IdImovelRural);
+                notificaPropriedade(() => ImovelRural);
+                notificaPropriedade(() => DescricaoDoImovelRural);
+                notificaPropriedade(() => IdImovelRural);
             }
         }
         public string NomeDaContaContabil
@@ -229,7 +229,7 @@ namespace IxsaVan.contabil.ViewModels
 
                 item.Valor = value;
 
-                lp(() => Valor);
+                notificaPropriedade(() => Valor);
             }
         }
         public ContaContabilDTO ContaContabil

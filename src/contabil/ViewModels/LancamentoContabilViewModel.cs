@@ -90,7 +90,7 @@ namespace IxsaVan.contabil.ViewModels
                     return;
                 }
                 lancamento.DataReferencia = value.FormatAndParse();
-                lp(() => DataReferencia);
+                notificaPropriedade(() => DataReferencia);
             }
         }
 
@@ -108,7 +108,7 @@ namespace IxsaVan.contabil.ViewModels
                 // empty name rather than keeping the old one.
                 var ano = AnosAgricolas.FirstOrDefault(a => a.Id == lancamento.IdAnoAgricola);
                 lancamento.NomeDoAnoAgricola = ano == null ? string.Empty : ano.AnoFormatado;
-                lp(() => IdAnoAgricola);
+                notificaPropriedade(() => IdAnoAgricola);
             }
         }
 
@@ -127,7 +127,7 @@ namespace IxsaVan.contabil.ViewModels
                 lancamento.IdEmpresa = value;
                 var empresa = Empresas.FirstOrDefault(e => e.Id == lancamento.IdEmpresa);
                 lancamento.NomeDaEmpresa = empresa == null ? string.Empty : empresa.Nome;
-                lp(() => IdEmpresa);
+                notificaPropriedade(() => IdEmpresa);
             }
         }
 
@@ -141,7 +141,7 @@ namespace IxsaVan.contabil.ViewModels
                     return;
                 }
                 lancamento.NumeroDocumento = value;
-                lp(() => NumeroDocumento);
+                notificaPropriedade(() => NumeroDocumento);
             }
         }
 
@@ -155,7 +155,7 @@ namespace IxsaVan.contabil.ViewModels
                     return;
                 }
                 lancamento.Historico = value;
-                lp(() => Historico);
+                notificaPropriedade(() => Historico);
             }
         }
 
@@ -169,7 +169,7 @@ namespace IxsaVan.contabil.ViewModels
                     return;
                 }
                 lancamento.IsTransferenciaDeSaldo = value;
-                lp(() => IsTransferenciaDeSaldo);
+                notificaPropriedade(() => IsTransferenciaDeSaldo);
             }
         }
 
@@ -503,7 +503,7 @@ namespace IxsaVan.contabil.ViewModels
                         partida.ExigeUnidadeDeNegocios = false;
                     }
                     notify(nameof(NomeDaContaContabil));
-                    lp(() => NomeDaContaContabil);
+                    notificaPropriedade(() => NomeDaContaContabil);
                 }
             }
 
@@ -573,7 +573,7 @@ namespace IxsaVan.contabil.ViewModels
                             notify(nameof(NomeDaUnidadeOuCentro));
                         }
                     }
-                    lp(() => NomeDaUnidadeOuCentro);
+                    notificaPropriedade(() => NomeDaUnidadeOuCentro);
                 }
             }
 
@@ -623,7 +623,7 @@ namespace IxsaVan.contabil.ViewModels
                     // Changing the contract also changes the unit text, so both columns are
                     // announced.
                     notify(nameof(NomeDaUnidadeOuCentro));
-                    lp(() => NumeroDoContratoDeServicos);
+                    notificaPropriedade(() => NumeroDoContratoDeServicos);
                 }
             }
 
@@ -638,7 +638,7 @@ namespace IxsaVan.contabil.ViewModels
                     }
                     // 0 is stored as null, so "no property" has one representation in the DTO.
                     partida.IdImovelRural = value == 0 ? null : value;
-                    lp(() => IdImovelRural);
+                    notificaPropriedade(() => IdImovelRural);
                 }
             }
 
@@ -665,7 +665,7 @@ namespace IxsaVan.contabil.ViewModels
                         partida.NomeDoClienteFornecedor = string.Empty;
                     }
                     notify(nameof(NomeDoClienteFornecedor));
-                    lp(() => NomeDoClienteFornecedor);
+                    notificaPropriedade(() => NomeDoClienteFornecedor);
                 }
             }
 
@@ -685,7 +685,7 @@ namespace IxsaVan.contabil.ViewModels
                     notify(nameof(ValorCredito));
                     viewModel.notify(nameof(viewModel.TotalDebitos));
                     viewModel.notify(nameof(viewModel.TotalCreditos));
-                    lp(() => ValorDebito);
+                    notificaPropriedade(() => ValorDebito);
                 }
             }
 
@@ -704,7 +704,7 @@ namespace IxsaVan.contabil.ViewModels
                     notify(nameof(ValorDebito));
                     viewModel.notify(nameof(viewModel.TotalDebitos));
                     viewModel.notify(nameof(viewModel.TotalCreditos));
-                    lp(() => ValorCredito);
+                    notificaPropriedade(() => ValorCredito);
                 }
             }
 

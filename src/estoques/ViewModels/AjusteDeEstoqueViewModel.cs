@@ -37,7 +37,7 @@ namespace IxsaVan.estoques.ViewModels
                 ajuste.LancamentoContabil.IdEmpresa = LocalDeArmazenagem?.IdEmpresa ?? 0;
 
                 notify(nameof(NomeDoLocalDeArmazenagem));
-                lp(gy.IdLocalDeArmazenagem);
+                notificaPropriedade(gy.IdLocalDeArmazenagem);
             }
         }
 
@@ -79,7 +79,7 @@ namespace IxsaVan.estoques.ViewModels
                 notify(nameof(NomeDoItemDeEstoque));
                 notify(nameof(DescricaoDoLote));
                 notify(nameof(IsControlarEstoquePorLote));
-                lp(gy.IdItemDeEstoque);
+                notificaPropriedade(gy.IdItemDeEstoque);
             }
         }
 
@@ -122,7 +122,7 @@ namespace IxsaVan.estoques.ViewModels
                     return;
 
                 ajuste.DataReferencia = Infra.TypeExtension.MyDate.FormatAndParse(value);
-                lp(gy.DataReferencia);
+                notificaPropriedade(gy.DataReferencia);
             }
         }
 
@@ -148,7 +148,7 @@ namespace IxsaVan.estoques.ViewModels
 
                 notify(nameof(IsDebitosVisiveis));
                 notify(nameof(IsCreditosVisiveis));
-                lp(gy.Natureza);
+                notificaPropriedade(gy.Natureza);
             }
         }
 
@@ -176,7 +176,7 @@ namespace IxsaVan.estoques.ViewModels
                     return;
 
                 ajuste.Historico = value;
-                lp(gy.Historico);
+                notificaPropriedade(gy.Historico);
             }
         }
 
@@ -192,7 +192,7 @@ namespace IxsaVan.estoques.ViewModels
                     return;
 
                 ajuste.IdAnoAgricola = value;
-                lp(gy.IdAnoAgricola);
+                notificaPropriedade(gy.IdAnoAgricola);
             }
         }
 
@@ -219,7 +219,7 @@ namespace IxsaVan.estoques.ViewModels
                 // The accounting entry is refreshed after Valor changes, so the entry always
                 // carries the rounded value.
                 ajustaValorDoLancamentoContabil();
-                lp(gy.Quantidade);
+                notificaPropriedade(gy.Quantidade);
             }
         }
 
@@ -241,7 +241,7 @@ namespace IxsaVan.estoques.ViewModels
                 notify(nameof(Valor));
 
                 ajustaValorDoLancamentoContabil();
-                lp(gy.CustoMedio);
+                notificaPropriedade(gy.CustoMedio);
             }
         }
 
@@ -265,7 +265,7 @@ namespace IxsaVan.estoques.ViewModels
                 notify(nameof(CustoMedio));
 
                 ajustaValorDoLancamentoContabil();
-                lp(gy.Valor);
+                notificaPropriedade(gy.Valor);
             }
         }
 

@@ -31,7 +31,7 @@ namespace IxsaVan.selecao.ViewModels
                 // unchanged.
                 if (string.Equals(this.textoBusca, value, StringComparison.Ordinal)) return;
                 this.textoBusca = value;
-                this.lp(() => this.TextoBusca);
+                this.notificaPropriedade(() => this.TextoBusca);
                 // The filter runs against the available list only, so chosen items are never
                 // hidden by the search.
                 this.ItensParaSelecao.Search(this.textoBusca);
