@@ -6,6 +6,7 @@ using DataTransfer.DTO;
 using static Facilities.Caches.Cache;
 using Facilities.classes;
 using IxsaVan.estoques.Interfaces;
+using IxsaVan.facilities;
 using Infra.Type;
 using Presentation.Infra.Lookup;
 using WebserviceClients.Rest;
@@ -37,7 +38,7 @@ namespace IxsaVan.estoques.ViewModels
                 ajuste.LancamentoContabil.IdEmpresa = LocalDeArmazenagem?.IdEmpresa ?? 0;
 
                 notify(nameof(NomeDoLocalDeArmazenagem));
-                notificaPropriedade(gy.IdLocalDeArmazenagem);
+                notificaPropriedade(NomesDePropriedades.IdLocalDeArmazenagem);
             }
         }
 
@@ -79,7 +80,7 @@ namespace IxsaVan.estoques.ViewModels
                 notify(nameof(NomeDoItemDeEstoque));
                 notify(nameof(DescricaoDoLote));
                 notify(nameof(IsControlarEstoquePorLote));
-                notificaPropriedade(gy.IdItemDeEstoque);
+                notificaPropriedade(NomesDePropriedades.IdItemDeEstoque);
             }
         }
 
@@ -122,7 +123,7 @@ namespace IxsaVan.estoques.ViewModels
                     return;
 
                 ajuste.DataReferencia = Infra.TypeExtension.MyDate.FormatAndParse(value);
-                notificaPropriedade(gy.DataReferencia);
+                notificaPropriedade(NomesDePropriedades.DataReferencia);
             }
         }
 
@@ -148,7 +149,7 @@ namespace IxsaVan.estoques.ViewModels
 
                 notify(nameof(IsDebitosVisiveis));
                 notify(nameof(IsCreditosVisiveis));
-                notificaPropriedade(gy.Natureza);
+                notificaPropriedade(NomesDePropriedades.Natureza);
             }
         }
 
@@ -176,7 +177,7 @@ namespace IxsaVan.estoques.ViewModels
                     return;
 
                 ajuste.Historico = value;
-                notificaPropriedade(gy.Historico);
+                notificaPropriedade(NomesDePropriedades.Historico);
             }
         }
 
@@ -192,7 +193,7 @@ namespace IxsaVan.estoques.ViewModels
                     return;
 
                 ajuste.IdAnoAgricola = value;
-                notificaPropriedade(gy.IdAnoAgricola);
+                notificaPropriedade(NomesDePropriedades.IdAnoAgricola);
             }
         }
 
@@ -219,7 +220,7 @@ namespace IxsaVan.estoques.ViewModels
                 // The accounting entry is refreshed after Valor changes, so the entry always
                 // carries the rounded value.
                 ajustaValorDoLancamentoContabil();
-                notificaPropriedade(gy.Quantidade);
+                notificaPropriedade(NomesDePropriedades.Quantidade);
             }
         }
 
@@ -241,7 +242,7 @@ namespace IxsaVan.estoques.ViewModels
                 notify(nameof(Valor));
 
                 ajustaValorDoLancamentoContabil();
-                notificaPropriedade(gy.CustoMedio);
+                notificaPropriedade(NomesDePropriedades.CustoMedio);
             }
         }
 
@@ -265,7 +266,7 @@ namespace IxsaVan.estoques.ViewModels
                 notify(nameof(CustoMedio));
 
                 ajustaValorDoLancamentoContabil();
-                notificaPropriedade(gy.Valor);
+                notificaPropriedade(NomesDePropriedades.Valor);
             }
         }
 
