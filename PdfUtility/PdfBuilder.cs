@@ -28,8 +28,7 @@ namespace PdfUtility
             if (!colunas.Any())
                 throw new Exception("Não há colunas visíveis para exportar!");
 
-            var relatorio = new RelatorioDeGrid();
-            return relatorio.Escreve(tamanhoDoPapel(papel, paisagem), grid, colunas, titulo, filtros, rodape);
+            return new RelatorioDeGrid().Escreve(tamanhoDoPapel(papel, paisagem), grid, colunas, titulo, filtros, rodape);
         }
 
         private static Rectangle tamanhoDoPapel(int papel, bool paisagem)

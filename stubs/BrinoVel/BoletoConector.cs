@@ -98,23 +98,23 @@ namespace BrinoVel
 
             var jurosDia = decimal.Round(boleto.ValorFinal * percentagemJurosDia / 100, 2);
             var cultura = new CultureInfo("pt-BR");
-            var titulo = FontFactory.GetFont(FontFactory.HELVETICA_BOLD, 12);
-            var rotulo = FontFactory.GetFont(FontFactory.HELVETICA_BOLD, 8);
-            var texto = FontFactory.GetFont(FontFactory.HELVETICA, 9);
+            var fonteDoTitulo = FontFactory.GetFont(FontFactory.HELVETICA_BOLD, 12);
+            var fonteDoRotulo = FontFactory.GetFont(FontFactory.HELVETICA_BOLD, 8);
+            var fonteDoTexto = FontFactory.GetFont(FontFactory.HELVETICA, 9);
 
             using (var arquivo = new FileStream(Path.Combine(nomeDaPasta, nomeDoArquivo), FileMode.Create))
             {
                 var documento = new Document(PageSize.A4, 30, 30, 30, 30);
                 PdfWriter.GetInstance(documento, arquivo);
                 documento.Open();
-                documento.Add(new Paragraph($"{conta.CodigoDoBanco} - {conta.NomeDoBanco}    BOLETO BANCÁRIO", titulo));
+                documento.Add(new Paragraph($"{conta.CodigoDoBanco} - {conta.NomeDoBanco}    BOLETO BANCÁRIO", fonteDoTitulo));
                 documento.Add(new Paragraph(" "));
 
                 var tabela = new PdfPTable(2) { WidthPercentage = 100 };
                 void campo(string nome, string valor)
                 {
-                    tabela.AddCell(new PdfPCell(new Phrase(nome, rotulo)));
-                    tabela.AddCell(new PdfPCell(new Phrase(valor ?? string.Empty, texto)));
+                    tabela.AddCell(new PdfPCell(new Phrase(nome, fonteDoRotulo)));
+                    tabela.AddCell(new PdfPCell(new Phrase(valor ?? string.Empty, fonteDoTexto)));
                 }
                 campo("Beneficiário", $"{empresa.RazaoSocial ?? empresa.Nome} - CNPJ/CPF {empresa.CnpjCpf}");
                 campo("Agência / conta", $"{conta.CodigoAgencia} / {conta.Numero}");

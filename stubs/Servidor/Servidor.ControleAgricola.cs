@@ -30,13 +30,13 @@ namespace Servidor
         private RelatorioDeEstoqueDTO RelatorioDeEstoque(FiltroDoRelatorioDeEstoqueDTO filtro)
         {
             var relatorio = new RelatorioDeEstoqueDTO();
-            var saldos = Dados.MovimentosDeEstoque
+            var movimentosPorItem = Dados.MovimentosDeEstoque
                 .Where(m => filtro.IdsLocaisDeArmazenagem.Contains(m.IdLocal) && m.Data.Date <= filtro.DataReferencia.Date)
                 .GroupBy(m => m.IdItem);
-            foreach (var saldo in saldos)
+            foreach (var movimentosDoItem in movimentosPorItem)
             {
-                var item = ItemDoEstoque(saldo.Key);
-                var quantidade = saldo.Sum(m => m.Sinal * m.Quantidade);
+                var item = ItemDoEstoque(movimentosDoItem.Key);
+                var quantidade = movimentosDoItem.Sum(m => m.Sinal * m.Quantidade);
                 if (quantidade == 0 || (filtro.IdsGruposDeEstoque.Any() && !filtro.IdsGruposDeEstoque.Contains(item.IdGrupo)))
                     continue;
                 relatorio.Detalhes.Add(new RelatorioDeEstoqueDTO.Detalhe

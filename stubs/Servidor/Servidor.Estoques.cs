@@ -56,12 +56,12 @@ namespace Servidor
             var arvore = new ArvoreDeEstoqueDTO();
             foreach (var local in Dados.LocaisDeArmazenagem.Where(l => l.IdsUsuarios.Contains(requisicao.IdUsuario)).OrderBy(l => l.Nome))
             {
-                var no = arvore.AdicionaLocal(local.Id, local.Nome);
+                var noDoLocal = arvore.AdicionaLocal(local.Id, local.Nome);
                 var movimentos = Dados.MovimentosDeEstoque.Where(m => m.IdLocal == local.Id).ToList();
                 foreach (var idItem in movimentos.Select(m => m.IdItem).Distinct())
                 {
                     var item = ItemDoEstoque(idItem);
-                    var noDoItem = arvore.AdicionaItem(no, item.Id, item.Nome);
+                    var noDoItem = arvore.AdicionaItem(noDoLocal, item.Id, item.Nome);
                     if (!item.ControlarEstoquePorLote)
                         continue;
                     noDoItem.Lotes = movimentos

@@ -52,7 +52,7 @@ namespace Servidor
             Rota("Servicos2/ListaRecibosDeServicosVinculadosAFaturas", r =>
             {
                 var ids = r.Corpo<List<int>>();
-                return Dados.RecibosDeServicos.Where(n => n.IdFatura != null && ids.Contains(n.IdFatura.Value)).Select(PreencheReciboDeServicos).ToList();
+                return Dados.RecibosDeServicos.Where(recibo => recibo.IdFatura != null && ids.Contains(recibo.IdFatura.Value)).Select(PreencheReciboDeServicos).ToList();
             });
             Rota("Servicos2/ListaFaturaveisIdentificados", r =>
             {
@@ -154,8 +154,8 @@ namespace Servidor
             string nome(int idCliente) => Dados.ClientesFornecedores.FirstOrDefault(c => c.Id == idCliente)?.Nome;
             var notas = Dados.NotasDeDebito.Where(n => n.IdFatura == null).Select(n => (n.IdEmpresa, n.IdCliente, n.DataDeVencimento ?? n.DataDeEmissao,
                 new ServicoAFaturarDTO { IdOrigem = n.Id, Origem = NotaDeDebito, NumeroDoDocumento = n.Id, NomeDoCliente = nome(n.IdCliente), ValorAFaturar = n.ValorTotal }));
-            var recibos = Dados.RecibosDeServicos.Where(n => n.IdFatura == null).Select(n => (n.IdEmpresa, n.IdCliente, n.DataDeVencimento,
-                new ServicoAFaturarDTO { IdOrigem = n.Id, Origem = ReciboDeServicos, NumeroDoDocumento = n.Id, NomeDoCliente = nome(n.IdCliente), ValorAFaturar = n.ValorTotalLiquido }));
+            var recibos = Dados.RecibosDeServicos.Where(r => r.IdFatura == null).Select(r => (r.IdEmpresa, r.IdCliente, r.DataDeVencimento,
+                new ServicoAFaturarDTO { IdOrigem = r.Id, Origem = ReciboDeServicos, NumeroDoDocumento = r.Id, NomeDoCliente = nome(r.IdCliente), ValorAFaturar = r.ValorTotalLiquido }));
             return notas.Concat(recibos).OrderBy(s => s.Item4.IdOrigem).ToList();
         }
 
@@ -168,22 +168,22 @@ namespace Servidor
             var filtro = requisicao.Corpo<FiltroDeFaturaveisDTO>();
             var fila = new FilaDeFaturamentoDTO();
             var clientesComNome = new HashSet<int>();
-            foreach (var s in ServicosAFaturar())
+            foreach (var servicoAFaturar in ServicosAFaturar())
             {
-                if (filtro.IdsEmpresas != null && filtro.IdsEmpresas.Any() && !filtro.IdsEmpresas.Contains(s.IdEmpresa)) continue;
-                if (filtro.IdsClientes != null && filtro.IdsClientes.Any() && !filtro.IdsClientes.Contains(s.IdCliente)) continue;
-                if (filtro.Origens != null && filtro.Origens.Any() && !filtro.Origens.Contains(s.Servico.Origem)) continue;
-                if (filtro.PeriodoDeVencimento != null && filtro.PeriodoDeVencimento.ConsiderarDataFinal && s.Vencimento > filtro.PeriodoDeVencimento.DataFinal) continue;
+                if (filtro.IdsEmpresas != null && filtro.IdsEmpresas.Any() && !filtro.IdsEmpresas.Contains(servicoAFaturar.IdEmpresa)) continue;
+                if (filtro.IdsClientes != null && filtro.IdsClientes.Any() && !filtro.IdsClientes.Contains(servicoAFaturar.IdCliente)) continue;
+                if (filtro.Origens != null && filtro.Origens.Any() && !filtro.Origens.Contains(servicoAFaturar.Servico.Origem)) continue;
+                if (filtro.PeriodoDeVencimento != null && filtro.PeriodoDeVencimento.ConsiderarDataFinal && servicoAFaturar.Vencimento > filtro.PeriodoDeVencimento.DataFinal) continue;
                 fila.Itens.Add(new FilaDeFaturamentoDTO.Item
                 {
-                    Id = s.Servico.IdOrigem,
-                    Origem = s.Servico.Origem,
-                    IdCliente = s.IdCliente,
-                    NomeDoSacado = clientesComNome.Add(s.IdCliente) ? s.Servico.NomeDoCliente : null,
-                    Descricao = $"{s.Servico.Origem} {s.Servico.NumeroDoDocumento:000}",
-                    DataDeVencimento = s.Vencimento,
-                    ValorTotalAjustado = s.Servico.ValorAFaturar,
-                    ValorTotalLiquidoNFs = s.Servico.ValorAFaturar
+                    Id = servicoAFaturar.Servico.IdOrigem,
+                    Origem = servicoAFaturar.Servico.Origem,
+                    IdCliente = servicoAFaturar.IdCliente,
+                    NomeDoSacado = clientesComNome.Add(servicoAFaturar.IdCliente) ? servicoAFaturar.Servico.NomeDoCliente : null,
+                    Descricao = $"{servicoAFaturar.Servico.Origem} {servicoAFaturar.Servico.NumeroDoDocumento:000}",
+                    DataDeVencimento = servicoAFaturar.Vencimento,
+                    ValorTotalAjustado = servicoAFaturar.Servico.ValorAFaturar,
+                    ValorTotalLiquidoNFs = servicoAFaturar.Servico.ValorAFaturar
                 });
             }
             return fila;
@@ -210,8 +210,7 @@ namespace Servidor
                     fatura.IdAnoAgricola = venda.IdAnoAgricola;
                     fatura.Itens.Add(ItemDeVenda(venda));
                 }
-                var ano = Dados.AnosAgricolas.FirstOrDefault(a => a.Id == fatura.IdAnoAgricola);
-                fatura.NomeDoAnoAgricola = ano?.AnoFormatado;
+                fatura.NomeDoAnoAgricola = Dados.AnosAgricolas.FirstOrDefault(a => a.Id == fatura.IdAnoAgricola)?.AnoFormatado;
             }
             else
             {
@@ -338,7 +337,7 @@ namespace Servidor
             var recibos = fatura.Itens.Where(i => i.TipoDeOrigem == ReciboDeServicos).Select(i => i.IdOrigem).ToList();
             foreach (var nota in Dados.NotasDeDebito.Where(n => notas.Contains(n.Id) && n.IdFatura != null && n.IdFatura != fatura.Id))
                 throw new Exception($"Nota de débito {nota.Id} já faturada na fatura {nota.IdFatura}!");
-            foreach (var recibo in Dados.RecibosDeServicos.Where(n => recibos.Contains(n.Id) && n.IdFatura != null && n.IdFatura != fatura.Id))
+            foreach (var recibo in Dados.RecibosDeServicos.Where(r => recibos.Contains(r.Id) && r.IdFatura != null && r.IdFatura != fatura.Id))
                 throw new Exception($"Recibo de serviços {recibo.Id} já faturado na fatura {recibo.IdFatura}!");
             foreach (var nota in Dados.NotasDeDebito)
             {
@@ -360,7 +359,7 @@ namespace Servidor
             Dados.ContasAReceber.RemoveAll(c => c.IdFatura == fatura.Id);
             Dados.VendasAFaturar.Where(v => v.IdFatura == fatura.Id).ToList().ForEach(v => v.IdFatura = null);
             Dados.NotasDeDebito.Where(n => n.IdFatura == fatura.Id).ToList().ForEach(n => n.IdFatura = null);
-            Dados.RecibosDeServicos.Where(n => n.IdFatura == fatura.Id).ToList().ForEach(n => n.IdFatura = null);
+            Dados.RecibosDeServicos.Where(r => r.IdFatura == fatura.Id).ToList().ForEach(r => r.IdFatura = null);
             Dados.Faturas.Remove(fatura);
             RegistraTransacao(requisicao.IdUsuario, "Faturas", "Exclusão", fatura.Id, $"Fatura {fatura.Id}");
             return null;
