@@ -37,7 +37,7 @@ namespace IxsaVan.Tests
         public void ClienteNovoSalvoPelaTelaVoltaPeloCacheComAsContasPadrao()
         {
             var clifor = new ClienteFornecedorDTO();
-            var tela = new Condutor(
+            var condutor = new Condutor(
                 d =>
                 {
                     Marca(d, "ckCliente");
@@ -52,10 +52,10 @@ namespace IxsaVan.Tests
                 },
                 d => { Digita(d, "tbNome", "Maria Souza"); Salva(d); });
 
-            var ok = tela.Executa(t => t.EditaClienteFornecedor(clifor, false));
+            var ok = condutor.Executa(t => t.EditaClienteFornecedor(clifor, false));
 
             Assert.True(ok);
-            Assert.Equal(new[] { "Razão social não informada!", "Nome fantasia não informado!" }, tela.Linhas);
+            Assert.Equal(new[] { "Razão social não informada!", "Nome fantasia não informado!" }, condutor.Linhas);
             Cache.Atualiza(new List<CacheBase> { Cache.ClienteFornecedorCache });
             var salvo = Cache.ClienteFornecedorCache.Consulta(clifor.Id);
             Assert.Equal(clifor.TimeStamp, salvo.TimeStamp);
@@ -68,7 +68,7 @@ namespace IxsaVan.Tests
         [Fact]
         public void ClienteRecusadoPorCnpjCpfEmailCepOuCpfJaCadastrado()
         {
-            var tela = new Condutor(
+            var condutor = new Condutor(
                 d =>
                 {
                     Marca(d, "ckCliente");
@@ -93,7 +93,7 @@ namespace IxsaVan.Tests
                 d => { Digita(d, "tbCnpjCpf", "98765432100"); Digita(d, "tbInscricaoEstadual", ""); Salva(d); },
                 d => Clica(d, "btCancelar"));
 
-            var ok = tela.Executa(t => t.EditaClienteFornecedor(new ClienteFornecedorDTO(), false));
+            var ok = condutor.Executa(t => t.EditaClienteFornecedor(new ClienteFornecedorDTO(), false));
 
             Assert.False(ok);
             Assert.Equal(new[]
@@ -102,7 +102,7 @@ namespace IxsaVan.Tests
                 "CPF incorreto!",
                 "Cpf e inscrição estadual já cadastrados. Continuar assim mesmo?", "Cpf e inscrição estadual já cadastrados!",
                 "Cpf e inscrição estadual já cadastrados. Continuar assim mesmo?", "Cpf e inscrição estadual já cadastrados!"
-            }, tela.Linhas);
+            }, condutor.Linhas);
         }
 
         [Fact]
@@ -127,7 +127,7 @@ namespace IxsaVan.Tests
         public void ContaIRPFSalvaPelaTelaComANaturezaEOGrupoEscolhidosDepoisDeRecusadaSemNome()
         {
             var conta = new ContaIRPFDTO();
-            var tela = new Condutor(
+            var condutor = new Condutor(
                 d =>
                 {
                     // The parent picker is a dialog of its own: its choice goes to the view model.
@@ -142,10 +142,10 @@ namespace IxsaVan.Tests
                     Clica(d, "btOk");
                 });
 
-            var ok = tela.Executa(t => new SelecaoDeContaIRPFView(false, true, true).EditaConta(conta));
+            var ok = condutor.Executa(t => new SelecaoDeContaIRPFView(false, true, true).EditaConta(conta));
 
             Assert.True(ok);
-            Assert.Equal(new[] { "Nome da conta não informado!" }, tela.Linhas);
+            Assert.Equal(new[] { "Nome da conta não informado!" }, condutor.Linhas);
             var salva = fixture.Servidor.Dados.ContasIRPF.Single(c => c.Id == conta.Id);
             Assert.Equal(new object[] { "Milho", "1.01.002", "DEVEDORA", "RECEITAS" }, new object[] { salva.Nome, salva.Classificacao, salva.Natureza, salva.GrupoDoDRE });
             Assert.Equal(fixture.Servidor.Dados.ContasIRPF.Where(c => c.Id != conta.Id).Max(c => c.CodigoReduzido) + 1, conta.CodigoReduzido);
@@ -156,7 +156,7 @@ namespace IxsaVan.Tests
         {
             var modelo = CacheLocal.ModelosDeEmails.Single(m => m.Nome == "Fatura de serviços" && m.IdEmpresa == 2);
             var original = new ModeloDeEmailDTO { Nome = modelo.Nome, IdEmpresa = modelo.IdEmpresa, IdConta = modelo.IdConta, Assunto = modelo.Assunto, Texto = modelo.Texto };
-            var tela = new Condutor(
+            var condutor = new Condutor(
                 d => { Digita(d, "tbAssunto", ""); Clica(d, "btSalvar"); },
                 d =>
                 {
@@ -168,10 +168,10 @@ namespace IxsaVan.Tests
                 });
             try
             {
-                var resultado = tela.Executa(t => new ModeloDeEmailView(CacheLocal.ContasDeEmail, modelo, Constants.Constants.VariaveisDeFaturaDeServicos.Variaveis).ShowDialog());
+                var resultado = condutor.Executa(t => new ModeloDeEmailView(CacheLocal.ContasDeEmail, modelo, Constants.Constants.VariaveisDeFaturaDeServicos.Variaveis).ShowDialog());
 
                 Assert.Equal(DialogResult.OK, resultado);
-                Assert.Equal(new[] { "Assunto não informado!" }, tela.Mensagens);
+                Assert.Equal(new[] { "Assunto não informado!" }, condutor.Mensagens);
                 var salvo = CacheLocal.ModelosDeEmails.Single(m => m.Nome == "Fatura de serviços" && m.IdEmpresa == 2);
                 Assert.Equal(new[] { "Sua fatura", "[NomeDoCliente] segue a fatura." }, new[] { salvo.Assunto, salvo.Texto });
             }
@@ -272,10 +272,10 @@ namespace IxsaVan.Tests
                 var culturaAnterior = Thread.CurrentThread.CurrentCulture;
                 Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-BR");
                 using (var principal = new GenericFormModal())
-                using (var passo = new Timer { Interval = 150 })
-                using (var mensagens = new Timer { Interval = 50 })
+                using (var timerDosPassos = new Timer { Interval = 150 })
+                using (var timerDasMensagens = new Timer { Interval = 50 })
                 {
-                    passo.Tick += (s, e) =>
+                    timerDosPassos.Tick += (s, e) =>
                     {
                         var tela = Application.OpenForms.Cast<Form>().LastOrDefault();
                         if (tela == null || tela == principal || IsMensagem(tela)) return;
@@ -290,15 +290,15 @@ namespace IxsaVan.Tests
                             tela.Close();
                         }
                     };
-                    mensagens.Tick += (s, e) =>
+                    timerDasMensagens.Tick += (s, e) =>
                     {
                         var tela = Application.OpenForms.Cast<Form>().LastOrDefault();
                         if (tela == null || !IsMensagem(tela)) return;
                         Mensagens.Add((string)tela.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tela));
                         tela.Close();
                     };
-                    passo.Start();
-                    mensagens.Start();
+                    timerDosPassos.Start();
+                    timerDasMensagens.Start();
                     try
                     {
                         var resultado = abreTela(principal);

@@ -239,9 +239,9 @@ namespace IxsaVan.Tests
                 var xlsx = temp.GetFiles("032 - Razão contábil *.xlsx").Where(f => f.LastWriteTime >= inicio).OrderBy(f => f.LastWriteTime).Last();
                 espera(() => ServidorFixture.ArquivosAbertos.Contains(xlsx.FullName));
                 Assert.Contains(xlsx.FullName, ServidorFixture.ArquivosAbertos);
-                using (var planilha = new XLWorkbook(xlsx.FullName))
+                using (var pastaDeTrabalho = new XLWorkbook(xlsx.FullName))
                 {
-                    var celulas = planilha.Worksheet(1).CellsUsed().Select(c => c.GetString()).ToList();
+                    var celulas = pastaDeTrabalho.Worksheet(1).CellsUsed().Select(c => c.GetString()).ToList();
                     Assert.Contains("Conta: 9641 - 9.9.9641 - Razão", celulas);
                     Assert.Contains("Exportar", celulas);
                 }

@@ -124,7 +124,7 @@ namespace IxsaVan.Tests
         [Fact]
         public void FichaComAplicacaoSemLavouraERecusadaSemIrAoServidor()
         {
-            var fichas = fixture.Servidor.Dados.FichasDeAplicacaoDeInsumos.Count;
+            var quantidadeDeFichas = fixture.Servidor.Dados.FichasDeAplicacaoDeInsumos.Count;
             var aplicacao = new FichaDeAplicacaoDeInsumosDTO.Aplicacao { IdAnoAgricola = 3, IdItemDeEstoque = 2, Dose = 2, Area = 50, QuantidadeTotal = 100 };
             var ficha = new FichaDeAplicacaoDeInsumosDTO { DataDaAplicacao = new DateTime(2026, 12, 1), IdAnoAgricola = 3, IdFazenda = 1, IdLocalDeArmazenagem = IdDepositoDeInsumos, Aplicacoes = { aplicacao } };
             string mensagem = null;
@@ -141,7 +141,7 @@ namespace IxsaVan.Tests
                 Assert.Equal(DialogResult.Cancel, resultado);
             }
             Assert.Equal("Aplicação 1 inválida:\nLavoura não informada!", mensagem.Replace(Environment.NewLine, "\n").Trim());
-            Assert.Equal(fichas, fixture.Servidor.Dados.FichasDeAplicacaoDeInsumos.Count);
+            Assert.Equal(quantidadeDeFichas, fixture.Servidor.Dados.FichasDeAplicacaoDeInsumos.Count);
         }
 
         /// <summary>
@@ -174,9 +174,9 @@ namespace IxsaVan.Tests
             foreach (var tecla in data)
                 caixa.Text += tecla;
             Assert.Equal("2026/2027", Controle<ComboBox>(ficha, "cbAnoAgricola").Text);
-            foreach (var (combo, id) in new[] { ("cbFazenda", idFazenda), ("cbLocalDeArmazenagem", IdDepositoDeInsumos) })
+            foreach (var (nomeDoCombo, id) in new[] { ("cbFazenda", idFazenda), ("cbLocalDeArmazenagem", IdDepositoDeInsumos) })
             {
-                var caixaDeEscolha = Controle<ComboBox>(ficha, combo);
+                var caixaDeEscolha = Controle<ComboBox>(ficha, nomeDoCombo);
                 caixaDeEscolha.SelectedValue = id;
                 caixaDeEscolha.DataBindings["SelectedValue"].WriteValue();
             }

@@ -22,14 +22,14 @@ namespace IxsaVan.Tests
         public void PeriodoRecusaMaisDiasQueOMaximoEAceitaDentroDele()
         {
             var periodo = new PeriodoDTO();
-            var dialogo = new Condutor(
+            var condutor = new Condutor(
                 d => { Digita(d, "tbDataInicial", "01/01/2024"); Digita(d, "tbDataFinal", "15/02/2024"); Ok(d); },
                 d => { Digita(d, "tbDataFinal", "31/01/2024"); Ok(d); });
 
-            var ok = dialogo.Executa(tela => tela.EditaPeriodo(periodo, 30));
+            var ok = condutor.Executa(tela => tela.EditaPeriodo(periodo, 30));
 
             Assert.True(ok);
-            Assert.Equal(new[] { "Período máximo (30 dias) excedido!" }, dialogo.Mensagens.Select(m => m.Trim()));
+            Assert.Equal(new[] { "Período máximo (30 dias) excedido!" }, condutor.Mensagens.Select(m => m.Trim()));
             Assert.Equal(new DateTime(2024, 1, 1), periodo.DataInicial);
             Assert.Equal(new DateTime(2024, 1, 31), periodo.DataFinal);
         }
@@ -37,42 +37,42 @@ namespace IxsaVan.Tests
         [Fact]
         public void EditaDataRecusaDatasForaDosLimites()
         {
-            var dialogo = new Condutor(
+            var condutor = new Condutor(
                 d => { Digita(d, "tbData", "01/06/2024"); Ok(d); },
                 d => { Digita(d, "tbData", "30/04/2024"); Ok(d); },
                 d => { Digita(d, "tbData", "20/05/2024"); Ok(d); });
 
-            var data = dialogo.Executa(tela => tela.EditaData(new DateTime(2024, 5, 10), new DateTime(2024, 5, 1), new DateTime(2024, 5, 31)));
+            var data = condutor.Executa(tela => tela.EditaData(new DateTime(2024, 5, 10), new DateTime(2024, 5, 1), new DateTime(2024, 5, 31)));
 
             Assert.Equal(new DateTime(2024, 5, 20), data);
-            Assert.Equal(new[] { "A data não pode ser posterior a 31/05/2024!", "A data não pode ser anterior a 01/05/2024!" }, dialogo.Mensagens);
+            Assert.Equal(new[] { "A data não pode ser posterior a 31/05/2024!", "A data não pode ser anterior a 01/05/2024!" }, condutor.Mensagens);
         }
 
         [Fact]
         public void EditaNumeroInteiroRecusaNumerosForaDosLimites()
         {
-            var dialogo = new Condutor(
+            var condutor = new Condutor(
                 d => { Digita(d, "tbNumero", "13"); Ok(d); },
                 d => { Digita(d, "tbNumero", "0"); Ok(d); },
                 d => { Digita(d, "tbNumero", "12"); Ok(d); });
 
-            var numero = dialogo.Executa(tela => tela.EditaNumeroInteiro("Parcelas", 3, 1, 12));
+            var numero = condutor.Executa(tela => tela.EditaNumeroInteiro("Parcelas", 3, 1, 12));
 
             Assert.Equal(12, numero);
-            Assert.Equal(new[] { "O número não pode ser maior que 12!", "O número não pode ser menor que 1!" }, dialogo.Mensagens);
+            Assert.Equal(new[] { "O número não pode ser maior que 12!", "O número não pode ser menor que 1!" }, condutor.Mensagens);
         }
 
         [Fact]
         public void EditaNumeroDecimalRecusaNumeroAcimaDoLimite()
         {
-            var dialogo = new Condutor(
+            var condutor = new Condutor(
                 d => { Digita(d, "tbNumero", "100.01"); Ok(d); },
                 d => { Digita(d, "tbNumero", "12.5"); Ok(d); });
 
-            var numero = dialogo.Executa(tela => tela.EditaNumeroDecimal("Percentual", 10m, 0m, 100m));
+            var numero = condutor.Executa(tela => tela.EditaNumeroDecimal("Percentual", 10m, 0m, 100m));
 
             Assert.Equal(12.5m, numero);
-            Assert.Equal(new[] { "O número não pode ser maior que 100!" }, dialogo.Mensagens);
+            Assert.Equal(new[] { "O número não pode ser maior que 100!" }, condutor.Mensagens);
         }
 
         [Fact]
@@ -93,14 +93,14 @@ namespace IxsaVan.Tests
         public void DocumentoExcelVaiAoVisualizadorDoDesktop()
         {
             var arquivo = System.IO.Path.GetTempFileName();
-            var dialogo = new Condutor();
+            var condutor = new Condutor();
 
-            dialogo.Executa(tela => { tela.ApresentaDocumentoExcel(arquivo); return 0; });
+            condutor.Executa(tela => { tela.ApresentaDocumentoExcel(arquivo); return 0; });
 
             var limite = DateTime.Now.AddSeconds(5);
             while (!ServidorFixture.ArquivosAbertos.Contains(arquivo) && DateTime.Now < limite)
                 System.Threading.Thread.Sleep(50);
-            Assert.Empty(dialogo.Mensagens);
+            Assert.Empty(condutor.Mensagens);
             Assert.Contains(arquivo, ServidorFixture.ArquivosAbertos);
         }
 
@@ -140,10 +140,10 @@ namespace IxsaVan.Tests
             public T Executa<T>(Func<GenericForm, T> abreDialogo)
             {
                 using (var tela = new GenericFormModal())
-                using (var passo = new Timer { Interval = 100 })
-                using (var mensagens = new Timer { Interval = 50 })
+                using (var timerDosPassos = new Timer { Interval = 100 })
+                using (var timerDasMensagens = new Timer { Interval = 50 })
                 {
-                    passo.Tick += (s, e) =>
+                    timerDosPassos.Tick += (s, e) =>
                     {
                         var dialogo = Application.OpenForms.Cast<Form>().LastOrDefault();
                         if (dialogo == null || dialogo == tela || IsMensagem(dialogo)) return;
@@ -160,15 +160,15 @@ namespace IxsaVan.Tests
                             dialogo.Close();
                         }
                     };
-                    mensagens.Tick += (s, e) =>
+                    timerDasMensagens.Tick += (s, e) =>
                     {
                         var dialogo = Application.OpenForms.Cast<Form>().LastOrDefault();
                         if (dialogo == null || !IsMensagem(dialogo)) return;
                         Mensagens.Add((string)dialogo.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialogo));
                         dialogo.Close();
                     };
-                    passo.Start();
-                    mensagens.Start();
+                    timerDosPassos.Start();
+                    timerDasMensagens.Start();
                     var resultado = abreDialogo(tela);
                     if (falha != null) throw falha;
                     Assert.Empty(passos);

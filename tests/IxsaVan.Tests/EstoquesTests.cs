@@ -406,13 +406,13 @@ namespace IxsaVan.Tests
 
             public void Faz(Action acao)
             {
-                using (var passo = new Timer { Interval = 100 })
-                using (var mensagens = new Timer { Interval = 50 })
+                using (var timerDosPassos = new Timer { Interval = 100 })
+                using (var timerDasMensagens = new Timer { Interval = 50 })
                 {
-                    passo.Tick += (s, e) => DaOPasso();
-                    mensagens.Tick += (s, e) => RespondeAMensagem();
-                    passo.Start();
-                    mensagens.Start();
+                    timerDosPassos.Tick += (s, e) => DaOPasso();
+                    timerDasMensagens.Tick += (s, e) => RespondeAMensagem();
+                    timerDosPassos.Start();
+                    timerDasMensagens.Start();
                     acao();
                 }
                 if (falha != null) throw falha;
