@@ -223,7 +223,7 @@ namespace IxsaVan.contabil.ViewModels {
                         item.Valor = value == 0.0m ? 0.0m : decimal.Round((item.Valor / valorAntigo) * value, 2);
 
                     // Pushes the rounding remainder into the items so their sum equals the
-                    // requested total again, as in the 9.99 against 10 case above.
+                    // requested total again.
                     classificacao.CorrigeDiferencaDeArredondamento(value);
                 }
 
