@@ -440,6 +440,18 @@ namespace IxsaVan.contabil.ViewModels {
             }
         }
 
+        /// <summary>
+        /// The copy back replaces the ids without their setters, so the account, centre, unit,
+        /// client and property looked up for the old ids are looked up again.
+        /// </summary>
+        private void esqueceConsultas() {
+            contaContabil = null;
+            centroDeCusto = null;
+            unidadeDeNegocio = null;
+            clienteFornecedor = null;
+            imovelRural = null;
+        }
+
         public void Distribui(decimal valorDeReferencia) {
             try {
                 view.showWaitCursor();
@@ -452,12 +464,7 @@ namespace IxsaVan.contabil.ViewModels {
                     return;
 
                 ClassificacaoContabilDTO.Copia(copia, classificacao);
-
-                contaContabil = null;
-                centroDeCusto = null;
-                unidadeDeNegocio = null;
-                clienteFornecedor = null;
-                imovelRural = null;
+                esqueceConsultas();
 
                 // Only IdContaContabil is notified here; callers that show the other fields can
                 // call Notifica to refresh the whole screen after a split.
@@ -482,12 +489,7 @@ namespace IxsaVan.contabil.ViewModels {
                     return;
 
                 ClassificacaoContabilDTO.Copia(copia, classificacao);
-
-                contaContabil = null;
-                centroDeCusto = null;
-                unidadeDeNegocio = null;
-                clienteFornecedor = null;
-                imovelRural = null;
+                esqueceConsultas();
 
                 notify("IdContaContabil");
             }

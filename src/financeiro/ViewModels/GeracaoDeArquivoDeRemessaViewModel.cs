@@ -94,22 +94,8 @@ namespace IxsaVan.financeiro.ViewModels
 					// fires, so the screen rereads the cached value.
 					if (parametro == null) throw new Exception("Parâmetro não encontrado!");
 
-					var valorAnterior = parametro.Valor;
-					parametro.Valor = value.ToString();
-
 					view.showWaitCursor();
-					try
-					{
-						var identificador = Services.Administracao.SalvaParametroDeSistema(Login.SessionId, parametro);
-						// The new timestamp is copied back so the next save of this parameter is not
-						// rejected as stale.
-						parametro.TimeStamp = identificador.TimeStamp;
-					}
-					catch
-					{
-						parametro.Valor = valorAnterior;
-						throw;
-					}
+					salvaParametro(parametro, value.ToString());
 					Cache.ParametroDeSistemaCache.CalculaVersao();
 				}
 				catch (Exception e)
@@ -140,20 +126,8 @@ namespace IxsaVan.financeiro.ViewModels
 					var parametro = Cache.ParametroDeSistemaCache.Consulta("PERC_MULTA_COBRANCA_BANCARIA");
 					if (parametro == null) throw new Exception("Parâmetro não encontrado!");
 
-					var valorAnterior = parametro.Valor;
-					parametro.Valor = value.ToString();
-
 					view.showWaitCursor();
-					try
-					{
-						var identificador = Services.Administracao.SalvaParametroDeSistema(Login.SessionId, parametro);
-						parametro.TimeStamp = identificador.TimeStamp;
-					}
-					catch
-					{
-						parametro.Valor = valorAnterior;
-						throw;
-					}
+					salvaParametro(parametro, value.ToString());
 					Cache.ParametroDeSistemaCache.CalculaVersao();
 				}
 				catch (Exception e)
@@ -184,21 +158,9 @@ namespace IxsaVan.financeiro.ViewModels
 					var parametro = Cache.ParametroDeSistemaCache.Consulta("IS_EMISSAO_DE_BOLETOS_PELO_BANCO");
 					if (parametro == null) throw new Exception("Parâmetro não encontrado!");
 
-					// The parameter stores a "Sim"/"Não" text, not a boolean.
-					var valorAnterior = parametro.Valor;
-					parametro.Valor = value ? "Sim" : "Não";
-
 					view.showWaitCursor();
-					try
-					{
-						var identificador = Services.Administracao.SalvaParametroDeSistema(Login.SessionId, parametro);
-						parametro.TimeStamp = identificador.TimeStamp;
-					}
-					catch
-					{
-						parametro.Valor = valorAnterior;
-						throw;
-					}
+					// The parameter stores a "Sim"/"Não" text, not a boolean.
+					salvaParametro(parametro, value ? "Sim" : "Não");
 					Cache.ParametroDeSistemaCache.CalculaVersao();
 				}
 				catch (Exception e)
@@ -211,6 +173,28 @@ namespace IxsaVan.financeiro.ViewModels
 				}
 
 				NotifyOfPropertyChange(() => IsEmissaoPeloBanco);
+			}
+		}
+
+		/// <summary>
+		/// Saves the cached parameter with the new value. If the save fails, the cached parameter
+		/// gets its old value back, so the screen and the files keep what the server stored.
+		/// </summary>
+		private void salvaParametro(ParametroDeSistemaDTO parametro, string valor)
+		{
+			var valorAnterior = parametro.Valor;
+			parametro.Valor = valor;
+			try
+			{
+				var identificador = Services.Administracao.SalvaParametroDeSistema(Login.SessionId, parametro);
+				// The new timestamp is copied back so the next save of this parameter is not
+				// rejected as stale.
+				parametro.TimeStamp = identificador.TimeStamp;
+			}
+			catch
+			{
+				parametro.Valor = valorAnterior;
+				throw;
 			}
 		}
 
