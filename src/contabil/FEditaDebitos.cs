@@ -118,9 +118,8 @@ namespace IxsaVan.contabil
             if (grid.CurrentCell.RowIndex < 0)
                 return;
             var debito = grid.Rows[grid.CurrentCell.RowIndex].DataBoundItem as DataTransfer.DTO.LancamentoContabilDTO.Partida;
-            // Lines with no account are skipped here, so F5 only replaces an account that is
-            // already set.
-            if (debito.IdContaContabil == 0)
+            // F5 picks the account of any line, new lines with no account included.
+            if (debito == null)
                 return;
             var selecionaView = new SelecaoDeContaContabilView(false);
             selecionaView.ShowDialog();
@@ -170,9 +169,8 @@ namespace IxsaVan.contabil
             if (grid.CurrentCell.RowIndex < 0)
                 return;
             var debito = grid.Rows[grid.CurrentCell.RowIndex].DataBoundItem as DataTransfer.DTO.LancamentoContabilDTO.Partida;
-            // Lines with no account cannot be deleted here, and Delete is ignored while a cell is
-            // being edited so the key only affects the text.
-            if (debito.IdContaContabil == 0 || grid.IsCurrentCellInEditMode)
+            // Delete is ignored while a cell is being edited so the key only affects the text.
+            if (debito == null || grid.IsCurrentCellInEditMode)
                 return;
             // Removed from both lists for the same reason as in incluiDebito.
             Partidas.Remove(debito);

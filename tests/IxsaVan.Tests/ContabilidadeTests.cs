@@ -332,6 +332,29 @@ namespace IxsaVan.Tests
         }
 
         [Fact]
+        public void DebitoIncluidoComInsertTomaAContaPeloF5EOutroSaiComDelete()
+        {
+            conta(9681, "Débito pelo F5");
+            using (var view = new FEditaDebitos(new List<Partida>()))
+            {
+                view.Show();
+                Application.DoEvents();
+                var grid = controle<DataGridView>(view, "grid");
+                void solta(Keys tecla) => typeof(Control).GetMethod("OnKeyUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new KeyEventArgs(tecla) });
+
+                solta(Keys.Insert);
+                aoAbrir<SelecaoDeContaContabilView>(s => escolheConta(s, 9681));
+                solta(Keys.F5);
+                Assert.Equal("9681 - Débito pelo F5", view.Partidas.Single().NomeDaContaContabil);
+
+                solta(Keys.Insert);
+                grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => ((Partida)r.DataBoundItem).IdContaContabil == 0).Cells[0];
+                solta(Keys.Delete);
+                Assert.Equal(9681, view.Partidas.Single().IdContaContabil);
+            }
+        }
+
+        [Fact]
         public void VerificadorConciliaPorDocumentoSemFormatacaoPorValorMaisProximoEPelaSomaEmQuarentaECincoDias()
         {
             var verificador = new VerificadorDoRazaoContabil();
