@@ -198,5 +198,20 @@ namespace IxsaVan.Tests
                 Assert.Equal(2, conta.Id);
             }
         }
+
+        [Fact]
+        public void FiltroDeDatasDaUmSoNoEmBrancoAOpcaoNulaEAVazia()
+        {
+            var opcoes = new SelectableList
+            {
+                new SelectableItem { Caption = null, DataType = "date", Selected = true },
+                new SelectableItem { Caption = "", DataType = "date", Selected = true },
+                new SelectableItem { Caption = "05/03/2024", DataType = "date" }
+            };
+
+            var viewModel = new IxsaVan.selecao.ViewModels.SelecaoDeDatasViewModel(null, opcoes);
+
+            Assert.Equal(new[] { "(Em branco)", "2024" }, viewModel.Nodes.Select(n => n.Text));
+        }
     }
 }

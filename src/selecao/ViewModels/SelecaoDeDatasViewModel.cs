@@ -149,9 +149,9 @@ namespace IxsaVan.selecao.ViewModels
         private void carregaOpcoes()
         {
             Nodes.Clear();
-            // Captions equal ignoring case throw ArgumentException here; null and empty also
-            // collide.
-            byCaption = opcoes.ToDictionary(o => o.Caption ?? string.Empty, o => o, StringComparer.OrdinalIgnoreCase);
+            // Captions equal ignoring case, and null and empty, share one key: the first such
+            // option stands for them.
+            byCaption = opcoes.GroupBy(o => o.Caption ?? string.Empty, StringComparer.OrdinalIgnoreCase).ToDictionary(g => g.Key, g => g.First(), StringComparer.OrdinalIgnoreCase);
 
             if (byCaption.TryGetValue(string.Empty, out var empty)) // Em branco
             {
