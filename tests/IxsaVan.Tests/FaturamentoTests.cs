@@ -64,6 +64,28 @@ namespace IxsaVan.Tests
         }
 
         [Fact]
+        public void SemPermissaoDeConsultarOLancamentoAListaEscondeEssaAcaoENaoASelecaoDeColunas()
+        {
+            var operacoes = fixture.Servidor.Dados.Usuarios.Single().Operacoes;
+            operacoes.Remove(Operacoes.ConsultaLancamentoContabilDeFatura);
+            try
+            {
+                Login.Entra("admin", "admin");
+                using (var view = new FaturasView())
+                {
+                    view.Show();
+                    Func<string, ToolStripItem> item = nome => (ToolStripItem)typeof(FaturasView).GetField(nome, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
+                    Assert.Equal((false, true), (item("mConsultarLancamentoContabil").Available, item("mnSelecionarColunas").Available));
+                }
+            }
+            finally
+            {
+                operacoes.Add(Operacoes.ConsultaLancamentoContabilDeFatura);
+                Login.Entra("admin", "admin");
+            }
+        }
+
+        [Fact]
         public void FaturaDeDuasVendasComDescontoParcelasEVencimentoNoSabado()
         {
             var tela = new TelaDeFatura();

@@ -34,7 +34,7 @@ namespace IxsaVan.faturamento.Views
 			btIncluir.Enabled = viewModel.IsInclusaoPermitida;
 			btAlterar.Enabled = viewModel.IsAlteracaoPermitida;
 			btExcluir.Enabled = viewModel.IsExclusaoPermitida;
-			mnSelecionarColunas.Visible = viewModel.IsConsultaDoLancamentoContabilPermitida;
+			mConsultarLancamentoContabil.Visible = viewModel.IsConsultaDoLancamentoContabilPermitida;
 			separador4.Visible = viewModel.IsEdicaoDoModeloDeEmailPermitida ||
 									 viewModel.IsEnvioDeEmailPermitido ||
 									 viewModel.IsGeracaoDeArquivoDeRemessaPermitido;
