@@ -17,6 +17,7 @@ using IxsaVan.faturamento.ViewModels;
 using IxsaVan.faturamento.Views;
 using IxsaVan.financeiro.ViewModels;
 using IxsaVan.generico;
+using IxsaVan.servicos.ViewModels;
 using WebserviceClients.Services;
 using Xunit;
 
@@ -161,6 +162,18 @@ namespace IxsaVan.Tests
                 Assert.Equal(3, mensagem.Conteudo.ToLowerInvariant().Split(new[] { "content-disposition: attachment" }, StringSplitOptions.None).Length - 1);
                 Assert.Contains(fixture.Servidor.Dados.EnviosDeFaturasPorEmail, e => e.IdFatura == fatura.Id);
             }
+        }
+
+        [Fact]
+        public void FilaDeServicosBuscaUmServicoEEscondeORodape()
+        {
+            var viewModel = new ServicosAFaturarViewModel(new TelaDeTeste(), 2, new PreferenciasDeServicosAFaturarDTO { NumeroDeMesesParaFaturamento = 12 });
+            var servico = viewModel.Detalhes.Last(d => !(d is ServicosAFaturarViewModel.Rodape));
+
+            viewModel.TextoBusca = servico.Descricao;
+
+            Assert.Contains(servico, viewModel.Detalhes);
+            Assert.DoesNotContain(viewModel.Detalhes, d => d is ServicosAFaturarViewModel.Rodape);
         }
 
         [Fact]

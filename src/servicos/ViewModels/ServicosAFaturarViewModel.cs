@@ -78,7 +78,7 @@ namespace IxsaVan.servicos.ViewModels {
 				notify(nameof(TextoBusca));
 				this.Detalhes.Search(textoBusca);
 				// Tells the footer to refresh its total after the search.
-				rodape.Atualiza();
+				rodape?.Atualiza();
 			}
 		}
 
@@ -100,10 +100,10 @@ namespace IxsaVan.servicos.ViewModels {
 		public ExtendedBindingList<Detalhe> Detalhes { get; } = new ExtendedBindingList<Detalhe>();
 
 		/// <summary>
-		/// Assumes the footer is the final row, as CarregaFaturaveis adds it. Enumerable.Last
-		/// throws if Detalhes is empty, for example after a failed load.
+		/// The footer when it is the final row shown, as CarregaFaturaveis adds it; null when
+		/// Detalhes is empty (after a failed load) or a search hides the footer.
 		/// </summary>
-		private Rodape rodape => Detalhes.Last() as Rodape;
+		private Rodape rodape => Detalhes.LastOrDefault() as Rodape;
 
 		public ServicosAFaturarViewModel(IView view, int idEmpresa, PreferenciasDeServicosAFaturarDTO preferencias) {
 			this.view = view;
