@@ -320,7 +320,7 @@ namespace IxsaVan.Tests
                 control.IsDebitosVisiveis = true;
                 form.Show();
                 var grid = controle<DataGridView>(control, "gridPartidas");
-                typeof(Control).GetMethod("OnKeyUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new KeyEventArgs(Keys.Insert) });
+                solta(grid, Keys.Insert);
                 grid.Rows[1].Cells["NomeDaContaContabil"].Value = "9672";
                 Application.DoEvents();
 
@@ -340,16 +340,14 @@ namespace IxsaVan.Tests
                 view.Show();
                 Application.DoEvents();
                 var grid = controle<DataGridView>(view, "grid");
-                void solta(Keys tecla) => typeof(Control).GetMethod("OnKeyUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new KeyEventArgs(tecla) });
-
-                solta(Keys.Insert);
+                solta(grid, Keys.Insert);
                 aoAbrir<SelecaoDeContaContabilView>(s => escolheConta(s, 9681));
-                solta(Keys.F5);
+                solta(grid, Keys.F5);
                 Assert.Equal("9681 - Débito pelo F5", view.Partidas.Single().NomeDaContaContabil);
 
-                solta(Keys.Insert);
+                solta(grid, Keys.Insert);
                 grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => ((Partida)r.DataBoundItem).IdContaContabil == 0).Cells[0];
-                solta(Keys.Delete);
+                solta(grid, Keys.Delete);
                 Assert.Equal(9681, view.Partidas.Single().IdContaContabil);
             }
         }
@@ -465,6 +463,11 @@ namespace IxsaVan.Tests
         private static void tecla(Control controle, Keys tecla)
         {
             typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(controle, new object[] { new KeyEventArgs(tecla) });
+        }
+
+        private static void solta(Control controle, Keys tecla)
+        {
+            typeof(Control).GetMethod("OnKeyUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(controle, new object[] { new KeyEventArgs(tecla) });
         }
 
         private static void invoca(Form view, string metodo)
